@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+public class ActionTool : MonoBehaviour {
+
+	private static ActionTool _instance;
+	
+	/// <summary>
+	/// The instance is set in Start, so calls made before then find null.
+	/// </summary>
+	public static ActionTool getInstance{ get{return _instance;} set{_instance = value;}}
+
+	private IEnumerator zoomRoutine;
+
+	// Use this for initialization
+	void Start () {
+	
+		_instance = this;
+	}
+	
+	public void StopZoom(GameObject obj)
+	{
+		if(zoomRoutine != null)
+		{
+			StopCoroutine(zoomRoutine);
+			zoomRoutine = null;
+		}
+	}
+	/// <summary>
+	/// Starting a second zoom overwrites the stored routine, and StopZoom can then stop only the
+	/// latest one.
+	/// </summary>
+	public void Zoom(GameObject obj)
+	{
+		zoomRoutine = ZoomAction(obj);
+		StartCoroutine(zoomRoutine);
+	}
+	
+	/// <summary>
+	/// Alternates scale between 1.1 and 1.0 every 0.3 s until stopped.
+	/// </summary>
+	IEnumerator ZoomAction(GameObject obj)
+	{
+		while(true)
+		{
+			yield return new WaitForSeconds(0.3f);
+			obj.transform.localScale = new Vector3(1.1f,1.1f,1.1f);//放大
+			yield return new WaitForSeconds(0.3f);
+			obj.transform.localScale = new Vector3(1.0f,1.0f,1.0f);//放大
+		}
+
+	}
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+
+/// <summary>
+/// All delay-rotate launchers fire together for LD_TIME (4.2 s) after the boss arrives.
+/// </summary>
+public class Boss2PathBattle2Rotate : BossPath
+{
+	
+	
+
+	//延遲時間
+	private const float LD_TIME = 4.2f;
+	
+	
+
+	//建構式
+
+	public Boss2PathBattle2Rotate()
+	{
+	}
+		
+	#region 外部調用
+
+	public override void initBase()
+	{
+		this._delayTime = LD_TIME;
+	}
+	
+
+	public override void callPathEne()
+	{
+		BossRadCrab boss = (BossRadCrab)this._bossBase;
+
+		for (int i = 0; i < _launchers.Count; i++)
+		{
+
+			// Every slot must hold an EnemyLDelayRotate.
+			EnemyLDelayRotate lan1 = (EnemyLDelayRotate)this._launchers[i];
+			lan1.initAutoCountData();
+		}
+
+		
+		
+	}
+	
+
+	#endregion	
+
+	#region 物件狀態更新
+
+
+	protected override void updateBase()
+	{
+		updateLanauncher();
+	}
+	
+
+	//控制發射主體的動作
+	protected override void updateLanauncher()
+	{
+		
+		if(this._isMoveOver)
+		{
+
+			for (int i = 0; i < _launchers.Count; i++)
+			{
+				
+				EnemyLDelayRotate lan1 = (EnemyLDelayRotate)this._launchers[i];
+				lan1.controllFireUpdate();
+			}
+			// Nothing fires during the move-in, so the 4.2 s count starts on arrival.
+			this._delayTimeCount+=Time.deltaTime;
+
+			if(this._delayTimeCount >=LD_TIME)
+			{
+				this._isPathOver = true;
+				this.enabled = false;
+			}
+			
+		}
+		else
+		{
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,79 @@
+using UnityEngine;
+
+/// <summary>
+/// All delay-rotate launchers fire together for 4.2 s after the boss arrives.
+/// </summary>
+public class Boss3PathBattle2Rotate : BossPath
+{
+
+	//延遲時間
+	private const float LD_TIME = 4.2f;
+		
+	
+
+	//建構式
+
+	public Boss3PathBattle2Rotate()
+	{
+	}
+	#region 外部調用
+
+	public override void initBase()
+	{
+		this._delayTime = LD_TIME;
+	}
+	
+	public override void callPathEne()
+	{
+		BossRadRotate boss = (BossRadRotate)this._bossBase;
+
+		for (int i = 0; i < _launchers.Count; i++)
+		{
+
+			// Every launcher must be an EnemyLDelayRotate, or the cast throws.
+			EnemyLDelayRotate lan1 = (EnemyLDelayRotate)this._launchers[i];
+			lan1.initAutoCountData();
+		}
+
+	}
+	
+
+	#endregion
+		
+	#region 物件狀態更新
+
+	protected override void updateBase()
+	{
+		updateLanauncher();
+	}
+
+	//控制發射主體的動作
+	protected override void updateLanauncher()
+	{
+		
+		if(this._isMoveOver)
+		{
+
+			for (int i = 0; i < _launchers.Count; i++)
+			{
+				
+				EnemyLDelayRotate lan1 = (EnemyLDelayRotate)this._launchers[i];
+				lan1.controllFireUpdate();
+			}
+			// No launcher fires during the move-in, and the count begins at arrival.
+			this._delayTimeCount+=Time.deltaTime;
+
+			if(this._delayTimeCount >=LD_TIME)
+			{
+				this._isPathOver = true;
+				this.enabled = false;
+			}
+
+			
+		}
+		else
+		{
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CurrentPlayerItemData
+{
+    public int lifeNum;
+    public int propBreakerNum;
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class LaserControl : MonoBehaviour {
+
+	public float damage = 3f;
+
+	public BoxCollider boxCollider;
+
+	public GameObject impactEffect;
+	public GameObject muzzleEffect;
+
+	private RaycastHit hit;
+
+	/// <summary>
+	/// Only layer 9 is hit.
+	/// </summary>
+	private LayerMask mask = 1<<9;
+
+	void Start () {
+		Vector3 dfd = transform.TransformDirection(Vector3.forward);
+
+		// Casts one unit along world forward, not along the direction dfd computed above.
+		if(Physics.Raycast(transform.position,Vector3.forward,out hit,1f,mask.value)){
+			if(impactEffect){
+				Instantiate(impactEffect,hit.point,hit.transform.rotation);
+			}
+		}else{
+		}
+	}
+	
+	void OnCollisionEnter(Collision collision) {
+	}
+}
