@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+public class BootTests : World
+{
+	[Fact]
+	public void Splash_then_logo_scene()
+	{
+		GameObject first = Make("LogoVeldaVia");
+		first.AddComponent<LogoVeldaVia>();
+
+		Engine.Step();
+
+		Assert.Equal("ZalsaRenLogoScene", Application.loadedLevelName);
+		Assert.Null(GameObject.Find("LogoVeldaVia"));
+	}
+}
