@@ -35,7 +35,7 @@ public class HeroBulletControl6 : HeroBulletControlBase {
 
 	void  Update(){
         // While paused, movement, spin and the out-of-camera check all stop.
-        if (ZalbeNo.getInstance().isPause())
+        if (BJGameTools.getInstance().isPause())
         {
             return;
         }

@@ -30,7 +30,7 @@ public class HeroBulletControl8 : HeroBulletControlBase {
     void Update()
     {
         // Pause skips both the movement and the out-of-camera check.
-        if (ZalbeNo.getInstance().isPause())
+        if (BJGameTools.getInstance().isPause())
         {
             return;
         }
