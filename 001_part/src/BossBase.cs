@@ -41,6 +41,15 @@ public class BossBase : MonoBehaviour
 	public const int STATE_PREPARE_IN_EFFECT_CENTER = 1000;	//设置待播全屏特效
 	public const int STATE_IN_EFFECT_CENTER = 1001;			//淡出中间区域
 
+	//战斗阶段的路线状态 (battle 1: 0-2, battle 2: 4-6; 3 while transforming)
+	protected const int BATTLE_STATE_0 = 0;
+	protected const int BATTLE_STATE_1 = 1;
+	protected const int BATTLE_STATE_2 = 2;
+	protected const int BATTLE_STATE_3 = 3;
+	protected const int BATTLE_STATE_4 = 4;
+	protected const int BATTLE_STATE_5 = 5;
+	protected const int BATTLE_STATE_6 = 6;
+
 	public const float HURT_COLOR_TIME = 0.1f;
 
 	private const string PAUSE_NAME = "Pause";

@@ -272,12 +272,12 @@ public class EnemyControlBase : MonoBehaviour
     }
     /// <summary>
     /// Adds this enemy's score value to the player who owns the killing shot and refreshes that
-    /// player's score display. Owners other than HERO and HERO_TWO earn nothing, and a missing
+    /// player's score display. Owners other than HERO_ONE and HERO_TWO earn nothing, and a missing
     /// score record is skipped.
     /// </summary>
     public void AddScoreNum(Buttle_Owner_Type ownerType)
     {
-        if (ownerType == Buttle_Owner_Type.HERO)
+        if (ownerType == Buttle_Owner_Type.HERO_ONE)
         {
             if (GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne) != null)
             {
@@ -305,7 +305,7 @@ public class EnemyControlBase : MonoBehaviour
         switch (enemyType)
         {
             case eEnemyType.small:
-                if (ownerType == Buttle_Owner_Type.HERO)
+                if (ownerType == Buttle_Owner_Type.HERO_ONE)
                 {
                     GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killSmallEnemyNum += 1;
                 }
@@ -316,7 +316,7 @@ public class EnemyControlBase : MonoBehaviour
                 break;
             case eEnemyType.middle:
 
-                if (ownerType == Buttle_Owner_Type.HERO)
+                if (ownerType == Buttle_Owner_Type.HERO_ONE)
                 {
                     GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killMiddleEnemyNum += 1;
                 }
@@ -327,7 +327,7 @@ public class EnemyControlBase : MonoBehaviour
 
                 break;
             case eEnemyType.large:
-                if (ownerType == Buttle_Owner_Type.HERO)
+                if (ownerType == Buttle_Owner_Type.HERO_ONE)
                 {
                     GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killLargerEnemyNum += 1;
                 }
@@ -337,7 +337,7 @@ public class EnemyControlBase : MonoBehaviour
                 }
                 break;
             case eEnemyType.boss:
-                if (ownerType == Buttle_Owner_Type.HERO)
+                if (ownerType == Buttle_Owner_Type.HERO_ONE)
                 {
                     GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killBossEnemyNum += 1;
                 }

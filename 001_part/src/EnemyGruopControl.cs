@@ -58,9 +58,9 @@ public class EnemyGruopControl : EnemyControlBase
 
         CountKillEnemyNum(enemyType, _ownerType);
 
-        // The delay before removal depends on size: 0.1s for normal, 0.7s for middle and large,
+        // The delay before removal depends on size: 0.1s for small, 0.7s for middle and large,
         // and none for any other type.
-        if (enemyType == eEnemyType.normal)
+        if (enemyType == eEnemyType.small)
         {
             Invoke("unablePlane", 0.1f);
         }

@@ -369,7 +369,7 @@ public class EnemyLauncherBase : MonoBehaviour
 		Debug.LogError("Use EnemyLauncherBase.fire ");
 	}
 	
-	public void SetBulletAtk(Transform lancherObj, EnemyBulletBase bullet, int bulletId) {
+	public void SetBulletAtk(Transform lancherObj, EnemyBulletBase bullet, int bulletId = 0) {
 		// Every bullet gets attack 1; the launcher, id and _atk are ignored.
 		bullet.setAtk(1);
 	}

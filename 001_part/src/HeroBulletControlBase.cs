@@ -7,7 +7,7 @@ public class HeroBulletControlBase : MonoBehaviour
     private float speed=0;
     //攻击力
     private int atk = 0;
-    public Buttle_Owner_Type ownerType = Buttle_Owner_Type.player;
+    public Buttle_Owner_Type ownerType = Buttle_Owner_Type.HERO_ONE;
     
 
     //子弹的敌人的tag是多少

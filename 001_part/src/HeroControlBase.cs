@@ -29,7 +29,7 @@ public class HeroControlBase : MonoBehaviour
 		/// </summary>
 		private static float maxHp;
 		
-		private Hero_State state = Hero_State.normall;	
+		private Hero_State state = Hero_State.NORMAL;	
 
 		
 	
