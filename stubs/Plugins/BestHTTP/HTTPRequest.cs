@@ -1,0 +1,70 @@
+// Stand-in for BestHTTP's HTTPRequest, HTTPResponse and OnRequestFinishedDelegate: Send() makes a real
+// HTTP GET with HttpClient on a background task; the callback runs later on the game's thread, from
+// HTTPUpdateDelegator's Update. On failure the callback gets request.Exception set and a null response.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace BestHTTP
+{
+	public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
+
+	public class HTTPRequest
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+
+		readonly Uri uri;
+		readonly OnRequestFinishedDelegate callback;
+		HTTPResponse response;
+
+		public Exception Exception { get; private set; }
+
+		public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback)
+		{
+			this.uri = uri;
+			this.callback = callback;
+		}
+
+		public HTTPRequest Send()
+		{
+			HTTPUpdateDelegator delegator = HTTPUpdateDelegator.Get();
+			Task.Run(async () =>
+			{
+				try
+				{
+					using (HttpResponseMessage msg = await client.GetAsync(uri))
+						response = new HTTPResponse((int)msg.StatusCode, await msg.Content.ReadAsStringAsync());
+				}
+				catch (Exception e)
+				{
+					Exception = e;
+				}
+				delegator.Finished(this);
+			});
+			return this;
+		}
+
+		internal void CallCallback()
+		{
+			if (callback != null)
+				callback(this, response);
+		}
+	}
+
+	public class HTTPResponse
+	{
+		public int StatusCode { get; private set; }
+		public string DataAsText { get; private set; }
+
+		public bool IsSuccess
+		{
+			get { return StatusCode >= 200 && StatusCode < 300; }
+		}
+
+		internal HTTPResponse(int statusCode, string text)
+		{
+			StatusCode = statusCode;
+			DataAsText = text;
+		}
+	}
+}
