@@ -18,6 +18,10 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
 		static string pendingScene;
 		static AsyncOperation pendingOperation;
+		static float pendingReadyTime;
+
+		/// <summary>How long an asynchronous scene load takes before the new scene replaces the old one.</summary>
+		public static float AsyncLoadSeconds = 2f;
 
 		/// <summary>Where the stand-in writes what happens: Debug.Log lines, scene loads, the movie.</summary>
 		public static Action<string> Output = Console.WriteLine;
@@ -201,7 +205,7 @@ namespace UnityEngine
 					destroyQueue.Remove(entry);
 					DestroyNow(entry.Key);
 				}
-			if (pendingScene != null)
+			if (pendingScene != null && Time.time >= pendingReadyTime - 1e-4f)
 			{
 				string name = pendingScene;
 				AsyncOperation op = pendingOperation;
@@ -278,6 +282,7 @@ namespace UnityEngine
 			{
 				pendingScene = name;
 				pendingOperation = op;
+				pendingReadyTime = op != null ? Time.time + AsyncLoadSeconds : 0f;
 			}
 		}
 
