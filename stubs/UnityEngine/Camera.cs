@@ -15,15 +15,20 @@ namespace UnityEngine
 
 		static readonly HashSet<Renderer> visible = new HashSet<Renderer>();
 
+		static Camera cached;
+
 		public static Camera main
 		{
 			get
 			{
+				if (cached != null && cached.enabled && cached.gameObject.activeInHierarchy && cached.gameObject.tag == "MainCamera")
+					return cached;
+				cached = null;
 				foreach (GameObject go in Engine.objects)
 					if (go.activeInHierarchy && go.tag == "MainCamera")
 						foreach (Component c in go.components)
 							if (c is Camera cam && cam.enabled && !cam.destroyed)
-								return cam;
+								return cached = cam;
 				return null;
 			}
 		}
@@ -70,6 +75,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			cached = null;
 			visible.Clear();
 		}
 
