@@ -14,6 +14,7 @@ public abstract class World : IDisposable
 	{
 		Engine.Reset();
 		ResetGameSingletons();
+		iTween.isPause = false;
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Guid.NewGuid() + ".json");
 	}
 
