@@ -14,7 +14,6 @@ public abstract class World : IDisposable
 	{
 		Engine.Reset();
 		ResetGameSingletons();
-		iTween.isPause = false;
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Guid.NewGuid() + ".json");
 	}
 
@@ -24,16 +23,24 @@ public abstract class World : IDisposable
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	/// <summary>Clears the static fields that hold the game's singletons and scene objects.</summary>
+	static System.Collections.Generic.List<(FieldInfo field, object value)> statics;
+
+	/// <summary>Puts the static fields of the game and the plug-ins back to their values at the start,
+	/// as a new run of the player would have them.</summary>
 	static void ResetGameSingletons()
 	{
-		Assembly game = typeof(LogoVeldaVia).Assembly;
-		foreach (Type type in game.GetTypes())
-			for (Type t = type; t != null && t.Assembly == game && !t.ContainsGenericParameters; t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsValueType && f.FieldType != typeof(string)
-						&& (f.FieldType.Assembly == game || typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)))
-						f.SetValue(null, null);
+		if (statics == null)
+		{
+			statics = new System.Collections.Generic.List<(FieldInfo, object)>();
+			foreach (Assembly a in new[] { typeof(LogoVeldaVia).Assembly, typeof(iTween).Assembly })
+				foreach (Type type in a.GetTypes())
+					for (Type t = type; t != null && t.Assembly == a && !t.ContainsGenericParameters; t = t.BaseType)
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							if (!f.IsLiteral && !f.IsInitOnly && !statics.Exists(x => x.field == f))
+								statics.Add((f, f.GetValue(null)));
+		}
+		foreach ((FieldInfo field, object value) in statics)
+			field.SetValue(null, value);
 	}
 
 	/// <summary>Creates a scene object with its components, sets their inspector fields, then wakes it.</summary>
