@@ -26,6 +26,7 @@ public class BXSDK : MonoBehaviour
             // Init runs only after Imei differs from IMEI_NONE, so the statistics manager never
             // starts without a device id.
             BXTJSDK.Init(gameId, chanelId);
+            UserItemManage.getInstance().getUserItemStatus();
 			_isSendLoadImei = true;
         }
     }
