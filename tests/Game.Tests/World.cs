@@ -2,6 +2,7 @@
 // the objects of the scene it needs, as Unity and the scene's inspector would.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -23,15 +24,18 @@ public abstract class World : IDisposable
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	/// <summary>Clears the static fields that hold the game's singletons and scene objects.</summary>
-	static void ResetGameSingletons()
+	/// <summary>The service SDK stand-ins, whose singletons hold a player's ids and answers.</summary>
+	static readonly Type[] services = { typeof(BxPay), typeof(BXStatisticsManage), typeof(BXUmGameSdk) };
+
+	/// <summary>Clears the static fields that hold the game's and the services' singletons and scene objects.</summary>
+	protected static void ResetGameSingletons()
 	{
 		Assembly game = typeof(LogoVeldaVia).Assembly;
-		foreach (Type type in game.GetTypes())
-			for (Type t = type; t != null && t.Assembly == game && !t.ContainsGenericParameters; t = t.BaseType)
+		foreach (Type type in game.GetTypes().Concat(services))
+			for (Type t = type; t != null && (t.Assembly == game || services.Contains(t)) && !t.ContainsGenericParameters; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsValueType && f.FieldType != typeof(string)
-						&& (f.FieldType.Assembly == game || typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)))
+						&& (f.FieldType.Assembly == t.Assembly || typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)))
 						f.SetValue(null, null);
 	}
 
