@@ -27,7 +27,7 @@ public abstract class World : IDisposable
 
 	/// <summary>Puts the static fields of the game and the plug-ins back to their values at the start,
 	/// as a new run of the player would have them.</summary>
-	static void ResetGameSingletons()
+	protected static void ResetGameSingletons()
 	{
 		if (statics == null)
 		{
