@@ -1,0 +1,34 @@
+// Test helper: the game scene, which Unity would load with LoadManger.changeToGame after the fighter
+// select page. Scenes/GameScene.json (a test fixture, read through Resources) holds what the scene
+// holds for the jobs tested so far; add objects there as more jobs need them.
+using UnityEngine;
+
+public static class GameSceneFixture
+{
+	/// <summary>
+	/// Starts a run as the fighter select page does (planes, lives, scores; planeTwo -1 for one
+	/// player) and builds the scene: Awake runs now, Start at the next frame.
+	/// </summary>
+	public static GameObject Load(int planeOne = 1, int planeTwo = -1)
+	{
+		StateManger state = StateManger.getInstance();
+		state.SetIsOnePlayer(planeTwo == -1);
+		state.SetPlayerOnePlaneId(planeOne);
+		state.SetPlayerTwoPlaneId(planeTwo);
+		state.InitCurrentPlayerItemData();
+		foreach (eHeroType player in planeTwo == -1 ? new[] { eHeroType.playerOne } : new[] { eHeroType.playerOne, eHeroType.playerTwo })
+		{
+			state.GetCurrentPlayerItemData(player).lifeNum = StateManger.LifeMaxNum - 1;
+			state.GetCurrentPlayerItemData(player).propBreakerNum = StateManger.BreakerMaxNum;
+		}
+		GameScoreManager.getInstance().InitCurrentEatPropData();
+		GameScoreManager.getInstance().InitCurrentPlayerScoreData();
+		return (GameObject)Object.Instantiate(Resources.Load("Scenes/GameScene"));
+	}
+
+	/// <summary>A copy of the prefab Resources/Prefabs/name at position.</summary>
+	public static GameObject Spawn(string name, Vector3 position)
+	{
+		return (GameObject)Object.Instantiate(Resources.Load("Prefabs/" + name), position, Quaternion.identity);
+	}
+}
