@@ -10,7 +10,3 @@ namespace BJAnalysis
 namespace pelveto.protobuf
 {
 }
-
-namespace com.velbedor.tools
-{
-}

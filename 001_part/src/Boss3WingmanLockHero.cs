@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// 第三关Boss僚机被击毁后: EnemyWingmanControl.showBlast enables it (it starts disabled); it leaves the
+/// rotating core, aims at the nearest hero and rams it, with EnemyLockCollision's aim (state 5) and
+/// ram (state 8).
+/// </summary>
+public class Boss3WingmanLockHero : EnemyLockCollision
+{
+	void OnEnable()
+	{
+		iTween.Stop(gameObject);
+		transform.parent = BJGameTools.getInstance().getControlGame().transform;
+		changeState(5);
+	}
+
+	//飞出屏幕后删除
+	public override void destroyPlane()
+	{
+		Destroy(gameObject);
+	}
+}
