@@ -1,6 +1,6 @@
-// The start: does Unity's part for the first scene and no more. It creates what the first scene holds,
-// runs the frame loop at the game's frame rate and prints what happens; a scene that is not shipped
-// ends the run with a line that says so.
+// The start: does Unity's part for the first scene and no more. It creates what the first scene holds
+// (LogoVeldaVia, and the SDK object kept across scenes), runs the frame loop at the game's frame rate
+// and prints what happens; a scene that is not shipped ends the run with a line that says so.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -14,6 +14,18 @@ static class Program
 		Engine.Output("[scene] first scene: LogoVeldaVia");
 		GameObject logo = new GameObject("LogoVeldaVia");
 		logo.AddComponent<LogoVeldaVia>();
+
+		// The SDK object that lives across scenes; the Android side (and the billing stand-in)
+		// sends its messages to it by this name.
+		GameObject sdk = new GameObject("BXSDK");
+		sdk.SetActive(false);
+		sdk.AddComponent<DontDestroyOnLoad>();
+		sdk.AddComponent<BXJoystickBinding>();
+		BXSDK statistics = sdk.AddComponent<BXSDK>();
+		statistics.gameId = 1;
+		statistics.chanelId = "Xiaomi";
+		sdk.AddComponent<BXUmSDK>();
+		sdk.SetActive(true);
 
 		Stopwatch clock = Stopwatch.StartNew();
 		for (int frame = 0; frame < maxFrames && Engine.MissingScene == null; frame++)
