@@ -194,13 +194,21 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
+		[SerializeField]
+		float _volume = 1f;
 		public bool loop;
 		bool playing;
 
 		public bool isPlaying
 		{
 			get { return playing; }
+		}
+
+		/// <summary>Kept between 0 and 1, as Unity does.</summary>
+		public float volume
+		{
+			get { return _volume; }
+			set { _volume = Mathf.Clamp01(value); }
 		}
 
 		public void Play()
