@@ -9,7 +9,7 @@ public static class GameSceneFixture
 	/// Starts a run as the fighter select page does (planes, lives, scores; planeTwo -1 for one
 	/// player) and builds the scene: Awake runs now, Start at the next frame.
 	/// </summary>
-	public static GameObject Load(int planeOne = 1, int planeTwo = -1)
+	public static GameObject Load(int planeOne = 1, int planeTwo = -1, bool withMap = false)
 	{
 		StateManger state = StateManger.getInstance();
 		state.SetIsOnePlayer(planeTwo == -1);
@@ -23,7 +23,25 @@ public static class GameSceneFixture
 		}
 		GameScoreManager.getInstance().InitCurrentEatPropData();
 		GameScoreManager.getInstance().InitCurrentPlayerScoreData();
-		return (GameObject)Object.Instantiate(Resources.Load("Scenes/GameScene"));
+		GameObject scene = (GameObject)Resources.Load("Scenes/GameScene");
+		scene.transform.Find("CreateMap").GetComponent<CreateMap>()._isEdit = !withMap;
+		return (GameObject)Object.Instantiate(scene);
+	}
+
+	/// <summary>The SDK object the first scene leaves for all scenes, as the host builds it; the
+	/// Android side and the billing stand-in send their messages to it by name.</summary>
+	public static GameObject Sdk()
+	{
+		GameObject sdk = new GameObject("BXSDK");
+		sdk.SetActive(false);
+		sdk.AddComponent<DontDestroyOnLoad>();
+		sdk.AddComponent<BXJoystickBinding>();
+		BXSDK statistics = sdk.AddComponent<BXSDK>();
+		statistics.gameId = 1;
+		statistics.chanelId = "Xiaomi";
+		sdk.AddComponent<BXUmSDK>();
+		sdk.SetActive(true);
+		return sdk;
 	}
 
 	/// <summary>A copy of the prefab Resources/Prefabs/name at position.</summary>
