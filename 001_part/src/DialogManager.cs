@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using LitJson;
 
 /// <summary>
-/// 剧情对话: the story dialogs, Resources/Data/dialog.json, lines by level number; a level's lines
-/// go to DialogActionManager as the dialog before the level.
+/// 剧情对话: the story dialogs, Resources/Data/dialog.json, lines by level number ("N" before the
+/// level, "N_end" after it); they go to DialogActionManager.
 /// </summary>
 public class DialogManager
 {
@@ -30,14 +30,15 @@ public class DialogManager
 		_dialogDatas = JsonMapper.ToObject<Dictionary<string, DialogData[]>>(text.text);
 	}
 
-	public void loadCurrentLevelDialogData(int levelIndex)
+	public void loadCurrentLevelDialogData(int levelIndex, bool isBegan = true)
 	{
 		DialogData[] dialog;
-		if(!_dialogDatas.TryGetValue(levelIndex.ToString(), out dialog))
+		string key = isBegan ? levelIndex.ToString() : levelIndex + "_end";
+		if(!_dialogDatas.TryGetValue(key, out dialog))
 		{
-			Debug.LogError("DialogManager: no dialog for level " + levelIndex);
+			Debug.LogError("DialogManager: no dialog " + key);
 			return;
 		}
-		DialogActionManager.getInstance.InitCurrentDialog(dialog, true);
+		DialogActionManager.getInstance.InitCurrentDialog(dialog, isBegan);
 	}
 }

@@ -411,6 +411,7 @@ public class GameUpdate : MonoBehaviour
 
 	void changeEndDialog()
 	{	
+		DialogManager.getInstance().loadCurrentLevelDialogData(GameMapManager.getInstance().GetCurrentLevelIndex(), false);
 		StartCoroutine(loadEndDialog());
 	}
 	

@@ -72,6 +72,7 @@ public class HeroInScene : MonoBehaviour {
 				break;
 			case eGameMode.story:
 				StateManger.getInstance().GameState = eGame_World_State.dialogue;
+				GameLogicManager.getInstance.InitDialog();
 				break;
 			case eGameMode.endless:
 				//进入场景
