@@ -19,4 +19,14 @@ public class Boss3WingmanLockHero : EnemyLockCollision
 	{
 		Destroy(gameObject);
 	}
+
+	// The wingman's fly-in and attack scripts send these by name to the whole object; the ram has
+	// no tween of its own to answer them.
+	public override void iTweenStart()
+	{
+	}
+
+	public override void inSceneEnd()
+	{
+	}
 }
