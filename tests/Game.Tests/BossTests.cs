@@ -10,7 +10,7 @@ public class BossTests : World
 	static Transform LoadBossMode()
 	{
 		StateManger.getInstance().SetGameMode(eGameMode.boss);
-		GameSceneFixture.Load();
+		GameSceneFixture.Load(withMap: true);
 		GameLogicManager.getInstance.setHeroFireLauncher(false);
 		Engine.Step();
 		return GameObject.Find("levelBossMode(Clone)").transform;
@@ -128,7 +128,7 @@ public class BossTests : World
 	{
 		StateManger.getInstance().setDifficultyModeState(eDifficultyModeState.normall);
 		GameMapManager.getInstance().SetCurrentLevelIndex(2);
-		GameSceneFixture.Load();
+		GameSceneFixture.Load(withMap: true);
 		GameLogicManager.getInstance.setHeroFireLauncher(false);
 		Engine.Step();
 		Transform level = GameObject.Find("level2_N(Clone)").transform;
