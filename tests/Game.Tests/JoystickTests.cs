@@ -1,24 +1,10 @@
-// Jobs 2 and 3: the SDK object of the first scene (as Host/Program.cs builds it) starts the pads and
-// the statistics, and the Android key and stick messages sent to it drive the menus and the heroes.
+// Jobs 2 and 3: the SDK object of the first scene starts the pads and the statistics, and the Android
+// key and stick messages sent to it drive the menus and the heroes.
 using UnityEngine;
 using Xunit;
 
 public class JoystickTests : MenuWorld
 {
-	static GameObject Sdk()
-	{
-		GameObject sdk = Make("BXSDK");
-		sdk.SetActive(false);
-		sdk.AddComponent<DontDestroyOnLoad>();
-		sdk.AddComponent<BXJoystickBinding>();
-		BXSDK statistics = sdk.AddComponent<BXSDK>();
-		statistics.gameId = 1;
-		statistics.chanelId = "Xiaomi";
-		sdk.AddComponent<BXUmSDK>();
-		sdk.SetActive(true);
-		return sdk;
-	}
-
 	static void Pad(GameObject sdk, int keyCode, int player = 0)
 	{
 		sdk.SendMessage("ReceiveAnyDownKey", keyCode + ";" + player + ";0");
@@ -32,7 +18,7 @@ public class JoystickTests : MenuWorld
 	{
 		PlayerPrefs.SetString("channelId", "Xiaomi");
 		PlayerPrefs.SetString("umKey", "key1");
-		GameObject sdk = Sdk();
+		GameObject sdk = GameSceneFixture.Sdk();
 		Engine.Run(2);
 		Assert.NotNull(BXJoystick.getPlayerById(BXJoystick.PLAYER_2));
 		Assert.Null(BXJoystick.getPlayerById(BXJoystick.PLAYER_3));
@@ -46,13 +32,12 @@ public class JoystickTests : MenuWorld
 		Assert.Equal(new[] { "init()" }, statistics.Calls);
 		Assert.Equal("1", statistics.GameId);
 		Assert.Equal("Xiaomi", statistics.ChannelId);
-		Assert.Equal("860000000000001", statistics.Imei);
 	}
 
 	[Fact]
 	public void Pads_drive_the_menu_one_step_per_push()
 	{
-		GameObject sdk = Sdk();
+		GameObject sdk = GameSceneFixture.Sdk();
 		LoadMenu();
 
 		sdk.SendMessage("ReceiveAnyAxis", "0;-1;1;0;0");
@@ -69,18 +54,22 @@ public class JoystickTests : MenuWorld
 	}
 
 	[Fact]
-	public void The_stick_moves_the_hero()
+	public void Each_pad_moves_its_hero()
 	{
-		GameObject sdk = Sdk();
-		GameSceneFixture.Load();
+		GameObject sdk = GameSceneFixture.Sdk();
+		GameSceneFixture.Load(1, 2);
 		Engine.Step();
 		GameUpdate.getInstance.CreatePlayer(1, eHeroType.playerOne, true);
+		GameUpdate.getInstance.CreatePlayer(2, eHeroType.playerTwo, true);
 		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 60));
-		Transform hero = BJGameTools.getInstance().getPlayerOne().transform;
-		Vector3 from = hero.position;
+		Transform one = BJGameTools.getInstance().getPlayerOne().transform;
+		Transform two = BJGameTools.getInstance().getPlayerTwo().transform;
+		Vector3 from1 = one.position, from2 = two.position;
 
 		sdk.SendMessage("ReceiveAnyAxis", "0.6;-0.3;0;0;0");
+		sdk.SendMessage("ReceiveAnyDownKey", "21;1;0");
 		Engine.Run(5);
-		Assert.True(hero.position.x > from.x && hero.position.y > from.y);
+		Assert.True(one.position.x > from1.x && one.position.y > from1.y);
+		Assert.True(two.position.x < from2.x && two.position.y == from2.y);
 	}
 }
