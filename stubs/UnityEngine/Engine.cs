@@ -45,13 +45,14 @@ namespace UnityEngine
 			scenes[name] = build;
 		}
 
-		/// <summary>Runs one frame: input edges, triggers, Start, Update, Invoke, coroutines, LateUpdate,
+		/// <summary>Runs one frame: input edges, 2D and 3D triggers, Start, Update, Invoke, coroutines, LateUpdate,
 		/// visibility, then the end of the frame (destroys and scene loads).</summary>
 		public static void Step()
 		{
 			Time.Advance();
 			Input.NextFrame();
 			Physics2D.Simulate();
+			Physics.Simulate();
 			RunStarts();
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.started && b.enabledState && !b.destroyed)
@@ -112,6 +113,7 @@ namespace UnityEngine
 			Screen.Reset();
 			Camera.Reset();
 			Physics2D.Reset();
+			Physics.Reset();
 			Random.InitState(0);
 		}
 

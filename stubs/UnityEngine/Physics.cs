@@ -1,7 +1,8 @@
 // Stand-in for Unity's 2D physics (Unity engine stand-in): enabled BoxCollider2Ds on active objects
 // that overlap raise OnTriggerEnter2D, then OnTriggerStay2D each frame, on both objects (every collider
 // acts as a trigger on a kinematic body); Physics2D.Raycast hits boxes on the layers of its mask.
-// 3D physics, Rigidbody2D forces and collisions stay inert.
+// 3D BoxColliders that come to overlap raise OnTriggerEnter on both objects, in the same way.
+// 3D raycasts, Rigidbody2D forces and collisions stay inert.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -238,10 +239,33 @@ namespace UnityEngine
 
 	public class Collider : Behaviour
 	{
+		public bool isTrigger;
+
+		internal virtual bool GetBounds(out Vector3 min, out Vector3 max)
+		{
+			min = max = transform.position;
+			return false;
+		}
 	}
 
 	public class BoxCollider : Collider
 	{
+		public Vector3 size = Vector3.one;
+		public Vector3 center;
+
+		/// <summary>The box in world space, following the object's position, rotation and scale.</summary>
+		internal override bool GetBounds(out Vector3 min, out Vector3 max)
+		{
+			min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
+			max = new Vector3(float.MinValue, float.MinValue, float.MinValue);
+			for (int i = 0; i < 8; i++)
+			{
+				Vector3 w = transform.TransformPoint(center + Vector3.Scale(size, new Vector3((i & 1) - 0.5f, ((i >> 1) & 1) - 0.5f, ((i >> 2) & 1) - 0.5f)));
+				min = new Vector3(Mathf.Min(min.x, w.x), Mathf.Min(min.y, w.y), Mathf.Min(min.z, w.z));
+				max = new Vector3(Mathf.Max(max.x, w.x), Mathf.Max(max.y, w.y), Mathf.Max(max.z, w.z));
+			}
+			return true;
+		}
 	}
 
 	public class Collision
@@ -256,6 +280,67 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		static HashSet<long> touching = new HashSet<long>();
+
+		internal static void Reset()
+		{
+			touching = new HashSet<long>();
+		}
+
+		/// <summary>Sends OnTriggerEnter to both objects of each pair of 3D boxes that overlap now and did
+		/// not the frame before; run once a frame before Update.</summary>
+		internal static void Simulate()
+		{
+			List<Collider> boxes = new List<Collider>();
+			List<Vector3[]> bounds = new List<Vector3[]>();
+			foreach (GameObject go in Engine.objects)
+				if (go.activeInHierarchy)
+					foreach (Component c in go.components)
+					{
+						Vector3 min, max;
+						if (c is Collider col && col.enabled && !col.destroyed && col.GetBounds(out min, out max))
+						{
+							boxes.Add(col);
+							bounds.Add(new[] { min, max });
+						}
+					}
+			HashSet<long> now = new HashSet<long>();
+			List<Collider[]> entered = new List<Collider[]>();
+			for (int i = 0; i < boxes.Count; i++)
+				for (int j = i + 1; j < boxes.Count; j++)
+				{
+					Vector3 a0 = bounds[i][0], a1 = bounds[i][1], b0 = bounds[j][0], b1 = bounds[j][1];
+					if (boxes[i].gameObject == boxes[j].gameObject || a0.x > b1.x || b0.x > a1.x || a0.y > b1.y || b0.y > a1.y || a0.z > b1.z || b0.z > a1.z)
+						continue;
+					long key = Key(boxes[i], boxes[j]);
+					now.Add(key);
+					if (!touching.Contains(key))
+						entered.Add(new[] { boxes[i], boxes[j] });
+				}
+			touching = now;
+			foreach (Collider[] p in entered)
+			{
+				Send(p[0], p[1]);
+				Send(p[1], p[0]);
+			}
+		}
+
+		static long Key(Collider a, Collider b)
+		{
+			long x = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(a);
+			long y = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(b);
+			return x < y ? (x << 32) | y : (y << 32) | x;
+		}
+
+		static void Send(Collider self, Collider other)
+		{
+			if (self.destroyed || other.destroyed || !self.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy)
+				return;
+			foreach (Component c in self.gameObject.components.ToArray())
+				if (c is MonoBehaviour mb && mb.enabledState)
+					Engine.Call(c, "OnTriggerEnter", other);
+		}
+
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
