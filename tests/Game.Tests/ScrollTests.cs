@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -74,5 +75,35 @@ public class ScrollTests : World
 		Engine.RunSeconds(0.2f);
 		Assert.True(mover.position.y < last);
 		Assert.True(Engine.RunUntil(() => spider == null, 40));
+	}
+
+	[Fact]
+	public void Endless_background_puts_a_pooled_tile_after_the_last_and_drops_those_left_behind()
+	{
+		Make("camera").AddComponent<Camera>().tag = "MainCamera";
+		GameObject tile = Make("tile");
+		tile.SetActive(false);
+		GameObject background = Make("background");
+		background.SetActive(false);
+		Transform placed = Make("placed", background.transform).transform;
+		RollSpace roll = background.AddComponent<RollSpace>();
+		roll._groupHeight = 100;
+		roll._autoSpeed = -300;
+		roll.randPrefabGroups = new List<GameObject> { tile };
+		background.SetActive(true);
+		Engine.Step();
+
+		// the placed tile at -5 has reached the camera: a pooled copy comes one spacing after it
+		Transform[] shown = background.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToArray();
+		Assert.Equal(2, shown.Length);
+		Transform next = shown[1];
+		Assert.Equal(placed.position.x + 100, next.position.x, 3);
+		Assert.Equal("cloneGroup", next.tag);
+		Assert.True(Engine.RunUntil(() => placed == null, 12));
+		Assert.Equal(4, background.transform.childCount);
+		// the copy, left behind in turn, is hidden and kept for the pool
+		Assert.True(Engine.RunUntil(() => !next.gameObject.activeSelf, 40));
+		Engine.Step();
+		Assert.Same(background.transform, next.parent);
 	}
 }
