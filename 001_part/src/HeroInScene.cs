@@ -71,8 +71,10 @@ public class HeroInScene : MonoBehaviour {
 				StateManger.getInstance().GameState = eGame_World_State.playing;
 				break;
 			case eGameMode.story:
+				// 对话只开始一次: 双人时两架飞机的进场都会到这里
+				if (StateManger.getInstance().GameState != eGame_World_State.dialogue)
+					GameLogicManager.getInstance.InitDialog();
 				StateManger.getInstance().GameState = eGame_World_State.dialogue;
-				GameLogicManager.getInstance.InitDialog();
 				break;
 			case eGameMode.endless:
 				//进入场景

@@ -24,10 +24,10 @@ public class DialogTests : World
 	}
 
 	/// <summary>A story level (no menu sets story mode: the test does) up to the start of its opening dialog.</summary>
-	static void LoadStoryLevel()
+	static void LoadStoryLevel(int planeTwo = -1)
 	{
 		State.SetGameMode(eGameMode.story);
-		GameSceneFixture.Load();
+		GameSceneFixture.Load(1, planeTwo);
 		Assert.True(Engine.RunUntil(() => State.GameState == eGame_World_State.dialogue, 200));
 		Assert.True(State.GetIsDialoging());
 	}
@@ -45,7 +45,8 @@ public class DialogTests : World
 	[Fact]
 	public void Story_level_opens_with_its_dialog_typed_line_by_line_then_shows_the_level_tip()
 	{
-		LoadStoryLevel();
+		// two players: both planes' entries reach the dialogue state
+		LoadStoryLevel(2);
 		DialogActionControl one = GameObject.Find("dialog_one").GetComponent<DialogActionControl>();
 		DialogActionControl two = GameObject.Find("dialog_two").GetComponent<DialogActionControl>();
 		Vector3 twoOut = two.transform.position;
