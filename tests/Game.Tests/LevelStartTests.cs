@@ -33,6 +33,7 @@ public class LevelStartTests : World
 		LevelTitlePage title = (LevelTitlePage)Object.FindObjectOfType(typeof(LevelTitlePage));
 		Engine.Step();
 		Assert.Equal("level_03", title._levelLabel.spriteName);
+		Assert.True(scene.transform.Find("GameAudio/bg").audio.isPlaying);
 		Assert.Equal(2900f, hud.player1Bar.transform.position.y);
 		Assert.Equal(-200f, hud.player1ScoreBar.transform.position.x);
 
