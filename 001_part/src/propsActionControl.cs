@@ -7,8 +7,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class propsActionControl : MonoBehaviour
 {
-    public static string PROP_MONEY_GOLD = "prop_money_gold";
-    public static string PROP_MONEY_NORMAL = "prop_money_normal";
+    public static string PROP_MONEY_GOLD = "prop_money_gold(Clone)";
+    public static string PROP_MONEY_NORMAL = "prop_money_normal(Clone)";
     public bool isMove = true;
     public float speed = 5f;
     public int moneyAddNum = 1;
