@@ -226,44 +226,61 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
-				foreach (Transform child in go.transform.children.ToArray())
-					DestroyNow(child.gameObject);
-				foreach (Component c in go.components.ToArray())
+				// as Unity: every script in the tree is disabled, then each gets OnDestroy, then all go
+				List<Component> all = new List<Component>();
+				Collect(go, all);
+				foreach (Component c in all)
+					Disable(c);
+				foreach (Component c in all)
 					DestroyComponent(c);
 				if (go.transform._parent != null)
 					go.transform._parent.children.Remove(go.transform);
-				go.destroyed = true;
-				go.activeState = false;
+				foreach (Component c in all)
+				{
+					c.destroyed = true;
+					c.gameObject.destroyed = true;
+					c.gameObject.activeState = false;
+				}
 				return;
 			}
 			if (obj is Component comp && !(obj is Transform))
 			{
+				Disable(comp);
 				DestroyComponent(comp);
+				comp.destroyed = true;
 				comp.gameObject.components.Remove(comp);
 				return;
 			}
 			obj.destroyed = true;
 		}
 
+		static void Collect(GameObject go, List<Component> all)
+		{
+			all.AddRange(go.components);
+			foreach (Transform child in go.transform.children)
+				Collect(child.gameObject, all);
+		}
+
+		static void Disable(Component c)
+		{
+			Behaviour b = c as Behaviour;
+			if (b != null && b.enabledState)
+			{
+				b.enabledState = false;
+				if (b is MonoBehaviour)
+					Call(b, "OnDisable", null);
+			}
+		}
+
 		static void DestroyComponent(Component c)
 		{
-			if (c is Behaviour b)
-			{
-				if (b.enabledState)
-				{
-					b.enabledState = false;
-					if (b is MonoBehaviour)
-						Call(b, "OnDisable", null);
-				}
-				if (b.awoken && b is MonoBehaviour)
-					Call(b, "OnDestroy", null);
-			}
+			if (c is Behaviour b && b.awoken && b is MonoBehaviour)
+				Call(b, "OnDestroy", null);
 			if (c is MonoBehaviour mb)
 			{
 				StopCoroutines(mb, null, null);
 				CancelInvoke(mb, null);
 			}
-			c.destroyed = true;
 		}
 
 		static void MarkDestroyed(GameObject go)
