@@ -175,9 +175,8 @@ public class VictoryPage : UIBase<VictoryPage> {
             BXUILabelNumsP1.gameObject.SetActive(true);
             // The stored record is the total score, which may differ from the displayed P1CurScore
             // used in this comparison.
-            if (P1CurScore > GlobalData.p1MaxScore)
+            if (P1CurScore > GlobalData.GetInstance().getP1MaxScore())
             {
-                GlobalData.p1MaxScore = P1CurScore;
                 P1NewSprite.gameObject.SetActive(true);
                 GlobalData.GetInstance().setP1MaxScore(GameScoreManager.getInstance().getPlayTotalScore(eHeroType.playerOne));
 
@@ -190,9 +189,8 @@ public class VictoryPage : UIBase<VictoryPage> {
         if (GlobalData.isTwoPlayers && _value == "P2BGSprite")
         {
             BXUILabelNumsP2.gameObject.SetActive(true);
-            if (P2CurScore > GlobalData.p2MaxScore)
+            if (P2CurScore > GlobalData.GetInstance().getP2MaxScore())
             {
-                GlobalData.p2MaxScore = P2CurScore;
                 P2NewSprite.gameObject.SetActive(true);
                 GlobalData.GetInstance().setP2MaxScore(GameScoreManager.getInstance().getPlayTotalScore(eHeroType.playerTwo));
 

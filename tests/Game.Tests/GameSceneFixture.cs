@@ -2,6 +2,7 @@
 // select page. Scenes/GameScene.json (a test fixture, read through Resources) holds what the scene
 // holds for the jobs tested so far; add objects there as more jobs need them.
 using UnityEngine;
+using Xunit;
 
 public static class GameSceneFixture
 {
@@ -13,6 +14,7 @@ public static class GameSceneFixture
 	{
 		StateManger state = StateManger.getInstance();
 		state.SetIsOnePlayer(planeTwo == -1);
+		GlobalData.isTwoPlayers = planeTwo != -1;
 		state.SetPlayerOnePlaneId(planeOne);
 		state.SetPlayerTwoPlaneId(planeTwo);
 		state.InitCurrentPlayerItemData();
@@ -42,6 +44,42 @@ public static class GameSceneFixture
 		sdk.AddComponent<BXUmSDK>();
 		sdk.SetActive(true);
 		return sdk;
+	}
+
+	/// <summary>Goes on from the loading scene to the scene LoadManger asked for, as Loading does; the
+	/// game scene is this fixture's, with the run's state as the last level left it.</summary>
+	public static void LoadNextScene()
+	{
+		Engine.RegisterScene(LoadManger.GAME_SCENE, () => Object.Instantiate(Resources.Load("Scenes/GameScene")));
+		Application.LoadLevel(LoadManger.getInstance().LoadName);
+		Engine.Step();
+	}
+
+	public static void Press(KeyCode key)
+	{
+		Input.SetKey(key, true);
+		Engine.Step();
+		Input.SetKey(key, false);
+		Engine.Step();
+	}
+
+	/// <summary>
+	/// Once the level plays, player one kills a boss that ends the level (_isDieLevelWin, as a map's
+	/// last boss has it; an enemy_large01 worth 1000 here); runs the win until the victory page shows
+	/// the scores.
+	/// </summary>
+	public static VictoryPage WinLevel()
+	{
+		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
+		EnemyNormalControl boss = Spawn("enemy_large01", new Vector3(0, 2900, 0)).transform.Find("enemy").GetComponent<EnemyNormalControl>();
+		boss._isDieLevelWin = true;
+		boss.GetComponent<BossBase>().StartBoss();
+		Assert.True(Engine.RunUntil(() => !boss.GetComponent<BossBase>().isInScene(), 60));
+		boss.Hurt(1000, Buttle_Owner_Type.HERO_ONE);
+		Assert.True(Engine.RunUntil(() => GameObject.Find("Victory_Page(Clone)") != null, 600));
+		VictoryPage page = VictoryPage.getInstacne;
+		Assert.True(Engine.RunUntil(() => page.BXUILabelNumsP1.gameObject.activeSelf, 300));
+		return page;
 	}
 
 	/// <summary>A copy of the prefab Resources/Prefabs/name at position.</summary>
