@@ -508,7 +508,7 @@ public class GameOverEffectManager : MonoBehaviour
             }
             if (playerTwoPlane)
             {
-                PlayerOneController controller = playerTwoPlane.GetComponent<PlayerOneController>();
+                PlayerTwoController controller = playerTwoPlane.GetComponent<PlayerTwoController>();
                 controller.ChangePlanDirection(eDirectionState.normal);
             }
         }

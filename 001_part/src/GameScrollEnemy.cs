@@ -30,7 +30,6 @@ public class GameScrollEnemy : MonoBehaviour {
 	void Start ()
     {
         _thisTransform = transform;
-        // Both branches hide _enemyTwos, so it starts inactive whatever the player count.
         if (_enemyTwos)
         {
             if (StateManger.getInstance().GetIsOnePlayer())
@@ -39,7 +38,7 @@ public class GameScrollEnemy : MonoBehaviour {
             }
             else
             {
-                _enemyTwos.SetActive(false);
+                _enemyTwos.SetActive(true);
             }
         }
 	}

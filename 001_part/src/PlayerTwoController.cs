@@ -96,21 +96,21 @@ public class PlayerTwoController : PlayerControllerBase {
 					isDirectZero = true;
 				}
 				
-				// With no d-pad press, WASD or any stick deflection is snapped to a full -1 or 1
+				// With no d-pad press, the arrow keys or any stick deflection is snapped to a full -1 or 1
 				// on each axis, so diagonals are possible.
 				if(!isDirectZero)
 				{
-					if(Input.GetKey(KeyCode.W) || direction.y<0)
+					if(Input.GetKey(KeyCode.UpArrow) || direction.y<0)
 					{
 						direction.y = -1;
-					}else if(Input.GetKey(KeyCode.S) || direction.y>0)
+					}else if(Input.GetKey(KeyCode.DownArrow) || direction.y>0)
 					{
 						direction.y = 1;
 					}
-					if(Input.GetKey(KeyCode.A)|| direction.x<0)
+					if(Input.GetKey(KeyCode.LeftArrow)|| direction.x<0)
 					{
 						direction.x = -1;
-					}else if(Input.GetKey(KeyCode.D) || direction.x>0)
+					}else if(Input.GetKey(KeyCode.RightArrow) || direction.x>0)
 					{
 						direction.x = 1;
 					}
