@@ -13,6 +13,7 @@ public class AudioControl : MonoBehaviour {
 	/// When false, the global APause, AResume and AStop notifications leave this source alone.
 	/// </summary>
 	private bool isSelfControl = true;
+	private bool isPausePlaying;
 	
 	public void SetIsSelfControl(bool isSelf)
 	{
@@ -80,12 +81,15 @@ public class AudioControl : MonoBehaviour {
 	void APause(Notification note)
 	{
 		if(isSelfControl)
-		audioSource.Pause();
+		{
+			isPausePlaying = audioSource.isPlaying;
+			audioSource.Pause();
+		}
 	}
 	
 	void AResume(Notification note)
 	{
-		if(isSelfControl)
+		if(isSelfControl && isPausePlaying)
 		audioSource.Play();
 	}
 	
