@@ -1,5 +1,5 @@
-// Job 31: the statistics SDK records a level's start as CreateMap makes it. (GameOverEffectManager's
-// FinishLevel and GameLogicManager's FailLevel wait for the rest of the game to compile.)
+// Job 31: the statistics SDK records a level's start as CreateMap makes it, its finish at the end of
+// the win (GameOverEffectManager) and its fail when the player gives up (GameLogicManager.openGameOverPage).
 using UnityEngine;
 using Xunit;
 
@@ -15,5 +15,25 @@ public class StatisticsTests : World
 		Engine.Step();
 
 		Assert.Equal(new[] { "StartLevel(normal_hard_3)" }, BXStatisticsManage.getInstance().Calls);
+	}
+
+	[Fact]
+	public void A_level_won_then_the_next_one_lost_are_recorded_each_with_its_level()
+	{
+		StateManger.isFreeVersions = true;
+		GameSceneFixture.Load();
+		GameSceneFixture.WinLevel();
+		GameSceneFixture.Press(KeyCode.Return);
+		GameSceneFixture.LoadNextScene();
+		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
+		StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne).lifeNum = 0;
+		GameUpdate.getInstance.RevivePlayer(eHeroType.playerOne);
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("Pay_Free_Page(Clone)"));
+		GameSceneFixture.Press(KeyCode.Escape);
+
+		Assert.NotNull(GameObject.Find("Failure_Page(Clone)"));
+		Assert.Equal(new[] { "StartLevel(normal_easy_1)", "FinishLevel(normal_easy_1)", "StartLevel(normal_easy_2)", "FailLevel(normal_easy_2)" },
+			BXStatisticsManage.getInstance().Calls);
 	}
 }
