@@ -64,18 +64,16 @@ public static class GameSceneFixture
 	}
 
 	/// <summary>
-	/// Once the level plays, player one kills a boss that ends the level (_isDieLevelWin, as a map's
-	/// last boss has it; an enemy_large01 worth 1000 here); runs the win until the victory page shows
-	/// the scores.
+	/// Once the level plays, the level's last boss (a map's boss 2, which ends the level) comes in and
+	/// falls to player one's shots; runs the win until the victory page shows the scores.
 	/// </summary>
 	public static VictoryPage WinLevel()
 	{
 		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
-		EnemyNormalControl boss = Spawn("enemy_large01", new Vector3(0, 2900, 0)).transform.Find("enemy").GetComponent<EnemyNormalControl>();
-		boss._isDieLevelWin = true;
-		boss.GetComponent<BossBase>().StartBoss();
-		Assert.True(Engine.RunUntil(() => !boss.GetComponent<BossBase>().isInScene(), 60));
-		boss.Hurt(1000, Buttle_Owner_Type.HERO_ONE);
+		GameObject group = (GameObject)Object.Instantiate(Resources.Load("Level/Parts/bossGroup2"), new Vector3(0, StateManger.MAP_INITIAL_Y, 0), Quaternion.identity);
+		EnemyNormalControl boss = group.transform.Find("boss").GetComponent<EnemyNormalControl>();
+		Assert.True(Engine.RunUntil(() => boss.GetComponent<BossBase>().isInScene(), 300));
+		Assert.True(Engine.RunUntil(() => { boss.Hurt(500, Buttle_Owner_Type.HERO_ONE); return boss.GetHP() <= 0; }, 300));
 		Assert.True(Engine.RunUntil(() => GameObject.Find("Victory_Page(Clone)") != null, 600));
 		VictoryPage page = VictoryPage.getInstacne;
 		Assert.True(Engine.RunUntil(() => page.BXUILabelNumsP1.gameObject.activeSelf, 300));

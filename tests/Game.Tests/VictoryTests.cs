@@ -1,6 +1,6 @@
 // Jobs 21 and 23: the level's last boss dies, GameOverEffectManager plays the win and opens the victory
-// page; ENTER goes on to the next level, or after the last one to the credits. The best score and the
-// rank list are kept in PlayerPrefs.
+// page; ENTER goes on to the next level, or after the last one to the credits and the rank list. (The
+// best score over levels and runs: ProgressTests.)
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -11,35 +11,27 @@ public class VictoryTests : World
 	[Fact]
 	public void The_level_boss_dying_wins_the_level_and_enter_goes_to_the_next()
 	{
-		PlayerPrefs.SetString("p1MaxScore", "1500");
 		GameSceneFixture.Load();
 		VictoryPage page = GameSceneFixture.WinLevel();
 
 		Assert.Equal(eGame_World_State.win, StateManger.getInstance().GameState);
-		Assert.Equal("1000", page.BXUILabelNumsP1.text);
+		Assert.Equal("10000", page.BXUILabelNumsP1.text);
+		Assert.True(page.P1NewSprite.gameObject.activeSelf);
+		Assert.Equal("10000", PlayerPrefs.GetString("p1MaxScore"));
 		Assert.Equal(1, PlayerPrefs.GetInt("level1"));
-		Assert.False(page.P1NewSprite.gameObject.activeSelf);
-		Assert.Equal("1500", PlayerPrefs.GetString("p1MaxScore"));
 
 		GameSceneFixture.Press(KeyCode.Return);
+		Assert.Null(GameObject.Find("Victory_Page(Clone)"));
 		Assert.Equal(LoadManger.LOADING_SCENE, Application.loadedLevelName);
 		Assert.Equal(LoadManger.GAME_SCENE, LoadManger.getInstance().LoadName);
 		Assert.Equal(2, GameMapManager.getInstance().GetCurrentLevelIndex());
-
-		// the run's score goes on: 2000 after the second level's boss, a new best
-		GameSceneFixture.LoadNextScene();
-		page = GameSceneFixture.WinLevel();
-		Assert.Equal("2000", page.BXUILabelNumsP1.text);
-		Assert.True(page.P1NewSprite.gameObject.activeSelf);
-		Assert.Equal("2000", PlayerPrefs.GetString("p1MaxScore"));
-		Assert.Equal(1, PlayerPrefs.GetInt("level2"));
 	}
 
 	[Fact]
 	public void The_last_level_won_ends_the_run_in_the_credits_and_the_rank_list()
 	{
 		for (int i = 1; i <= 10; i++)
-			RankDataSaveManager.getInstance().addData(RankModeEnum.JvQing, new PersonRankStruct { playerName = 1, playerScore = i * 300 });
+			RankDataSaveManager.getInstance().addData(RankModeEnum.JvQing, new PersonRankStruct { playerName = 1, playerScore = i * 3000 });
 		GameMapManager.getInstance().SetCurrentLevelIndex(GameMapManager.getInstance().getLevelMax());
 		GameSceneFixture.Load(2);
 		GameSceneFixture.WinLevel();
@@ -49,10 +41,10 @@ public class VictoryTests : World
 		Assert.Equal(2, PlayerPrefs.GetInt("winPlay2"));
 		ResetGameSingletons();
 		List<PersonRankStruct> rank = RankDataSaveManager.getInstance().getRankDataList(RankModeEnum.JvQing);
-		Assert.Equal(new[] { 3000, 2700, 2400, 2100, 1800, 1500, 1200, 1000, 900, 600 }, rank.Select(r => r.playerScore));
+		Assert.Equal(new[] { 30000, 27000, 24000, 21000, 18000, 15000, 12000, 10000, 9000, 6000 }, rank.Select(r => r.playerScore));
 		Assert.Equal(Enumerable.Range(1, 10), rank.Select(r => r.ID));
 		PersonRankStruct run = rank.Single(r => r.playerCur == 1);
-		Assert.Equal(1000, run.playerScore);
+		Assert.Equal(10000, run.playerScore);
 		Assert.Equal(2, run.playerName);
 	}
 }
