@@ -55,6 +55,7 @@ public static class GameSceneFixture
 		Engine.Step();
 	}
 
+	/// <summary>Holds the key for one frame, then lets it go for one.</summary>
 	public static void Press(KeyCode key)
 	{
 		Input.SetKey(key, true);
@@ -65,7 +66,7 @@ public static class GameSceneFixture
 
 	/// <summary>
 	/// Once the level plays, the level's last boss (a map's boss 2, which ends the level) comes in and
-	/// falls to player one's shots; runs the win until the victory page shows the scores.
+	/// takes player one's hits until it dies; runs the win until the victory page shows the scores.
 	/// </summary>
 	public static VictoryPage WinLevel()
 	{
