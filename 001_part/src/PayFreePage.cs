@@ -1,16 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// 免费版买活界面: the free build's continue page, offering only the plain revive. As on PayPage, the
-/// order goes through UserItemManage, which locks the keys while it is pending and closes the page
-/// when paid; BACK gives up: the game over page.
+/// 免费版买活界面: the free build's continue page, offering only the plain revive. BACK gives up: the
+/// game over page.
 /// </summary>
-public class PayFreePage : UIBase<PayFreePage>
+public class PayFreePage : PayPageBase<PayFreePage>
 {
-	public PayRMBbut ReliveButton;
-
-	private bool keylock = false;
-
 	private static PayFreePage _instance;
 	public static PayFreePage getInstacne
 	{
@@ -26,41 +21,15 @@ public class PayFreePage : UIBase<PayFreePage>
 		}
 	}
 
-	public void openPage()
+	public override void openPage()
 	{
-		UserItemManage.getInstance().BaseFunction = this;
-		keylock = false;
-		ReliveButton.showBut();
+		itemNames = new string[] { UserItemManage.ITEM_NAME_RELIVE };
+		base.openPage();
 	}
 
-	public override void LockKeyAction()
+	protected override void giveUp()
 	{
-		keylock = true;
-	}
-
-	public override void UnLockKeyAction()
-	{
-		keylock = false;
-	}
-
-	void Update()
-	{
-		if (keylock)
-		{
-			return;
-		}
-
-		if (GlobalJoystick.GetInstance().isHandSetENTER())
-		{
-			UserItemManage.getInstance().getSoldPayOrdersInfo(UserItemManage.ITEM_NAME_RELIVE);
-			return;
-		}
-
-		if (GlobalJoystick.GetInstance().isHandSetBACK())
-		{
-			keylock = true;
-			Close();
-			GameLogicManager.getInstance.openGameOverPage();
-		}
+		Close();
+		GameLogicManager.getInstance.openGameOverPage();
 	}
 }
