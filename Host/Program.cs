@@ -12,20 +12,7 @@ static class Program
 	{
 		int maxFrames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
 		Engine.Output("[scene] first scene: LogoVeldaVia");
-		GameObject logo = new GameObject("LogoVeldaVia");
-		logo.AddComponent<LogoVeldaVia>();
-
-		// The SDK object that lives across scenes; the Android side (and the billing stand-in)
-		// sends its messages to it by this name.
-		GameObject sdk = new GameObject("BXSDK");
-		sdk.SetActive(false);
-		sdk.AddComponent<DontDestroyOnLoad>();
-		sdk.AddComponent<BXJoystickBinding>();
-		BXSDK statistics = sdk.AddComponent<BXSDK>();
-		statistics.gameId = 1;
-		statistics.chanelId = "Xiaomi";
-		sdk.AddComponent<BXUmSDK>();
-		sdk.SetActive(true);
+		FirstScene.Build();
 
 		Stopwatch clock = Stopwatch.StartNew();
 		for (int frame = 0; frame < maxFrames && Engine.MissingScene == null; frame++)

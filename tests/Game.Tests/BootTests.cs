@@ -6,8 +6,7 @@ public class BootTests : World
 	[Fact]
 	public void Splash_then_logo_scene()
 	{
-		GameObject first = Make("LogoVeldaVia");
-		first.AddComponent<LogoVeldaVia>();
+		FirstScene.Build();
 
 		Engine.Step();
 

@@ -14,7 +14,7 @@ public class GameOverTests : World, IDisposable
 	public GameOverTests()
 	{
 		Environment.SetEnvironmentVariable("HTTP_HOSTS", new Uri(UserItemManage.URL_USER_ITEM_STATUS).Authority + "=" + server.Authority);
-		GameSceneFixture.Sdk().SendMessage("ActivityInit", "imei-9");
+		FirstScene.Sdk().SendMessage("ActivityInit", "imei-9");
 		StepUntil(() => server.Requests.Length > 0);
 	}
 

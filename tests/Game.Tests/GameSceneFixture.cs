@@ -30,22 +30,6 @@ public static class GameSceneFixture
 		return (GameObject)Object.Instantiate(scene);
 	}
 
-	/// <summary>The SDK object the first scene leaves for all scenes, as the host builds it; the
-	/// Android side and the billing stand-in send their messages to it by name.</summary>
-	public static GameObject Sdk()
-	{
-		GameObject sdk = new GameObject("BXSDK");
-		sdk.SetActive(false);
-		sdk.AddComponent<DontDestroyOnLoad>();
-		sdk.AddComponent<BXJoystickBinding>();
-		BXSDK statistics = sdk.AddComponent<BXSDK>();
-		statistics.gameId = 1;
-		statistics.chanelId = "Xiaomi";
-		sdk.AddComponent<BXUmSDK>();
-		sdk.SetActive(true);
-		return sdk;
-	}
-
 	/// <summary>Goes on from the loading scene to the scene LoadManger asked for, as Loading does; the
 	/// game scene is this fixture's, with the run's state as the last level left it.</summary>
 	public static void LoadNextScene()

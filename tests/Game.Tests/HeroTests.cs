@@ -21,7 +21,7 @@ public class HeroTests : World
 	/// <summary>A one-player run of plane 1, from the scene load until the hero has flown in and play began.</summary>
 	static HeroOneControl StartPlaying()
 	{
-		GameSceneFixture.Sdk();
+		FirstScene.Sdk();
 		GameSceneFixture.Load();
 		Assert.True(Engine.RunUntil(() => State.GameState == eGame_World_State.playing, 300));
 		Engine.Step();
@@ -106,7 +106,7 @@ public class HeroTests : World
 	[Fact]
 	public void Each_pad_moves_its_own_plane()
 	{
-		GameSceneFixture.Sdk();
+		FirstScene.Sdk();
 		GameSceneFixture.Load(1, 2);
 		Assert.True(Engine.RunUntil(() => State.GameState == eGame_World_State.playing, 300));
 		Engine.Step();

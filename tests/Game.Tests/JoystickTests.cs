@@ -18,7 +18,7 @@ public class JoystickTests : MenuWorld
 	{
 		PlayerPrefs.SetString("channelId", "Xiaomi");
 		PlayerPrefs.SetString("umKey", "key1");
-		GameObject sdk = GameSceneFixture.Sdk();
+		GameObject sdk = FirstScene.Sdk();
 		Engine.Run(2);
 		Assert.NotNull(BXJoystick.getPlayerById(BXJoystick.PLAYER_2));
 		Assert.Null(BXJoystick.getPlayerById(BXJoystick.PLAYER_3));
@@ -37,7 +37,7 @@ public class JoystickTests : MenuWorld
 	[Fact]
 	public void Pads_drive_the_menu_one_step_per_push()
 	{
-		GameObject sdk = GameSceneFixture.Sdk();
+		GameObject sdk = FirstScene.Sdk();
 		LoadMenu();
 
 		sdk.SendMessage("ReceiveAnyAxis", "0;-1;1;0;0");
@@ -56,7 +56,7 @@ public class JoystickTests : MenuWorld
 	[Fact]
 	public void Each_pad_moves_its_hero()
 	{
-		GameObject sdk = GameSceneFixture.Sdk();
+		GameObject sdk = FirstScene.Sdk();
 		GameSceneFixture.Load(1, 2);
 		Engine.Step();
 		GameUpdate.getInstance.CreatePlayer(1, eHeroType.playerOne, true);
