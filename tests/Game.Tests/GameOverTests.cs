@@ -2,38 +2,15 @@
 // failure page, then the menu. A week card revives without it; with two players the game is lost only
 // when both are out, and a revive brings both back.
 using System;
-using System.Diagnostics;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class GameOverTests : World, IDisposable
+public class GameOverTests : ServerWorld
 {
-	readonly GameServer server = new GameServer();
-
 	public GameOverTests()
 	{
-		Environment.SetEnvironmentVariable("HTTP_HOSTS", new Uri(UserItemManage.URL_USER_ITEM_STATUS).Authority + "=" + server.Authority);
 		FirstScene.Sdk().SendMessage("ActivityInit", "imei-9");
 		StepUntil(() => server.Requests.Length > 0);
-	}
-
-	void IDisposable.Dispose()
-	{
-		server.Dispose();
-		Environment.SetEnvironmentVariable("HTTP_HOSTS", null);
-		Dispose();
-	}
-
-	static void StepUntil(Func<bool> done)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!done() && clock.ElapsedMilliseconds < 10000)
-		{
-			Engine.Step();
-			Thread.Sleep(1);
-		}
-		Assert.True(done());
 	}
 
 	static void Buy(KeyCode key, int payCalls)

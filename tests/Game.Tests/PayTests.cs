@@ -1,28 +1,12 @@
 // Job 30: buying an item (server order -> BxPay -> Android callback -> report) ends unpaid and gives
 // nothing; the item status is fetched from the server at start; what the server knows is paid is owned.
 using System;
-using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class PayTests : World, IDisposable
+public class PayTests : ServerWorld
 {
-	readonly GameServer server = new GameServer();
-
-	public PayTests()
-	{
-		Environment.SetEnvironmentVariable("HTTP_HOSTS", new Uri(UserItemManage.URL_USER_ITEM_STATUS).Authority + "=" + server.Authority);
-	}
-
-	void IDisposable.Dispose()
-	{
-		server.Dispose();
-		Environment.SetEnvironmentVariable("HTTP_HOSTS", null);
-		Dispose();
-	}
-
 	/// <summary>The object the Android side talks to, as the first scene holds it; then the device id arrives.</summary>
 	void StartSdk(string imei)
 	{
@@ -39,17 +23,6 @@ public class PayTests : World, IDisposable
 	bool Requested(string endpoint, string value)
 	{
 		return Array.Exists(server.Requests, r => r.StartsWith(endpoint) && r.Contains(value));
-	}
-
-	static void StepUntil(Func<bool> done)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!done() && clock.ElapsedMilliseconds < 10000)
-		{
-			Engine.Step();
-			Thread.Sleep(1);
-		}
-		Assert.True(done());
 	}
 
 	void Buy(string itemName)
