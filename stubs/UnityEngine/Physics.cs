@@ -181,14 +181,14 @@ namespace UnityEngine
 			}
 		}
 
-		static long PairKey(Collider2D a, Collider2D b)
+		internal static long PairKey(Behaviour a, Behaviour b)
 		{
 			long x = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(a);
 			long y = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(b);
 			return x < y ? (x << 32) | y : (y << 32) | x;
 		}
 
-		static void Send(Collider2D self, Collider2D other, string message)
+		internal static void Send(Behaviour self, Behaviour other, string message)
 		{
 			if (self.destroyed || other.destroyed || !self.enabled || !other.enabled || !self.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy)
 				return;
@@ -312,7 +312,7 @@ namespace UnityEngine
 					Vector3 a0 = bounds[i][0], a1 = bounds[i][1], b0 = bounds[j][0], b1 = bounds[j][1];
 					if (boxes[i].gameObject == boxes[j].gameObject || a0.x > b1.x || b0.x > a1.x || a0.y > b1.y || b0.y > a1.y || a0.z > b1.z || b0.z > a1.z)
 						continue;
-					long key = Key(boxes[i], boxes[j]);
+					long key = Physics2D.PairKey(boxes[i], boxes[j]);
 					now.Add(key);
 					if (!touching.Contains(key))
 						entered.Add(new[] { boxes[i], boxes[j] });
@@ -320,25 +320,9 @@ namespace UnityEngine
 			touching = now;
 			foreach (Collider[] p in entered)
 			{
-				Send(p[0], p[1]);
-				Send(p[1], p[0]);
+				Physics2D.Send(p[0], p[1], "OnTriggerEnter");
+				Physics2D.Send(p[1], p[0], "OnTriggerEnter");
 			}
-		}
-
-		static long Key(Collider a, Collider b)
-		{
-			long x = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(a);
-			long y = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(b);
-			return x < y ? (x << 32) | y : (y << 32) | x;
-		}
-
-		static void Send(Collider self, Collider other)
-		{
-			if (self.destroyed || other.destroyed || !self.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy)
-				return;
-			foreach (Component c in self.gameObject.components.ToArray())
-				if (c is MonoBehaviour mb && mb.enabledState)
-					Engine.Call(c, "OnTriggerEnter", other);
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
