@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Camera (Unity engine stand-in): Camera.main and the world, screen and
-// viewport conversions of an orthographic or perspective camera over Screen's pixels; it also sends
+// viewport conversions of an orthographic camera over Screen's pixels; it also sends
 // OnBecameVisible/OnBecameInvisible to objects with a Renderer as they enter and leave its view.
 // Nothing is drawn.
 using System.Collections.Generic;
@@ -8,9 +8,7 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 540f;
-		public float fieldOfView = 60f;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 
 		static readonly HashSet<Renderer> visible = new HashSet<Renderer>();
@@ -51,13 +49,13 @@ namespace UnityEngine
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{
 			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float halfH = orthographic ? orthographicSize : Mathf.Max(local.z, 1e-5f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfH = orthographicSize;
 			return new Vector3(0.5f + local.x / (2f * halfH * aspect), 0.5f + local.y / (2f * halfH), local.z);
 		}
 
 		public Vector3 ViewportToWorldPoint(Vector3 position)
 		{
-			float halfH = orthographic ? orthographicSize : position.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float halfH = orthographicSize;
 			Vector3 local = new Vector3((position.x - 0.5f) * 2f * halfH * aspect, (position.y - 0.5f) * 2f * halfH, position.z);
 			return transform.position + transform.rotation * local;
 		}
@@ -115,7 +113,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return materials.Length > 0 ? materials[0] : null; }
-			set { materials = new Material[] { value }; }
 		}
 	}
 
@@ -154,8 +151,8 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width { get; set; }
-		public int height { get; set; }
+		public int width { get; }
+		public int height { get; }
 	}
 
 	public class ParticleSystem : Component
@@ -233,7 +230,7 @@ namespace UnityEngine
 
 	public static class Gizmos
 	{
-		public static Color color { get; set; }
+		public static Color color { set { } }
 
 		public static void DrawWireSphere(Vector3 center, float radius)
 		{
