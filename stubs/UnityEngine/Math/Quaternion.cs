@@ -51,10 +51,6 @@ namespace UnityEngine
 				double az = 2.0 * Math.Atan2(cx * pz - sx * py, cx * pw + sx * px);
 				return new Vector3(Wrap(ax), Wrap(ay), Wrap(az));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float Wrap(double radians)
@@ -76,21 +72,6 @@ namespace UnityEngine
 		}
 
 		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
-
-		// Angle in degrees between two rotations.
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return d > 0.999999f ? 0f : (float)(Math.Acos(d) * 2.0 * (180.0 / Math.PI));
-		}
-
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			float sb = Dot(a, b) < 0f ? -t : t;
-			float sa = 1f - t;
-			return Normalize(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
-		}
 
 		// Spherical interpolation along the shortest arc.
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
@@ -121,53 +102,6 @@ namespace UnityEngine
 			return m < 1e-12f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
 		}
 
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
-
-		// Rotation whose +Z is forward and whose +Y is as close to up as possible.
-		public static Quaternion LookRotation(Vector3 forward, Vector3 up)
-		{
-			Vector3 f = forward.normalized;
-			if (f.sqrMagnitude == 0f)
-				return identity;
-			Vector3 r = Vector3.Cross(up, f);
-			if (r.sqrMagnitude < 1e-12f)
-				return FromTo(Vector3.forward, f);
-			r = r.normalized;
-			Vector3 u = Vector3.Cross(f, r);
-			float m00 = r.x, m01 = u.x, m02 = f.x;
-			float m10 = r.y, m11 = u.y, m12 = f.y;
-			float m20 = r.z, m21 = u.z, m22 = f.z;
-			float trace = m00 + m11 + m22;
-			float s;
-			if (trace > 0f)
-			{
-				s = (float)Math.Sqrt(trace + 1f) * 2f;
-				return Normalize((m21 - m12) / s, (m02 - m20) / s, (m10 - m01) / s, s / 4f);
-			}
-			if (m00 > m11 && m00 > m22)
-			{
-				s = (float)Math.Sqrt(1f + m00 - m11 - m22) * 2f;
-				return Normalize(s / 4f, (m01 + m10) / s, (m02 + m20) / s, (m21 - m12) / s);
-			}
-			if (m11 > m22)
-			{
-				s = (float)Math.Sqrt(1f + m11 - m00 - m22) * 2f;
-				return Normalize((m01 + m10) / s, s / 4f, (m12 + m21) / s, (m02 - m20) / s);
-			}
-			s = (float)Math.Sqrt(1f + m22 - m00 - m11) * 2f;
-			return Normalize((m02 + m20) / s, (m12 + m21) / s, s / 4f, (m10 - m01) / s);
-		}
-
-		// Shortest-arc rotation between two unit vectors (fallback when up is parallel to forward).
-		static Quaternion FromTo(Vector3 a, Vector3 b)
-		{
-			float d = Vector3.Dot(a, b);
-			if (d < -0.999999f)
-				return new Quaternion(0f, 1f, 0f, 0f);
-			Vector3 c = Vector3.Cross(a, b);
-			return Normalize(c.x, c.y, c.z, 1f + d);
-		}
-
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
@@ -184,9 +118,6 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2f;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 
 		public override bool Equals(object other)
 		{

@@ -4,17 +4,9 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(0);
-		static int currentSeed;
-
-		public static int seed
-		{
-			get { return currentSeed; }
-			set { InitState(value); }
-		}
 
 		public static void InitState(int seed)
 		{
-			currentSeed = seed;
 			rng = new System.Random(seed);
 		}
 
