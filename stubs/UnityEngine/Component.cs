@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Component and Behaviour (Unity engine stand-in): lookups that match
 // subclasses, the Unity 4 shortcuts, and enabled with its OnEnable/OnDisable messages.
-using System;
 
 namespace UnityEngine
 {
@@ -51,11 +50,6 @@ namespace UnityEngine
 			return _gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return _gameObject.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return _gameObject.GetComponents<T>();
@@ -64,11 +58,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			_gameObject.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			_gameObject.SendMessage(methodName, null, options);
 		}
 
 		public AudioSource audio
@@ -89,11 +78,6 @@ namespace UnityEngine
 		public Rigidbody2D rigidbody2D
 		{
 			get { return GetComponent<Rigidbody2D>(); }
-		}
-
-		public Collider2D collider2D
-		{
-			get { return GetComponent<Collider2D>(); }
 		}
 	}
 

@@ -281,7 +281,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb)
 			{
 				StopCoroutines(mb, null, null);
-				CancelInvoke(mb, null);
+				CancelInvoke(mb);
 			}
 		}
 
@@ -400,14 +400,9 @@ namespace UnityEngine
 			invokes.Add(new InvokeEntry { target = target, method = method, time = Time.time + time, rate = rate });
 		}
 
-		internal static void CancelInvoke(MonoBehaviour target, string method)
+		static void CancelInvoke(MonoBehaviour target)
 		{
-			invokes.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Exists(e => e.target == (object)target && e.method == method);
+			invokes.RemoveAll(e => e.target == (object)target);
 		}
 
 		static void RunInvokes()

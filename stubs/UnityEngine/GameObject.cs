@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject (Unity engine stand-in): components, active state that reaches
-// the children, tags, layers, Find and SendMessage/BroadcastMessage by method name.
+// the children, tags, layers, Find and SendMessage by method name.
 using System;
 using System.Collections.Generic;
 
@@ -22,10 +22,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name) : this(name, true)
 		{
@@ -121,16 +117,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public bool CompareTag(string value)
-		{
-			return tag == value;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
 		public void SendMessage(string methodName, object value)
 		{
 			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
@@ -152,21 +138,9 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform)
-				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-
 		public Collider2D collider2D
 		{
 			get { return GetComponent<Collider2D>(); }
-		}
-
-		public Renderer renderer
-		{
-			get { return GetComponent<Renderer>(); }
 		}
 
 		public AudioSource audio

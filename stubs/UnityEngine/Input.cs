@@ -1,20 +1,24 @@
-// Stand-in for UnityEngine.Input (Unity engine stand-in): keys and the mouse as the host or a test sets
-// them with SetKey/SetMouseButton; GetKeyDown/GetKeyUp hold for the one frame after the change.
+// Stand-in for UnityEngine.Input (Unity engine stand-in): keys as SetKey sets them; GetKeyDown/GetKeyUp
+// hold for the one frame after the change. The mouse is never pressed and stays at zero;
+// there are no touches.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
 		Return = 13,
 		Escape = 27,
-		Space = 32,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-		KeypadEnter = 271,
+		A = 97,
+		B = 98,
+		D = 100,
+		J = 106,
+		K = 107,
+		L = 108,
+		N = 110,
+		S = 115,
+		W = 119,
+		Keypad0 = 256,
 		UpArrow = 273,
 		DownArrow = 274,
 		RightArrow = 275,
@@ -24,16 +28,14 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
-		Moved,
 		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch
 	{
-		public TouchPhase phase { get; set; }
-		public Vector2 position { get; set; }
+		public TouchPhase phase { get; }
+		public Vector2 position { get; }
 	}
 
 	public static class Input
@@ -43,7 +45,6 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		static readonly List<Touch> touches = new List<Touch>();
-		static bool mouse, mouseLastFrame, mouseDown, mouseUp;
 
 		/// <summary>Presses or releases a key; the change shows from the next frame on.</summary>
 		public static void SetKey(KeyCode key, bool pressed)
@@ -52,12 +53,6 @@ namespace UnityEngine
 				held.Add(key);
 			else
 				held.Remove(key);
-		}
-
-		public static void SetMouseButton(bool pressed, Vector3 position)
-		{
-			mouse = pressed;
-			mousePosition = position;
 		}
 
 		internal static void NextFrame()
@@ -72,9 +67,6 @@ namespace UnityEngine
 					up.Add(k);
 			heldLastFrame.Clear();
 			heldLastFrame.UnionWith(held);
-			mouseDown = mouse && !mouseLastFrame;
-			mouseUp = !mouse && mouseLastFrame;
-			mouseLastFrame = mouse;
 		}
 
 		internal static void Reset()
@@ -84,7 +76,6 @@ namespace UnityEngine
 			down.Clear();
 			up.Clear();
 			touches.Clear();
-			mouse = mouseLastFrame = mouseDown = mouseUp = false;
 		}
 
 		public static bool GetKey(KeyCode key)
@@ -112,21 +103,24 @@ namespace UnityEngine
 			return touches[index];
 		}
 
-		public static Vector3 mousePosition { get; private set; }
+		public static Vector3 mousePosition
+		{
+			get { return Vector3.zero; }
+		}
 
 		public static bool GetMouseButton(int button)
 		{
-			return button == 0 && mouseLastFrame;
+			return false;
 		}
 
 		public static bool GetMouseButtonDown(int button)
 		{
-			return button == 0 && mouseDown;
+			return false;
 		}
 
 		public static bool GetMouseButtonUp(int button)
 		{
-			return button == 0 && mouseUp;
+			return false;
 		}
 	}
 }

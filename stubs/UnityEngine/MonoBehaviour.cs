@@ -37,11 +37,6 @@ namespace UnityEngine
 			Engine.StopCoroutines(this, null, methodName);
 		}
 
-		public void StopAllCoroutines()
-		{
-			Engine.StopCoroutines(this, null, null);
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			Engine.AddInvoke(this, methodName, time, -1f);
@@ -50,21 +45,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Engine.AddInvoke(this, methodName, time, repeatRate);
-		}
-
-		public void CancelInvoke()
-		{
-			Engine.CancelInvoke(this, null);
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			Engine.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.IsInvoking(this, methodName);
 		}
 
 		public static void print(object message)
@@ -108,11 +88,6 @@ namespace UnityEngine
 			get { return done; }
 		}
 
-		public float progress
-		{
-			get { return done ? 1f : 0.9f; }
-		}
-
-		public int priority { get; set; }
+		public int priority { get; }
 	}
 }

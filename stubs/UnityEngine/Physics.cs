@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public enum ForceMode2D
 	{
-		Force,
 		Impulse
 	}
 
@@ -20,7 +19,6 @@ namespace UnityEngine
 		public int value
 		{
 			get { return mask; }
-			set { mask = value; }
 		}
 
 		public static implicit operator LayerMask(int intVal)
@@ -29,17 +27,10 @@ namespace UnityEngine
 			m.mask = intVal;
 			return m;
 		}
-
-		public static implicit operator int(LayerMask mask)
-		{
-			return mask.mask;
-		}
 	}
 
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger;
-
 		internal virtual bool GetBounds(out Vector2 min, out Vector2 max)
 		{
 			min = max = transform.position;
@@ -93,11 +84,6 @@ namespace UnityEngine
 		public Vector2 point { get; set; }
 		public float distance { get; set; }
 		public Collider2D collider { get; set; }
-
-		public Transform transform
-		{
-			get { return collider != null ? collider.transform : null; }
-		}
 
 		public static implicit operator bool(RaycastHit2D hit)
 		{
@@ -239,8 +225,6 @@ namespace UnityEngine
 
 	public class Collider : Behaviour
 	{
-		public bool isTrigger;
-
 		internal virtual bool GetBounds(out Vector3 min, out Vector3 max)
 		{
 			min = max = transform.position;
@@ -274,8 +258,8 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public Transform transform { get; set; }
+		public Vector3 point { get; }
+		public Transform transform { get; }
 	}
 
 	public static class Physics

@@ -14,7 +14,6 @@ namespace UnityEngine
 
 		public static string FilePath
 		{
-			get { return filePath; }
 			set
 			{
 				filePath = value;

@@ -22,7 +22,7 @@ namespace UnityEngine
 			get { return _frameCount; }
 		}
 
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 
 		internal static void Advance()
 		{

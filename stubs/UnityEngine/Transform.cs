@@ -5,12 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space
-	{
-		World,
-		Self
-	}
-
 	public class Transform : Component, IEnumerable
 	{
 		internal Transform _parent;
@@ -96,28 +90,12 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles
 		{
-			get { return localRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 lossyScale
 		{
 			get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
 		}
 
 		public Vector3 TransformPoint(Vector3 point)
@@ -145,17 +123,12 @@ namespace UnityEngine
 
 		public void Translate(Vector3 translation)
 		{
-			Translate(translation, Space.Self);
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
+			position += TransformDirection(translation);
 		}
 
 		public void Translate(float x, float y, float z)
 		{
-			Translate(new Vector3(x, y, z), Space.Self);
+			Translate(new Vector3(x, y, z));
 		}
 
 		public void Rotate(Vector3 eulerAngles)
