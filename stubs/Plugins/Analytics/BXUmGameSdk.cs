@@ -4,22 +4,17 @@ using System.Collections.Generic;
 
 public class BXUmGameSdk
 {
+	// The game only passes these on and names none of their values.
 	public enum PaySource
 	{
-		CASH_PAY,
-		OWN_CURRENCY_PAY
 	}
 
 	public enum Gender
 	{
-		male,
-		female,
-		other
 	}
 
 	public enum BonusSource
 	{
-		gameplay
 	}
 
 	static BXUmGameSdk instance;

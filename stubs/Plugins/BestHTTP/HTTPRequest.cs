@@ -36,7 +36,7 @@ namespace BestHTTP
 				try
 				{
 					using (HttpResponseMessage msg = await client.GetAsync(MapHost(uri)))
-						response = new HTTPResponse((int)msg.StatusCode, await msg.Content.ReadAsStringAsync());
+						response = new HTTPResponse(await msg.Content.ReadAsStringAsync());
 				}
 				catch (Exception e)
 				{
@@ -70,17 +70,10 @@ namespace BestHTTP
 
 	public class HTTPResponse
 	{
-		public int StatusCode { get; private set; }
 		public string DataAsText { get; private set; }
 
-		public bool IsSuccess
+		internal HTTPResponse(string text)
 		{
-			get { return StatusCode >= 200 && StatusCode < 300; }
-		}
-
-		internal HTTPResponse(int statusCode, string text)
-		{
-			StatusCode = statusCode;
 			DataAsText = text;
 		}
 	}

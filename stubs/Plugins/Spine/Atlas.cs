@@ -1,13 +1,12 @@
 // Stand-in for the Spine runtime's TextureLoader and AtlasPage, and spine-unity's AtlasAsset (2.x
-// era): what a texture loader reads and fills in. No atlas is parsed.
+// era): the loader type the game implements and what it reads and fills in. No atlas is parsed, so
+// no loader is called.
 using UnityEngine;
 
 namespace Spine
 {
 	public interface TextureLoader
 	{
-		void Load(AtlasPage page, string path);
-		void Unload(object texture);
 	}
 
 	public class AtlasPage

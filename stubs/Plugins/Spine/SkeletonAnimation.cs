@@ -28,19 +28,13 @@ public class SkeletonAnimation : SkeletonRenderer
 		state = new Spine.AnimationState(new Spine.AnimationStateData(this));
 	}
 
-	/// <summary>The current track-0 animation; setting it plays it with `loop`.</summary>
+	/// <summary>The current track-0 animation.</summary>
 	public string animationName
 	{
 		get
 		{
 			Spine.TrackEntry entry = state.GetCurrent(0);
 			return entry == null ? null : entry.animationName;
-		}
-		set
-		{
-			_animationName = value;
-			if (value != animationName && !string.IsNullOrEmpty(value))
-				state.SetAnimation(0, value, loop);
 		}
 	}
 
