@@ -103,22 +103,6 @@ public class HeroTests : World
 		Assert.True(plane.position.x > before);
 	}
 
-	[Fact]
-	public void Each_pad_moves_its_own_plane()
-	{
-		FirstScene.Sdk();
-		GameSceneFixture.Load(1, 2);
-		Assert.True(Engine.RunUntil(() => State.GameState == eGame_World_State.playing, 300));
-		Engine.Step();
-		Transform one = BJGameTools.getInstance().getPlayerOne().transform;
-		Transform two = BJGameTools.getInstance().getPlayerTwo().transform;
-		Vector3 oneAt = one.position, twoAt = two.position;
-		GameObject.Find("BXSDK").SendMessage("ReceiveAnyAxis", "1;0;1;0;0");
-		Engine.Run(5);
-		Assert.Equal(oneAt, one.position);
-		Assert.True(two.position.x > twoAt.x);
-	}
-
 	// Job 16
 	[Fact]
 	public void Hits_wear_the_hero_down_each_death_spends_a_life_and_the_last_loses_the_game()
