@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
-using LitJson;
 
 /// <summary>
 /// 子弹数据: the hero bullet table, Resources/Data/bullet.json, by bullet type.
@@ -10,7 +8,7 @@ public class BulletManger
 	private const string DATA_PATH = "Data/bullet";
 
 	private static BulletManger instance;
-	private Dictionary<int, BulletData> _bulletDatas;
+	private DataTable<BulletData> _bulletDatas = new DataTable<BulletData>();
 
 	public static BulletManger getInstance()
 	{
@@ -23,14 +21,7 @@ public class BulletManger
 
 	public void load()
 	{
-		if(_bulletDatas != null)
-			return;
-		_bulletDatas = new Dictionary<int, BulletData>();
-		TextAsset text = (TextAsset)Resources.Load(DATA_PATH, typeof(TextAsset));
-		foreach(BulletData data in JsonMapper.ToObject<BulletData[]>(text.text))
-		{
-			_bulletDatas[data.type] = data;
-		}
+		_bulletDatas.load(DATA_PATH, data => data.type);
 	}
 
 	/// <summary>
@@ -38,8 +29,6 @@ public class BulletManger
 	/// </summary>
 	public BulletData getBulletData(int type)
 	{
-		BulletData data;
-		_bulletDatas.TryGetValue(type, out data);
-		return data;
+		return _bulletDatas.get(type);
 	}
 }

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
-using LitJson;
 
 /// <summary>
 /// 敌人数据: the enemy table, Resources/Data/enemy.json, by enemy type; the flag that lets the
@@ -11,7 +9,7 @@ public class EnemyManger
 	private const string DATA_PATH = "Data/enemy";
 
 	private static EnemyManger instance;
-	private Dictionary<int, EnemyData> _enemyDatas;
+	private DataTable<EnemyData> _enemyDatas = new DataTable<EnemyData>();
 	private bool _isScorllEnemy = true;
 
 	public static EnemyManger getInstance()
@@ -25,14 +23,7 @@ public class EnemyManger
 
 	public void load()
 	{
-		if(_enemyDatas != null)
-			return;
-		_enemyDatas = new Dictionary<int, EnemyData>();
-		TextAsset text = (TextAsset)Resources.Load(DATA_PATH, typeof(TextAsset));
-		foreach(EnemyData data in JsonMapper.ToObject<EnemyData[]>(text.text))
-		{
-			_enemyDatas[data.type] = data;
-		}
+		_enemyDatas.load(DATA_PATH, data => data.type);
 	}
 
 	/// <summary>
@@ -40,9 +31,7 @@ public class EnemyManger
 	/// </summary>
 	public EnemyData getEnemyData(int type)
 	{
-		EnemyData data;
-		_enemyDatas.TryGetValue(type, out data);
-		return data;
+		return _enemyDatas.get(type);
 	}
 
 	public bool isScorllEnemy()

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
-using LitJson;
 
 /// <summary>
 /// 英雄数据: the hero table, Resources/Data/hero.json, by plane id.
@@ -10,7 +8,7 @@ public class HeroManger
 	private const string DATA_PATH = "Data/hero";
 
 	private static HeroManger instance;
-	private Dictionary<int, HeroData> _heroDatas;
+	private DataTable<HeroData> _heroDatas = new DataTable<HeroData>();
 
 	public static HeroManger getInstance()
 	{
@@ -23,14 +21,7 @@ public class HeroManger
 
 	public void load()
 	{
-		if(_heroDatas != null)
-			return;
-		_heroDatas = new Dictionary<int, HeroData>();
-		TextAsset text = (TextAsset)Resources.Load(DATA_PATH, typeof(TextAsset));
-		foreach(HeroData data in JsonMapper.ToObject<HeroData[]>(text.text))
-		{
-			_heroDatas[data.id] = data;
-		}
+		_heroDatas.load(DATA_PATH, data => data.id);
 	}
 
 	/// <summary>
@@ -38,8 +29,6 @@ public class HeroManger
 	/// </summary>
 	public HeroData getHeroData(int id)
 	{
-		HeroData data;
-		_heroDatas.TryGetValue(id, out data);
-		return data;
+		return _heroDatas.get(id);
 	}
 }
