@@ -1,5 +1,5 @@
 // Stand-in for the game's item and payment server (www.gamestore.example:8080/game_data/interfaces/): an
-// HttpListener on 127.0.0.1 and a free port that answers the four GET endpoints the game calls, from
+// HttpListener on 127.0.0.1 and a free port that answers the three GET endpoints the game calls, from
 // its own memory. Each order gets a new order number; an order's items become the user's (gameId and
 // imei) once reportPayResult says status 1 for it; the item status lists them, or "0" when there are none.
 using System;
@@ -87,9 +87,7 @@ public class GameServer : IDisposable
 		switch (endpoint)
 		{
 			case PATH + "getItemStatus.do":
-				return Items(q["gameId"], q["imei"], null);
-			case PATH + "getItemTime.do":
-				return Items(q["gameId"], q["imei"], q["itemId"]);
+				return Items(q["gameId"], q["imei"]);
 			case PATH + "getItemSoldPayOrderInfo.do":
 				return NewOrder(q);
 			case PATH + "reportPayResult.do":
@@ -126,7 +124,7 @@ public class GameServer : IDisposable
 
 	// The user's paid items still running (end_time: minutes left, -1 for good), a later payment replacing
 	// an earlier one of the same item; "0" when there are none.
-	string Items(string gameId, string imei, string onlyItemId)
+	string Items(string gameId, string imei)
 	{
 		Dictionary<string, int> left = new Dictionary<string, int>();
 		foreach (Order order in paidOrders)
@@ -148,8 +146,7 @@ public class GameServer : IDisposable
 		}
 		List<object> items = new List<object>();
 		foreach (KeyValuePair<string, int> item in left)
-			if (onlyItemId == null || item.Key == onlyItemId)
-				items.Add(new { itemId = item.Key, status = 1, end_time = item.Value });
+			items.Add(new { itemId = item.Key, status = 1, end_time = item.Value });
 		return items.Count == 0 ? "0" : JsonSerializer.Serialize(new { items = items });
 	}
 }

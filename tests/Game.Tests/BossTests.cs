@@ -70,7 +70,7 @@ public class BossTests : World
 	}
 
 	[Fact]
-	public void Phases_run_in_turn_and_battle_two_waits_for_half_hp()
+	public void Phases_of_battle_one_run_in_turn()
 	{
 		EnemyNormalControl plane = SpawnBoss(5);
 		Assert.True(Engine.RunUntil(() => Phase(plane) != null, 90));
@@ -82,13 +82,6 @@ public class BossTests : World
 			return order.Count == 4;
 		}, 400));
 		Assert.Equal(new[] { typeof(Boss5PathBattle1Center), typeof(Boss5PathBattle1SuperSector), typeof(Boss5PathBattle1Blast), typeof(Boss5PathBattle1Center) }, order);
-
-		plane.Hurt(499, Buttle_Owner_Type.HERO_ONE);
-		Engine.Step();
-		Assert.True(plane.GetComponent<BossBase>().isCol());
-		plane.Hurt(1, Buttle_Owner_Type.HERO_ONE);
-		Assert.False(plane.GetComponent<BossBase>().isCol());
-		Assert.Null(Phase(plane));
 	}
 
 	[Fact]

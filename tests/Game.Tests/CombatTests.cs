@@ -43,11 +43,11 @@ public class CombatTests : World
 		Vector3[] from = volley.Select(b => b.transform.position).ToArray();
 
 		Engine.Run(5);
-		float[] angles = volley.Select(b => Mathf.Round(b.transform.eulerAngles.z)).OrderBy(a => a).ToArray();
+		float[] angles = volley.Select(b => (float)System.Math.Round(b.transform.eulerAngles.z)).OrderBy(a => a).ToArray();
 		Assert.Equal(new float[] { 150, 180, 210 }, angles);
 		for (int i = 0; i < 3; i++)
 		{
-			float a = volley[i].transform.eulerAngles.z * Mathf.Deg2Rad;
+			float a = volley[i].transform.eulerAngles.z * Mathf.PI / 180;
 			Vector3 moved = volley[i].transform.position - from[i];
 			Assert.Equal(50f, moved.magnitude, 2);
 			Assert.Equal(-Mathf.Sin(a), moved.x / 50f, 3);

@@ -6,7 +6,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = 3.14159274f;
-		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Abs(float f) { return Math.Abs(f); }
@@ -45,8 +44,6 @@ namespace UnityEngine
 
 		public static float Repeat(float t, float length) { return t - Floor(t / length) * length; }
 
-		// Unity rounds halves to even (System.Math.Round default).
-		public static float Round(float f) { return (float)Math.Round(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 	}
