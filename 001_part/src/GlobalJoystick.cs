@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// 菜单输入: true once per press, from either pad (BXJoystick) or the keyboard. The generic queries
-/// take any player; the P1/P2 ones take that player's pad and keys (P1 A/D/J, P2 arrows/L).
+/// take any player; the P1/P2 ones take that player's pad and keys (P1 A/D/J, P2 arrows/L). A pad's
+/// BACK and B count on their release, as the player controllers' pause reads them.
 /// </summary>
 public class GlobalJoystick
 {
@@ -94,6 +95,6 @@ public class GlobalJoystick
 
 	private bool isPadBack(int playerId)
 	{
-		return BXJoystick.GetButtonDown(BXjoystickKey.BX_KEY.BACK, playerId) || BXJoystick.GetButtonDown(BXjoystickKey.BX_KEY.B, playerId);
+		return BXJoystick.GetButtonUp(BXjoystickKey.BX_KEY.BACK, playerId) || BXJoystick.GetButtonUp(BXjoystickKey.BX_KEY.B, playerId);
 	}
 }

@@ -1,6 +1,6 @@
-// Jobs 28 and 29: N pauses the level under the pause page (music, tweens, scroll, planes held) and BACK
-// resumes it; the level's music starts half a second in and the boss music fades in over it, as the
-// music and sound settings saved in PlayerPrefs allow.
+// Jobs 28 and 29: N (or pad B) pauses the level under the pause page (music, tweens, scroll, planes held)
+// and BACK (or pad B) resumes it; the level's music starts half a second in and the boss music fades in
+// over it, as the music and sound settings saved in PlayerPrefs allow.
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +26,7 @@ public class PauseAudioTests : World
 	[Fact]
 	public void N_pauses_the_level_under_the_pause_page_and_back_resumes_it()
 	{
+		GameObject sdk = FirstScene.Sdk();
 		GameSceneFixture.Load();
 		Assert.True(Engine.RunUntil(Playing, 300));
 		GameCameraManager.Instance.move_speed = 60;
@@ -52,6 +53,17 @@ public class PauseAudioTests : World
 		Assert.NotEqual(enemyAt, enemy.position);
 		Assert.True(Music(false).isPlaying);
 		Assert.False(GameObject.Find("SureAudio").audio.isPlaying);
+
+		for (int push = 0; push < 2; push++)
+		{
+			sdk.SendMessage("ReceiveAnyDownKey", "97;0;0");
+			Engine.Step();
+			sdk.SendMessage("ReceiveAnyUpKey", "97;0;0");
+			Engine.Step();
+			Assert.Equal(push == 0, GameObject.Find("Pause_Set_Page(Clone)") != null);
+		}
+		Engine.Run(5);
+		Assert.False(GameUpdate._gamePause || GameObject.Find("Pause_Set_Page(Clone)") != null);
 
 		GameSceneFixture.Press(KeyCode.N);
 		GameSceneFixture.Press(KeyCode.DownArrow);
