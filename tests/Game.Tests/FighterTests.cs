@@ -1,4 +1,5 @@
-// Job 9: choosing fighters on the fighter select page, and the rules of joining, choosing and readying.
+// Jobs 5 and 9: the difficulty page between the main menu and fighter select; choosing fighters on the
+// fighter select page, and the rules of joining, choosing and readying.
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,41 @@ public class FighterTests : FighterWorld
 		Assert.Null(GameObject.Find("MainAudio"));
 		Assert.Equal(LoadManger.LOADING_SCENE, Application.loadedLevelName);
 		Assert.Equal(LoadManger.GAME_SCENE, LoadManger.getInstance().LoadName);
+	}
+
+	[Fact]
+	public void Difficulty_page_opens_what_is_unlocked_and_goes_to_fighter_select()
+	{
+		LoadMenu();
+		Press(KeyCode.Return);
+		Assert.True(difficulty.gameObject.activeSelf);
+		Assert.False(menu.gameObject.activeSelf);
+
+		// normal is locked until easy is cleared: the notice shows and the page still moves
+		Press(KeyCode.DownArrow);
+		Press(KeyCode.Return);
+		Assert.Equal("jiesuo01", LockDialogPage.getInstacne._lockAnimation.animationName);
+		Press(KeyCode.DownArrow);
+		Assert.True(difficulty._allButUI[2].LockSeAniLeft.gameObject.activeSelf);
+		Press(KeyCode.Escape);
+		Assert.True(menu.gameObject.activeSelf);
+
+		PlayerPrefs.SetInt("DifficultyModeNormall", 1);
+		Press(KeyCode.Return);
+		Press(KeyCode.DownArrow);
+		Press(KeyCode.Return);
+		Assert.Equal(eDifficultyModeState.normall, StateManger.getInstance().getDifficultyModeState());
+		Assert.Equal(eGameMode.normal, StateManger.getInstance().GetGameMode());
+		Assert.Equal(LoadManger.SELECT_PLANE_SCENE, LoadManger.getInstance().LoadName);
+
+		LoadFighterPage();
+		Press(KeyCode.Escape);
+		Assert.True(difficulty.gameObject.activeSelf);
+		Press(KeyCode.Escape);
+		Assert.True(menu.gameObject.activeSelf);
+
+		GameSceneFixture.Load(withMap: true);
+		Assert.NotNull(GameObject.Find("level1_N(Clone)"));
 	}
 
 	[Fact]

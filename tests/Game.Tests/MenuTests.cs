@@ -36,7 +36,7 @@ public class MenuTests : MenuWorld
 		Press(KeyCode.Return);
 		Assert.Equal(eGameMode.normal, StateManger.getInstance().GetGameMode());
 		Assert.False(menu.gameObject.activeSelf);
-		Assert.Equal(LoadManger.MAIN_SCENE, Application.loadedLevelName);
+		Assert.True(difficulty.gameObject.activeSelf);
 	}
 
 	[Fact]

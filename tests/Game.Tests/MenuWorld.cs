@@ -1,6 +1,7 @@
 // Test helper: the menu scene "GameUI_Main_ZW" as Unity would load it: the page switcher with the
 // pages at their PageIndexEnum indexes (inactive until opened), MenuPage with its seven mode buttons,
-// and the sound objects the pages find by name.
+// DifficultyPage with its three, and the sound objects the pages find by name. The press-start page
+// stands on the cover; a plain page that BACK leaves stands for the BGM page.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,6 +10,7 @@ public abstract class MenuWorld : World
 	protected MenuPage menu;
 	protected HelpPage help;
 	protected AboutPage about;
+	protected DifficultyPage difficulty;
 	protected AudioSource music;
 
 	/// <summary>Loads the menu scene on its main menu page, as LoadManger.changeToSelectMain does.</summary>
@@ -49,7 +51,11 @@ public abstract class MenuWorld : World
 		for (int i = 0; i < 5; i++)
 			menu._pageButUIPos[i] = Make("pos" + i, menu.transform).transform;
 		pages[(int)PageIndexEnum.Main_Menu_Page] = menu;
-		pages[(int)PageIndexEnum.Loading_Page] = Page<LoadingPage>("LoadingPage");
+		pages[(int)PageIndexEnum.Cover_Page] = Page<LoadingPage>("LoadingPage");
+		pages[(int)PageIndexEnum.BMG_Page] = Page<HelpPage>("BMGPage");
+		pages[(int)PageIndexEnum.DifficultyPage] = difficulty = Page<DifficultyPage>("DifficultyPage");
+		for (int i = 0; i < 3; i++)
+			difficulty._allButUI.Add(Button(difficulty.transform, "difficulty" + (i + 1)));
 		pages[(int)PageIndexEnum.HELP_Page] = help = Page<HelpPage>("HelpPage");
 		pages[(int)PageIndexEnum.ABOUT_Page] = about = Page<AboutPage>("AboutPage");
 		Make("GameScene").AddComponent<GameScene>().pages = pages;
