@@ -51,7 +51,12 @@ public class BossTests : World
 		crab.Hurt(500, Buttle_Owner_Type.HERO_ONE);
 		Assert.True(crab.GetIsDie());
 		Assert.False(crab.transform.parent.gameObject.activeSelf);
-		Assert.Equal(1, GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killBossEnemyNum);
+		ScoreData score = GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne);
+		Assert.Equal(1, score.killBossEnemyNum);
+		Assert.NotNull(GameObject.Find("prop_money_gold(Clone)"));
+		int killed = score.currentLevelScore;
+		Assert.True(Engine.RunUntil(() => score.eatGameMoneyNum > 0, 90));
+		Assert.Equal(killed + score.eatGameMoneyNum, score.currentLevelScore);
 	}
 
 	[Fact]

@@ -222,7 +222,6 @@ public class HeroTests : World
 		HeroOneControl hero = StartPlaying();
 		PlayerOneController plane = hero.GetComponent<PlayerOneController>();
 		GameObject witness = GameUpdate.gamePool.InitializePropMoneyNormal(new Vector3(400, 2400, 0));
-		witness.GetComponent<propsActionControl>().isMove = false;
 		witness.GetComponent<propsActionControl>().isFreeMoveDown = true;
 		Engine.Step();
 		State.PlayOneLauncherLevel = plane.fireLevelMax - 1;

@@ -15,9 +15,10 @@ public class VictoryTests : World
 		VictoryPage page = GameSceneFixture.WinLevel();
 
 		Assert.Equal(eGame_World_State.win, StateManger.getInstance().GameState);
-		Assert.Equal("10000", page.BXUILabelNumsP1.text);
+		// the boss's 10000 and the 106 coins of its drop that the hero picked up
+		Assert.Equal("10106", page.BXUILabelNumsP1.text);
 		Assert.True(page.P1NewSprite.gameObject.activeSelf);
-		Assert.Equal("10000", PlayerPrefs.GetString("p1MaxScore"));
+		Assert.Equal("10106", PlayerPrefs.GetString("p1MaxScore"));
 		Assert.Equal(1, PlayerPrefs.GetInt("level1"));
 
 		GameSceneFixture.Press(KeyCode.Return);
@@ -41,10 +42,10 @@ public class VictoryTests : World
 		Assert.Equal(2, PlayerPrefs.GetInt("winPlay2"));
 		ResetGameSingletons();
 		List<PersonRankStruct> rank = RankDataSaveManager.getInstance().getRankDataList(RankModeEnum.JvQing);
-		Assert.Equal(new[] { 30000, 27000, 24000, 21000, 18000, 15000, 12000, 10000, 9000, 6000 }, rank.Select(r => r.playerScore));
+		Assert.Equal(new[] { 30000, 27000, 24000, 21000, 18000, 15000, 12000, 10106, 9000, 6000 }, rank.Select(r => r.playerScore));
 		Assert.Equal(Enumerable.Range(1, 10), rank.Select(r => r.ID));
 		PersonRankStruct run = rank.Single(r => r.playerCur == 1);
-		Assert.Equal(10000, run.playerScore);
+		Assert.Equal(10106, run.playerScore);
 		Assert.Equal(2, run.playerName);
 	}
 }
