@@ -33,8 +33,12 @@ public class BossTests : World
 	[Fact]
 	public void Boss_fight_runs_battle_one_transforms_at_half_hp_runs_battle_two_and_dies()
 	{
-		EnemyNormalControl crab = LoadBossMode().Find("stage1/group/boss").GetComponent<EnemyNormalControl>();
+		Transform level = LoadBossMode();
+		GameObject banner = level.Find("banner").gameObject;
+		EnemyNormalControl crab = level.Find("stage1/group/boss").GetComponent<EnemyNormalControl>();
 		BossBase boss = crab.GetComponent<BossRadCrab>();
+		Assert.True(Engine.RunUntil(() => banner.activeSelf, 300));
+		Assert.True(Engine.RunUntil(() => !banner.activeSelf, 40));
 		Assert.True(Engine.RunUntil(() => crab.gameObject.activeInHierarchy, 300));
 		Assert.True(boss.isInScene());
 		crab.Hurt(100, Buttle_Owner_Type.HERO_ONE);
