@@ -52,6 +52,12 @@ public class BossTests : World
 
 		Assert.True(Engine.RunUntil(() => Phase(boss) is Boss2PathBattle2Center, 60));
 		Assert.Equal("Standby02", boss._animation.animationName);
+		BulletDelayRotate bullet = null;
+		Assert.True(Engine.RunUntil(() => (bullet = Object.FindObjectsOfType(typeof(BulletDelayRotate)).Cast<BulletDelayRotate>().FirstOrDefault(b => b.enabled)) != null, 900));
+		Vector3 fired = bullet.transform.position;
+		Engine.Step();
+		Assert.NotEqual(fired, bullet.transform.position);
+
 		crab.Hurt(500, Buttle_Owner_Type.HERO_ONE);
 		Assert.True(crab.GetIsDie());
 		Assert.False(crab.transform.parent.gameObject.activeSelf);
