@@ -143,6 +143,7 @@ public class BossTests : World
 		GameObject enemy = level.Find("enemys/normal/middle/enemy").gameObject;
 		Assert.False(level.Find("enemys/easy").gameObject.activeSelf);
 		Assert.True(Engine.RunUntil(() => enemy.activeInHierarchy, 250));
+		Assert.False(level.Find("enemys/twos").gameObject.activeSelf);
 
 		ScrollMap map = level.Find("map").GetComponent<ScrollMap>();
 		GameObject boss = level.Find("boss/group/boss").gameObject;

@@ -21,14 +21,9 @@ public class TwoPlayerTests : World
 	[Fact]
 	public void Each_player_flies_with_its_own_keys_and_has_its_own_hud()
 	{
-		GameObject layer = Make("EnemyLayer");
-		layer.SetActive(false);
-		GameScrollEnemy scroll = layer.AddComponent<GameScrollEnemy>();
-		scroll._enemyTwos = Make("enemy_twos", layer.transform);
-		layer.SetActive(true);
-		GameSceneFixture.Load(1, 2);
+		GameSceneFixture.Load(1, 2, true);
 		Assert.True(Engine.RunUntil(Playing, 300));
-		Assert.True(scroll._enemyTwos.activeSelf);
+		Assert.True(GameObject.Find("level1_E(Clone)").transform.Find("enemys/twos").gameObject.activeSelf);
 		combatUIPage hud = combatUIPage.getInstacne;
 		Assert.Equal(200f, hud.player2ScoreBar.transform.position.x, 1);
 		Assert.Equal("2", hud.P2LifeLabel.text);
