@@ -33,8 +33,12 @@ public class BossTests : World
 	[Fact]
 	public void Boss_fight_runs_battle_one_transforms_at_half_hp_runs_battle_two_and_dies()
 	{
-		EnemyNormalControl crab = LoadBossMode().Find("stage1/group/boss").GetComponent<EnemyNormalControl>();
+		Transform level = LoadBossMode();
+		GameObject banner = level.Find("banner").gameObject;
+		EnemyNormalControl crab = level.Find("stage1/group/boss").GetComponent<EnemyNormalControl>();
 		BossBase boss = crab.GetComponent<BossRadCrab>();
+		Assert.True(Engine.RunUntil(() => banner.activeSelf, 300));
+		Assert.True(Engine.RunUntil(() => !banner.activeSelf, 40));
 		Assert.True(Engine.RunUntil(() => crab.gameObject.activeInHierarchy, 300));
 		Assert.True(boss.isInScene());
 		crab.Hurt(100, Buttle_Owner_Type.HERO_ONE);
@@ -48,10 +52,21 @@ public class BossTests : World
 
 		Assert.True(Engine.RunUntil(() => Phase(boss) is Boss2PathBattle2Center, 60));
 		Assert.Equal("Standby02", boss._animation.animationName);
+		BulletDelayRotate bullet = null;
+		Assert.True(Engine.RunUntil(() => (bullet = Object.FindObjectsOfType(typeof(BulletDelayRotate)).Cast<BulletDelayRotate>().FirstOrDefault(b => b.enabled)) != null, 900));
+		Vector3 fired = bullet.transform.position;
+		Engine.Step();
+		Assert.NotEqual(fired, bullet.transform.position);
+
 		crab.Hurt(500, Buttle_Owner_Type.HERO_ONE);
 		Assert.True(crab.GetIsDie());
 		Assert.False(crab.transform.parent.gameObject.activeSelf);
-		Assert.Equal(1, GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).killBossEnemyNum);
+		ScoreData score = GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne);
+		Assert.Equal(1, score.killBossEnemyNum);
+		Assert.NotNull(GameObject.Find("prop_money_gold(Clone)"));
+		int killed = score.currentLevelScore;
+		Assert.True(Engine.RunUntil(() => score.eatGameMoneyNum > 0, 90));
+		Assert.Equal(killed + score.eatGameMoneyNum, score.currentLevelScore);
 	}
 
 	[Fact]
@@ -128,6 +143,7 @@ public class BossTests : World
 		GameObject enemy = level.Find("enemys/normal/middle/enemy").gameObject;
 		Assert.False(level.Find("enemys/easy").gameObject.activeSelf);
 		Assert.True(Engine.RunUntil(() => enemy.activeInHierarchy, 250));
+		Assert.False(level.Find("enemys/twos").gameObject.activeSelf);
 
 		ScrollMap map = level.Find("map").GetComponent<ScrollMap>();
 		GameObject boss = level.Find("boss/group/boss").gameObject;
