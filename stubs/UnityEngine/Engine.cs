@@ -188,6 +188,8 @@ namespace UnityEngine
 			if (want == b.enabledState)
 				return;
 			b.enabledState = want;
+			if (!want && b is Collider2D c)
+				Physics2D.Forget(c);
 			if (b is MonoBehaviour)
 				Call(b, want ? "OnEnable" : "OnDisable", null);
 		}

@@ -138,6 +138,14 @@ namespace UnityEngine
 			touching = new HashSet<long>();
 		}
 
+		/// <summary>A collider that goes inactive or is disabled loses its contacts, as in Unity: it meets
+		/// them again with OnTriggerEnter2D.</summary>
+		internal static void Forget(Collider2D c)
+		{
+			long h = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(c);
+			touching.RemoveWhere(k => k >> 32 == h || (k & 0xffffffffL) == h);
+		}
+
 		/// <summary>Finds the overlapping pairs and sends the trigger messages; run once a frame before Update.</summary>
 		internal static void Simulate()
 		{
