@@ -73,7 +73,7 @@ public class CombatTests : World
 		Assert.False(b.activeSelf);
 		Assert.Same(b, pool.Spawn());
 
-		HeroBulletPool heroBullets = new HeroBulletPool((GameObject)Resources.Load("Prefabs/hero_bullet"), 50, null, false);
+		HeroBulletPool heroBullets = new HeroBulletPool((GameObject)Resources.Load("Prefabs/hero_bullets/plane_one_bullet01"), 50, null, false);
 		heroBullets.PrePopulate(50);
 		Assert.Equal(1, heroBullets.getAvailableNum());
 	}
