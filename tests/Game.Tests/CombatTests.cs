@@ -11,16 +11,26 @@ public class CombatTests : World
 		return enemy;
 	}
 
+	/// <summary>Waits until what is in the air has gone, then sends an enemy at the plane and sees it die.</summary>
+	static void Kill(HeroControlBase hero)
+	{
+		Engine.RunSeconds(2f);
+		EnemyNormalControl enemy = SpawnEnemy("enemy_small01", hero.transform.position + new Vector3(0, 700, 0));
+		Assert.True(Engine.RunUntil(() => enemy.GetIsDie(), 150));
+	}
+
 	[Fact]
 	public void Hero_fires_hits_and_kills_an_enemy_for_score()
 	{
-		GameSceneFixture.Load();
-		Engine.Step();
-		GameUpdate.getInstance.CreatePlayer(1, eHeroType.playerOne, true);
-		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 60));
-		Vector3 plane = BJGameTools.getInstance().getPlayerOne().transform.position;
+		GameSceneFixture.Load(3);
+		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
+		HeroControlBase hero = BJGameTools.getInstance().getPlayerOne().GetComponent<HeroControlBase>();
+		Transform turrets = hero.transform.Find("small_launcher_item");
+		foreach (Transform turret in turrets)
+			turret.gameObject.SetActive(false);
 
-		EnemyNormalControl enemy = SpawnEnemy("enemy_small01", plane + new Vector3(0, 700, 0));
+		// the main gun
+		EnemyNormalControl enemy = SpawnEnemy("enemy_small01", hero.transform.position + new Vector3(0, 700, 0));
 		Assert.True(Engine.RunUntil(() => enemy.GetHP() < 30, 60));
 		Assert.True(Engine.RunUntil(() => enemy.GetIsDie(), 60));
 
@@ -29,6 +39,18 @@ public class CombatTests : World
 		Assert.Equal(enemy.transform.position, blast.transform.position);
 		Engine.Run(5);
 		Assert.False(enemy.transform.parent.gameObject.activeSelf);
+
+		// the first wing planes' rockets
+		hero.transform.Find("launcher").gameObject.SetActive(false);
+		hero.ChangeSmallPlane(hero.gameObject, ePropWingPlaneType.one);
+		Kill(hero);
+		Assert.NotNull(GameObject.Find("WingPlaneRocket01(Clone)"));
+
+		// the laser turret
+		hero.ChangeSmallPlane(hero.gameObject, ePropWingPlaneType.normal);
+		turrets.Find("laser").gameObject.SetActive(true);
+		Kill(hero);
+		Assert.Equal(300, GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).currentLevelScore);
 	}
 
 	[Fact]
