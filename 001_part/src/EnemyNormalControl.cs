@@ -183,6 +183,7 @@ public class EnemyNormalControl : EnemyControlBase{
             state.destroyWingman();
 			if(_isDieLevelWin)
 			{
+				_boxCollider2d.enabled = false;
 				GameOverEffectManager.StartEffect(state, this);
 			}
 			else

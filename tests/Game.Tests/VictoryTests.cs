@@ -11,7 +11,15 @@ public class VictoryTests : World
 	[Fact]
 	public void The_level_boss_dying_wins_the_level_and_enter_goes_to_the_next()
 	{
-		GameSceneFixture.Load();
+		GameSceneFixture.Load(3);
+		// plane three, under the boss, fires its laser turret long enough to lie over the boss as it dies
+		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
+		Transform hero = BJGameTools.getInstance().getPlayerOne().transform;
+		hero.position = new Vector3(0, hero.position.y, 0);
+		GameObject laser = hero.Find("small_launcher_item/laser").gameObject;
+		laser.GetComponent<HeroLauncherLaser>()._fireTime = 60;
+		laser.SetActive(true);
+		Engine.RunSeconds(2.5f); // past its 2 s warning
 		VictoryPage page = GameSceneFixture.WinLevel();
 
 		Assert.Equal(eGame_World_State.win, StateManger.getInstance().GameState);
