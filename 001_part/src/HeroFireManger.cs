@@ -588,10 +588,10 @@ public class HeroFireManger
 			_fireOffset.x = 0;
 			_fireOffset.y = 50;
 			_fireOffset.z = 0;
-			// The super bullets here are parented but given no owner and no depth, so they keep
-			// whatever the pool set on them.
+			// The super bullets here are given no depth, so they keep whatever the pool set on them.
 			HeroBulletInf bullets_three_one_super=GameUpdate.gamePool.InitializePlaneThreeBulletOne(m_transform.position + _fireOffset);
 			bullets_three_one_super.transform.parent=buttleParent;
+			bullets_three_one_super.getScriptObj().ownerType=ownerType;
 			break;
 		case 3:
 			_fireOffset.x = 0;
@@ -599,6 +599,7 @@ public class HeroFireManger
 			_fireOffset.z = 0;
 			HeroBulletInf bullets_three_two_super=GameUpdate.gamePool.InitializePlaneThreeBulletOne(m_transform.position + _fireOffset);
 			bullets_three_two_super.transform.parent=buttleParent;
+			bullets_three_two_super.getScriptObj().ownerType=ownerType;
 			break;
 		case 4:
 			_fireOffset.x = 0;
@@ -606,6 +607,7 @@ public class HeroFireManger
 			_fireOffset.z = 0;
 			HeroBulletInf bullets_three_two=GameUpdate.gamePool.InitializePlaneThreeBulletTwo(m_transform.position + _fireOffset);
 			bullets_three_two.transform.parent=buttleParent;
+			bullets_three_two.getScriptObj().ownerType=ownerType;
 			break;
 		}
 	}

@@ -131,7 +131,9 @@ public class HeroLauncherNormal : HeroLauncherBase
 					break;
 				case buttle_type.three_small_plane_buttle:
 					// Only the third wing plane adds a laser effect 30 units ahead of the turret.
-					GameUpdate.gamePool.InitializeLaserOneEffect(m_transform.position + new Vector3(0 , 0 , 30)).transform.parent = buttleParent;
+					GameObject laserOne = GameUpdate.gamePool.InitializeLaserOneEffect(m_transform.position + new Vector3(0 , 0 , 30));
+					laserOne.transform.parent = buttleParent;
+					laserOne.GetComponent<HeroBulletControlBase>().ownerType = ownerType;
 					HeroFireManger.getInstance().fireWingPlane(isLeft, fireLevel, ownerType, -1, buttleType, m_transform, buttleParent , buttleAngleLevelOne);
 					break;
 				}

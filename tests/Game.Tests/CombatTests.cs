@@ -130,7 +130,7 @@ public class CombatTests : World
 	[Fact]
 	public void Hits_count_after_the_entry_and_the_killer_scores()
 	{
-		GameSceneFixture.Load(1, 2);
+		GameSceneFixture.Load(1, 3);
 		Engine.Step();
 		EnemyNormalControl enemy = SpawnEnemy("enemy_large01", new Vector3(0, 2900, 0));
 		GameObject group = enemy.transform.parent.gameObject;
@@ -151,6 +151,22 @@ public class CombatTests : World
 		Assert.True(group.activeSelf);
 		Engine.RunSeconds(0.3f);
 		Assert.False(group.activeSelf);
+
+		// player two's plane three: its super shots, then its third wing planes' laser
+		Assert.True(Engine.RunUntil(() => StateManger.getInstance().GameState == eGame_World_State.playing, 300));
+		HeroControlBase hero = BJGameTools.getInstance().getPlayerTwo().GetComponent<HeroControlBase>();
+		foreach (GameObject plane in new[] { BJGameTools.getInstance().getPlayerOne(), hero.gameObject })
+			plane.transform.Find("small_launcher_item").gameObject.SetActive(false);
+		BJGameTools.getInstance().getPlayerOne().transform.Find("launcher").gameObject.SetActive(false);
+		hero.transform.Find("launcher").GetComponent<HeroLauncherNormal>().enabled = false; // the main gun; main_super2 fires on
+		StateManger.getInstance().PlayTwoLauncherLevel = 2;
+		Kill(hero);
+		Assert.Equal(1100, two.currentLevelScore);
+		hero.ChangeSmallPlane(hero.gameObject, ePropWingPlaneType.three);
+		enemy = SpawnEnemy("enemy_small01", hero.transform.Find("small_item/small_item_three/right").position + new Vector3(0, 700, 0));
+		Assert.True(Engine.RunUntil(() => enemy.GetIsDie(), 150));
+		Assert.Equal(1200, two.currentLevelScore);
+		Assert.Equal(0, GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).currentLevelScore);
 	}
 
 	[Fact]
