@@ -25,6 +25,7 @@ public class ActionTool : MonoBehaviour {
 			StopCoroutine(zoomRoutine);
 			zoomRoutine = null;
 		}
+		obj.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 	}
 	/// <summary>
 	/// Starting a second zoom overwrites the stored routine, and StopZoom can then stop only the

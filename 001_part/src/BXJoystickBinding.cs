@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Receives messages sent from the Android side by method name and routes them to the player
@@ -90,13 +91,12 @@ public class BXJoystickBinding : MonoBehaviour
         strGenericMotionRightX = temStr[3];
         strGenericMotionRightY = temStr[4];
         int pid = Int32.Parse(strGenericMotionId);
-        // float.Parse follows the current culture, so a decimal comma locale would read "0.5"
-        // differently.
-        float x = float.Parse(strGenericMotionX);
-        float y = float.Parse(strGenericMotionY);
+        // The values come with a decimal point whatever the device's locale.
+        float x = float.Parse(strGenericMotionX, CultureInfo.InvariantCulture);
+        float y = float.Parse(strGenericMotionY, CultureInfo.InvariantCulture);
 
-		float rx = float.Parse(strGenericMotionRightX);
-		float ry = float.Parse(strGenericMotionRightY);
+		float rx = float.Parse(strGenericMotionRightX, CultureInfo.InvariantCulture);
+		float ry = float.Parse(strGenericMotionRightY, CultureInfo.InvariantCulture);
 
         temStr = null;
         // The parsed id is replaced only after parsing, so a bad id field still throws in

@@ -37,7 +37,7 @@ public class Boss4PathBattle2LockHero : BossPath
 		for (int i = 0; i < _launchers.Count; i++)
 		{
 			
-			EnemyLLockDirection lan1 = (EnemyLLockDirection)this._launchers[0];
+			EnemyLLockDirection lan1 = (EnemyLLockDirection)this._launchers[i];
 			lan1.initAutoCountData();
 		}
 		this._state = STATE_FIRE01;

@@ -74,8 +74,8 @@ public class BulletDelayRotate : EnemyBulletBase
 	
 	public override void beginTrachUpdate ()
 	{
-		//初始化旋转
-		Quaternion rotate = Quaternion.Euler(0, 0, _angle);
+		//初始化旋转: angles turn clockwise from +y, as in the swing and the circle
+		Quaternion rotate = Quaternion.Euler(0, 0, -_angle);
 		this.transform.rotation = rotate;
 		
 		if(this._speedMax==0)

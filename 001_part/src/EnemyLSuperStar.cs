@@ -152,8 +152,9 @@ public class EnemyLSuperStar : EnemyLauncherFree
 
             if (_fireLineCount >= _groupLineNum)
             {
-                // The end of a finished side becomes the corner where the next side starts.
-                _target = pos;
+                // The end of a finished side, one step past its last bullet, becomes the corner
+                // where the next side starts.
+                _target = BJGameTools.getInstance().getPostionFromAngle(_starRadiusSpeedCount, _startAngleCount, _target);
 
                 _startAngleCount += 144f;
                 _sideCount++;
@@ -175,6 +176,7 @@ public class EnemyLSuperStar : EnemyLauncherFree
 
     void fire(int arrayCount, int groupId, int lineCount, float angle, Vector3 postion)
     {
+        _groups[arrayCount][groupId][lineCount] = null;
         if (GameUpdate.isClearEnemyBulletFire())
             return;
         EnemyBulletStack go = EnemyFireManger.getInstance().getBulletFormPool(_bulletPrefabsName, this._bulletType, postion);
@@ -189,8 +191,8 @@ public class EnemyLSuperStar : EnemyLauncherFree
             Debug.LogError("This Bullet not EnemyBulletBase");
             return;
         }
-        // The bullet is stored only after the pool and cast checks pass, so a skipped shot leaves
-        // a null slot that the later phases step over.
+        // The slot is cleared first and the bullet stored only after the pool and cast checks
+        // pass, so a skipped shot leaves a null slot that the later phases step over.
         _groups[arrayCount][groupId][lineCount] = go.gameObject;
 
         this.SetBulletAtk(this._thisTransform, b, 0);

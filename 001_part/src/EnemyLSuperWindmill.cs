@@ -297,6 +297,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         roteSpeed = 0;
         _diffusionSpeed = 0;
         _deffusionSectorSpeed = 0;
+        isF = false;
     }
 
     private void updateDiffusion()

@@ -183,7 +183,9 @@ public class EnemyLaserTarget : MonoBehaviour {
 	{
 		iTween.Stop(this.gameObject);
 		changeState(STATE_PREPAER_BATTLE_1_OVER);
-
+		if (_enemys == null) {
+			return;
+		}
 
 		for(int i=0;i<_enemys.Count;i++)
 		{

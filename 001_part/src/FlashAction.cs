@@ -52,9 +52,12 @@ public class FlashAction : MonoBehaviour
 				if(hurtTimeIndex <= 0)
 				{
 					_materials[i].SetColor("_Color",Color.white);
-					hurtTimeIndex = hurtDelayTime;
-					isHurt = false;
 				}
+			}
+			if(hurtTimeIndex <= 0)
+			{
+				hurtTimeIndex = hurtDelayTime;
+				isHurt = false;
 			}
 		}
 	}

@@ -39,22 +39,21 @@ public class GameBackGroundAudioManager : MonoBehaviour {
 	public void PlayBossMusic()
 	{
 		_isAudioBoss = true;
-		// Boss music starts silent; without a playing background track, no fade-in runs and it
-		// stays at volume 0.
+		// Boss music starts silent and fades in, over a playing background track that fades out,
+		// or alone, as when a second boss comes after the background track has stopped.
 		bossAudio.SetcurrentVolume(0.0f);
 		if(bgAudio.IsPlaying())
 		{
 			StartCoroutine(AutoStopBgMusic());
-			StartCoroutine(AutoPlayBoosMusic());
 		}
+		StartCoroutine(AutoPlayBoosMusic());
 		bossAudio.Play();
 	}
 	
 	IEnumerator AutoStopBgMusic()
 	{
-		// Steps down 0.05 every 0.05 s, so about 1 s from full volume; exact float equality with 0
-		// is relied on to end the loop.
-		while(currentBgVolume != 0.0f)
+		// Steps down 0.05 every 0.05 s, so about 1 s from full volume, until the track has stopped.
+		while(bgAudio.IsPlaying())
 		{
 			yield return new WaitForSeconds(0.05f);
 			currentBgVolume = bgAudio.GetCurrentVolume();
@@ -69,7 +68,8 @@ public class GameBackGroundAudioManager : MonoBehaviour {
 	}
 	IEnumerator AutoPlayBoosMusic()
 	{
-		// Steps up 0.05 every 0.05 s; the loop ends only if the volume lands exactly on 1.0.
+		// Steps up 0.05 every 0.05 s from the volume PlayBossMusic set, until it reaches 1.0.
+		currentBoosVolume = bossAudio.GetCurrentVolume();
 		while(currentBoosVolume != 1.0f)
 		{
 			yield return new WaitForSeconds(0.05f);

@@ -268,6 +268,7 @@ public class HeroFreeLaserBullet : EnemyBulletBase {
         _fireTimeCount = 0;
 
         _fireDistance = 0f;
+        _fireDistanceSpeed = 0f;
 
         startLaserStart();
         startLaserEnd();

@@ -56,9 +56,8 @@ public class MenuPage : PageBase
 
 
         int currentLevelMaxArrayLength = GameMapManager.getInstance().getCurrentLevelMax();
-        // Unlike MainMenuPage, no 1 is subtracted here, so the unlock check below compares the raw
-        // value.
-        currentLevelMax = currentLevelMaxArrayLength;
+        // As in MainMenuPage, the count becomes the index of the highest reached level.
+        currentLevelMax = currentLevelMaxArrayLength - 1;
 
         initPageData();
 

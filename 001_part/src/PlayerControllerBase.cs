@@ -248,9 +248,8 @@ public class PlayerControllerBase : MonoBehaviour
 		// Plays the idle pose for the current state, since up maps to the same clip as normal.
 		this.ChangePlanDirection(eDirectionState.up);
 
-		// The tool instance is fetched only when a value is already assigned. Nothing in this
-		// class assigns one first.
-		if(planeChangeBlackEffect != null)
+		// The scene's black effect is fetched once and hidden until a change to super form.
+		if(planeChangeBlackEffect == null)
 		{
 			planeChangeBlackEffect = BJGameTools.getInstance().getPlaneChangeBlackEffect();
 			planeChangeBlackEffect.SetActive(false);

@@ -43,7 +43,7 @@ public class RandDirectionDropDown : MonoBehaviour {
 		_randQuaternion.x = Random.Range(-180,180);
 		_randQuaternion.y = Random.Range(-180,180);
 		_randQuaternion.z = 0;
-		_thisTransform.rotation = _randQuaternion;
+		_thisTransform.rotation = Quaternion.Euler(_randQuaternion.x, _randQuaternion.y, _randQuaternion.z);
 
 		//设置机身在运动中随机旋转的力
 		rnd = Random.Range(-impulseRot,impulseRot);
@@ -60,9 +60,9 @@ public class RandDirectionDropDown : MonoBehaviour {
 	void Update () {
 		if(isPause == false){
 			lifetime += Time.deltaTime;
-			// The scale reaches zero at shrinkTime and turns negative after it if the lifetime is
-			// longer.
-			this.transform.localScale = new Vector3(1-lifetime/shrinkTime,1-lifetime/shrinkTime,1-lifetime/shrinkTime);
+			// The scale reaches zero at shrinkTime and stays there if the lifetime is longer.
+			float scale = Mathf.Max(0, 1-lifetime/shrinkTime);
+			this.transform.localScale = new Vector3(scale,scale,scale);
 			
 			// The observers are removed before Destroy so that no later notifications reach this
 			// object.

@@ -144,6 +144,8 @@ public class RollSpace : MonoBehaviour {
                 // The tag marks pool clones so recycling can tell them from scene tiles. It must
                 // be defined in the project's tags, or the assignment throws.
                 _gmj.tag = CLONE_GROUP_NAME;
+				// Pooled tiles stay hidden until randomGroups places one.
+				_gmj.SetActive (false);
 
 				_groupsPool.Add (_gmj);
 

@@ -57,9 +57,7 @@ public class ShakeCamera : MonoBehaviour {
 			
 			if (shakeTime <= 0.0f){
 				cam.rect = new Rect(0,0,10,10);
-				// Only isshakeCamera is cleared here, so isBossShakeCamera stays true after its
-				// timer runs out.
-				isshakeCamera = false;
+				isBossShakeCamera = false;
 				shakeTime = SHAKETIME;
 				frameTime = FRAMETIME;
 			}else

@@ -115,18 +115,19 @@ public class SlectFighterPage : MonoBehaviour
         }
 
         audio.Stop();
-        // Only indexes 0 to 2 choose a clip; any other index replays the previous clip.
-        if (player1Index == 0)
+        // The clip follows the plane shown for P1; only planes 1 to 3 choose a clip, any other
+        // plane replays the previous clip.
+        if (curSelectedIDP1 == 1)
         {
             audio.clip = _onePlane;
         }
 
-        if (player1Index == 1)
+        if (curSelectedIDP1 == 2)
         {
             audio.clip = _twoPlane;
         }
 
-        if (player1Index == 2)
+        if (curSelectedIDP1 == 3)
         {
             audio.clip = _threePlane;
         }

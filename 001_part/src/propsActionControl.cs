@@ -38,6 +38,7 @@ public class propsActionControl : MonoBehaviour
     public float freeSpeed = 50f;
     //自由下落持续的时间
     public float freeDelayTime = 5f;
+    private float freeTimeIndex;
     //用来缓动物品 
     private Transform m_transform;
     public SkeletonAnimation skeletonAnimation;
@@ -116,8 +117,12 @@ public class propsActionControl : MonoBehaviour
         ReSetData();
 	}
 
+    /// <summary>
+    /// Each spawn from the pool starts from fresh data, however the pickup last left the screen.
+    /// </summary>
     void OnEnable()
     {
+        ReSetData();
         isPause = false;
         if(skeletonAnimation){
         	skeletonAnimation.timeScale = 1f;
@@ -126,8 +131,8 @@ public class propsActionControl : MonoBehaviour
 
     public void ReSetData()
     {
-        // Gives -20..19. With speed 5 the net speed is -15..24, so a negative value sends the
-        // pickup against its chosen direction.
+        // Gives -20..19. With speed 5 the net speed is -15..24; Update moves by its size, so the
+        // pickup always goes the way its direction says.
         speedAdd = Random.Range(-20, 20);
         //随机获取
 		if(Random.Range(1,10)>5){
@@ -172,6 +177,7 @@ public class propsActionControl : MonoBehaviour
         checkDistance = autoDistance;
         colliderNumIndex = 0;
         changeIndex = changeDelayTime;
+        freeTimeIndex = 0;
         isPause = false;
 		if(skeletonAnimation){
         	skeletonAnimation.timeScale = 1f;
@@ -223,14 +229,14 @@ public class propsActionControl : MonoBehaviour
                 DestroyObj();
             }
             
-            m_transform.localPosition += new Vector3(directionX * (speed+ speedAdd)* Time.deltaTime, directionY *(speed+ speedAdd) * Time.deltaTime, 0);
+            m_transform.localPosition += new Vector3(directionX * Mathf.Abs(speed+ speedAdd)* Time.deltaTime, directionY * Mathf.Abs(speed+ speedAdd) * Time.deltaTime, 0);
         }
         else if (isFreeMoveDown)
         {
             // First it moves along local up at freeSpeed for freeDelayTime seconds. After that it
             // homes in and falls at 500 units/s until it leaves the camera.
-            freeDelayTime -= Time.deltaTime;
-            if (freeDelayTime <= 0)
+            freeTimeIndex += Time.deltaTime;
+            if (freeTimeIndex >= freeDelayTime)
             {
                 moveToPlayer();
                 m_transform.localPosition += new Vector3(0, -500 * Time.deltaTime, 0);

@@ -57,6 +57,18 @@ public class BossTests : World
 		Vector3 fired = bullet.transform.position;
 		Engine.Step();
 		Assert.NotEqual(fired, bullet.transform.position);
+		// each shot of the volley flies out, then swings on from where it is, with no jump
+		BulletDelayRotate[] shots = Object.FindObjectsOfType(typeof(BulletDelayRotate)).Cast<BulletDelayRotate>().Where(b => b.enabled).ToArray();
+		Vector3[] at = shots.Select(b => b.transform.position).ToArray();
+		for (int frame = 0; frame < 80; frame++)
+		{
+			Engine.Step();
+			for (int i = 0; i < shots.Length; i++)
+			{
+				Assert.True(Vector3.Distance(shots[i].transform.position, at[i]) < 30);
+				at[i] = shots[i].transform.position;
+			}
+		}
 
 		crab.Hurt(500, Buttle_Owner_Type.HERO_ONE);
 		Assert.True(crab.GetIsDie());

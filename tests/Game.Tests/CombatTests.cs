@@ -51,6 +51,11 @@ public class CombatTests : World
 		turrets.Find("laser").gameObject.SetActive(true);
 		Kill(hero);
 		Assert.Equal(300, GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne).currentLevelScore);
+		// its next shot grows from the muzzle again
+		BoxCollider2D beam = ((HeroFreeLaserBullet)Object.FindObjectOfType(typeof(HeroFreeLaserBullet))).GetComponent<BoxCollider2D>();
+		Assert.True(Engine.RunUntil(() => beam.size.y == 0, 600));
+		Assert.True(Engine.RunUntil(() => beam.size.y > 0, 600));
+		Assert.True(beam.size.y < 50);
 	}
 
 	[Fact]

@@ -78,6 +78,8 @@ public class FighterTests : FighterWorld
 		Assert.Equal(2, Shown(1));
 		Press(KeyCode.D);
 		Assert.Equal(3, Shown(0));
+		// the voice is that of the plane shown, second in P1's row now
+		Assert.Same(page._threePlane, page.audio.clip);
 	}
 
 	[Fact]

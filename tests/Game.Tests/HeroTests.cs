@@ -173,6 +173,26 @@ public class HeroTests : World
 		Drop(prop, hero.transform.position);
 		Assert.Equal(1, State.PlayOneLauncherLevel);
 		Assert.False(prop.activeSelf);
+
+		// a prop bouncing at the screen's left edge turns back in, whatever its random speed
+		Vector3 edge = Camera.main.ScreenToWorldPoint(new Vector3(10, Camera.main.pixelHeight / 2f, 0));
+		for (int i = 0; i < 20; i++)
+		{
+			GameObject power = GameUpdate.gamePool.InitializePropPower(edge);
+			Engine.Step();
+			Assert.True(power.transform.position.x >= edge.x);
+			GameUpdate.gamePool.RecyclePoolObj(power);
+		}
+
+		// a coin falling free drifts up, then falls onto the hero; spawned again, it drifts up first again
+		GameObject coin = GameUpdate.gamePool.InitializePropMoneyNormal(hero.transform.position + new Vector3(0, 200, 0));
+		coin.GetComponent<propsActionControl>().isFreeMoveDown = true;
+		Assert.True(Engine.RunUntil(() => !coin.activeSelf, 600));
+		Assert.Same(coin, GameUpdate.gamePool.InitializePropMoneyNormal(hero.transform.position + new Vector3(0, 200, 0)));
+		coin.GetComponent<propsActionControl>().isFreeMoveDown = true;
+		float y = coin.transform.position.y;
+		Engine.Step();
+		Assert.True(coin.transform.position.y > y);
 	}
 
 	[Fact]
@@ -221,6 +241,8 @@ public class HeroTests : World
 	{
 		HeroOneControl hero = StartPlaying();
 		PlayerOneController plane = hero.GetComponent<PlayerOneController>();
+		GameObject black = BJGameTools.getInstance().getPlaneChangeBlackEffect();
+		Assert.False(black.activeSelf);
 		GameObject witness = GameUpdate.gamePool.InitializePropMoneyNormal(new Vector3(400, 2400, 0));
 		witness.GetComponent<propsActionControl>().isFreeMoveDown = true;
 		Engine.Step();
@@ -231,6 +253,7 @@ public class HeroTests : World
 		Assert.Equal(plane.fireLevelMax, State.PlayOneLauncherLevel);
 		Assert.Equal("plane_in_super_open", plane.skeletonAnimation.animationName);
 		Assert.False(State.GetIsChangePlaneOver());
+		Assert.True(black.activeSelf);
 		float y = witness.transform.position.y;
 		Engine.RunSeconds(0.9f);
 		Assert.Equal(y, witness.transform.position.y);
@@ -239,6 +262,7 @@ public class HeroTests : World
 		Assert.Equal(ePlaneState.super, plane.GetCurrentPlaneState());
 		Assert.Equal("plane_in_super", plane.skeletonAnimation.animationName);
 		Assert.True(State.GetIsChangePlaneOver());
+		Assert.False(black.activeSelf);
 		Assert.True(witness.transform.position.y > y);
 
 		// at the max a power prop adds nothing

@@ -66,7 +66,17 @@ public class JoystickTests : MenuWorld
 		Transform two = BJGameTools.getInstance().getPlayerTwo().transform;
 		Vector3 from1 = one.position, from2 = two.position;
 
-		sdk.SendMessage("ReceiveAnyAxis", "0.6;-0.3;0;0;0");
+		// a device whose locale writes a decimal comma still sends the stick with a point
+		System.Globalization.CultureInfo locale = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+		try
+		{
+			sdk.SendMessage("ReceiveAnyAxis", "0.6;-0.3;0;0;0");
+		}
+		finally
+		{
+			System.Globalization.CultureInfo.CurrentCulture = locale;
+		}
 		sdk.SendMessage("ReceiveAnyDownKey", "21;1;0");
 		Engine.Run(5);
 		Assert.True(one.position.x > from1.x && one.position.y > from1.y);

@@ -22,6 +22,9 @@ public class MenuTests : MenuWorld
 	[Fact]
 	public void Boss_mode_is_locked_until_the_levels_are_cleared()
 	{
+		// levels 1 to 4 cleared: the last two are still to play
+		for (int n = 1; n <= 4; n++)
+			PlayerPrefs.SetInt("level" + n, 1);
 		LoadMenu();
 
 		Press(KeyCode.DownArrow);

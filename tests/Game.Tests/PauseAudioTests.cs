@@ -95,6 +95,12 @@ public class PauseAudioTests : World
 		Assert.False(Music(true).isPlaying);
 		GameUpdate.getInstance.GameResume();
 		Assert.True(Music(true).isPlaying);
+
+		// a second boss of the level: its music fades in again
+		BossWarning();
+		Assert.Equal(0f, Music(true).volume);
+		Engine.RunSeconds(2);
+		Assert.Equal(1f, Music(true).volume);
 	}
 
 	[Fact]

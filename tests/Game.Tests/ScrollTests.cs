@@ -81,8 +81,8 @@ public class ScrollTests : World
 	public void Endless_background_puts_a_pooled_tile_after_the_last_and_drops_those_left_behind()
 	{
 		Make("camera").AddComponent<Camera>().tag = "MainCamera";
+		// an active prefab, as prefabs are: its pooled copies stay hidden until placed
 		GameObject tile = Make("tile");
-		tile.SetActive(false);
 		GameObject background = Make("background");
 		background.SetActive(false);
 		Transform placed = Make("placed", background.transform).transform;
