@@ -304,7 +304,7 @@ public class BossBase : MonoBehaviour
 
 			if( launcherObj.gameObject.activeSelf == true )
 			{
-				elb.setAutoFrie(true);
+				elb.setAutoFrie(false);
 				elb.beginLauncherDie();
 			}else
 			{

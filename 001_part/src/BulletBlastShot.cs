@@ -153,9 +153,8 @@ public class BulletBlastShot : EnemyBulletBase
 			}
 			else
 			{
-				// Integer division: 7 debris gives 51° steps, leaving a 3° gap. Zero debris throws
-				// DivideByZeroException.
-				float prerAngle =  360 / _debrisBulletNum ;
+				// The ring is split evenly: 7 debris gives steps of about 51.4°.
+				float prerAngle =  360f / _debrisBulletNum ;
 				float baseAngle = _angle ;
 				for(int j = 0 ; j < _lineCount ; j ++)
 				{

@@ -330,6 +330,7 @@ public class BulletFreeLaser : EnemyBulletBase
 		_laserSmallWidthCount = 0;
 		_fireTimeCount = 0;
 		_fireDistance = 0;
+		_fireDistanceSpeed = 0;
 		startLaserStart();
 
 		if(_fireAudio)

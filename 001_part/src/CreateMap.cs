@@ -113,9 +113,8 @@ public class CreateMap : MonoBehaviour {
 	
 		int levelIndex = GameMapManager.getInstance().GetCurrentLevelIndex();
 		
-		// yield return does not stop the coroutine; loading continues with the bad index.
 		if( levelIndex <= 0 ) {
-			Debug.Log("levelIndex index error!!!!!"); yield return 0;
+			Debug.Log("levelIndex index error!!!!!"); yield break;
 		}
 		
 		string path = "Level/level" + levelIndex;

@@ -38,7 +38,8 @@ public class DialogActionControl : MonoBehaviour
        resulatTip = tip;
        worldTip = null;
        worldTip = tip.ToCharArray();
-       isEffectOver = false;
+       // An empty tip has nothing to show, so its effect is over at once.
+       isEffectOver = tip.Length == 0;
        // A running coroutine is not stopped; calling again mid-effect leaves two of them appending
        // to the same currentTip.
        StartCoroutine(updateTip(tip));
@@ -51,8 +52,7 @@ public class DialogActionControl : MonoBehaviour
             for (int i = 0; i < worldTip.Length; i++)
             {
                 currentTip = currentTip + worldTip[i];
-                // Done only when the built text equals the whole tip; an empty tip never enters
-                // the loop and leaves isEffectOver false.
+                // Done only when the built text equals the whole tip.
                 if (currentTip.CompareTo(checkTip) == 0)
                 {
                     isEffectOver = true;

@@ -201,6 +201,7 @@ public class EnemyLSuperSector : EnemyLauncherFree
 				postion.y += y;
 				postion.x += x;
 				
+				_bullets[_fireCount][i] = null;
 				GameObject thisTemp = fire(postion, _fireAngleCount, _bulletSpeed, _BulletSpeedMax, _bulletAccelerometer,i * _lineSpeedHeight, (i* _lineSH));
 				if(thisTemp == null) {
 					continue;
@@ -212,8 +213,7 @@ public class EnemyLSuperSector : EnemyLauncherFree
 				}
 				superSector.startMoveTo();
 				
-				// Slots for failed shots keep the previous fan's bullet, which is then released
-				// again.
+				// Slots for failed shots were cleared above, so they are skipped on release.
 				_bullets[_fireCount][i] = thisTemp;
 			}
 			

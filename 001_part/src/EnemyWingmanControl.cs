@@ -273,9 +273,11 @@ public class EnemyWingmanControl : EnemyControlBase
 				ms[i].SetColor("_Color", hurtColor);
 				if(hurtColorTime <= 0){
 					ms[i].SetColor("_Color", Color.white);
-					hurtColorTime = HURT_COLOR_TIME;
-					_isStartHurtColor = false;
 				}
+			}
+			if(hurtColorTime <= 0){
+				hurtColorTime = HURT_COLOR_TIME;
+				_isStartHurtColor = false;
 			}
         }
 	}

@@ -328,13 +328,14 @@ public class GamePool : MonoBehaviour
 	}
 	/// <summary>
 	/// Matches by substring, so the first pool whose stored name contains name wins, and array
-	/// order decides between similar names. Recycling, by contrast, needs an exact match.
+	/// order decides between similar names; empty slots are skipped. Recycling, by contrast,
+	/// needs an exact match.
 	/// </summary>
 	private int getEnemyDieEffectObjs(string name){
 		int size = enemyDieEffectTargetName.Length;
 		for (int i = 0; i < size; i++) {
 			string name_single = enemyDieEffectTargetName[i];
-			if(name_single.Contains(name)){
+			if(name_single != null && name_single.Contains(name)){
 				return i;
 			}
 		}
@@ -398,7 +399,7 @@ public class GamePool : MonoBehaviour
 		int size = audioSoundNames.Length;
 		for (int i = 0; i < size; i++) {
 			string name_single = audioSoundNames[i];
-			if(name_single.Contains(name)){
+			if(name_single != null && name_single.Contains(name)){
 				return i;
 			}
 		}
@@ -450,6 +451,8 @@ public class GamePool : MonoBehaviour
 		int size = enemyBulletsPool100.Length;
 		for (int i = 0; i < size; i++) {
 			EnemyBulletPool pool = enemyBulletsPool100[i];
+			if(pool == null)
+				continue;
 			int canUse = pool.getAvailableNum ();
 			Debug.Log(enemyBulletsName100[i]+" = "+canUse);
 		}
@@ -476,7 +479,7 @@ public class GamePool : MonoBehaviour
 		for (int i = 0; i < size; i++) {
 			string name_single = enemyBulletsName100[i];
 		
-			if(name_single.Contains(name)){
+			if(name_single != null && name_single.Contains(name)){
 				return i;
 			}
 		}

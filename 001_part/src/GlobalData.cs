@@ -42,10 +42,11 @@ public class GlobalData  {
 	}
 
 	public void clearScore(){
-		// Resets memory only; the PlayerPrefs values stay, so the next load brings the old scores
-		// back.
+		// Clears the saved records too, so the next load does not bring the old scores back.
 		p1MaxScore = 0;
 		p2MaxScore = 0;
+		PlayerPrefs.SetString (P1MAXSCORE_ID, "0");
+		PlayerPrefs.SetString (P2MAXSCORE_ID, "0");
 	}
 
 	public void setP1MaxScore(long value){

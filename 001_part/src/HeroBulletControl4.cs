@@ -81,7 +81,7 @@ public class HeroBulletControl4 : HeroBulletControlBase
         }
         if (myPlane != null && arrayLenth > 0)
         {
-            float dis = Vector3.Distance(myPlane.transform.position, enemys[0].transform.position);
+            float dis = float.MaxValue;
             for (int j = 0; j < arrayLenth; j++)
             {
                 float dis2 = Vector3.Distance(myPlane.transform.position, enemys[j].transform.position);

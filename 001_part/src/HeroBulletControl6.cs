@@ -82,6 +82,7 @@ public class HeroBulletControl6 : HeroBulletControlBase {
     {
         // Clear the spin so a bullet taken from the pool again starts unrotated.
         bulletTransform.localEulerAngles = new Vector3(0, 0, 0);
+        bulletAngelIndex = 0;
         GameUpdate.gamePool.RecycleHeroBulletPoolObj(herobulletInf);
     }
 

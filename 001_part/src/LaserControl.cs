@@ -19,8 +19,8 @@ public class LaserControl : MonoBehaviour {
 	void Start () {
 		Vector3 dfd = transform.TransformDirection(Vector3.forward);
 
-		// Casts one unit along world forward, not along the direction dfd computed above.
-		if(Physics.Raycast(transform.position,Vector3.forward,out hit,1f,mask.value)){
+		// Casts one unit along this object's forward.
+		if(Physics.Raycast(transform.position,dfd,out hit,1f,mask.value)){
 			if(impactEffect){
 				Instantiate(impactEffect,hit.point,hit.transform.rotation);
 			}

@@ -13,7 +13,6 @@ public class SingleTouchGameInput : IGameInput
     public bool IsClickDown
     {
         // All three click checks need exactly one touch, so two or more fingers read as no click.
-        // A moving finger is not Stationary, so IsClicking is false while dragging.
         get { return Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began; }
     }
 
@@ -32,7 +31,7 @@ public class SingleTouchGameInput : IGameInput
     /// <value><c>true</c> if this instance is clicking; otherwise, <c>false</c>.</value>
     public bool IsClicking
     {
-        get { return Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Stationary; }
+        get { return Input.touchCount == 1 && (Input.GetTouch(0).phase == TouchPhase.Stationary || Input.GetTouch(0).phase == TouchPhase.Moved); }
     }
 
     /// <summary>

@@ -79,6 +79,10 @@ public class HeroLauncherLaser : HeroLauncherBase
 		if (_laserFireCount > 0)
 			return;
 
+		// Nothing fires, and no firing sound plays, while the previous laser is unfinished.
+		if (!_heroLaserBullet.isFinshOver())
+			return;
+
 		_fireSoundDelayCount -= Time.deltaTime;
 
 		if(_fireSoundDelayCount <= 0)
@@ -87,11 +91,6 @@ public class HeroLauncherLaser : HeroLauncherBase
 			if(playFireSound) 
 				audio.PlayOneShot(fireSound);
 		}
-
-		// The sound timer keeps running while the previous laser is unfinished, so the firing
-		// sound keeps repeating during that wait.
-		if (!_heroLaserBullet.isFinshOver())
-			return;
 
 		_laserFireCount = _laserFireTime;
 

@@ -78,7 +78,7 @@ public class propsDropManager : MonoBehaviour {
         {
             // Each coin picks among the drawn offsets at random, so several coins can share one
             // offset.
-            finalPos = pos + posItem[tempRandomNum[UnityEngine.Random.Range(0, tempRandomNumLength - 1)]];
+            finalPos = pos + posItem[tempRandomNum[UnityEngine.Random.Range(0, tempRandomNumLength)]];
             GameObject go = null;
             // The first dropGoldNum coins are gold. If dropGoldNum ≥ dropMoneyNumMax, every coin
             // is gold.
@@ -165,7 +165,7 @@ public class propsDropManager : MonoBehaviour {
         int tempUpIndex;
         for (int i = 0; i < num; i++)
         {
-            tempUpIndex = UnityEngine.Random.Range(0, upNum - 1);
+            tempUpIndex = UnityEngine.Random.Range(0, upNum);
             returnArray[i] = tempArray[tempUpIndex];
             tempArray[tempUpIndex] = tempArray[upNum - 1];
             upNum--;

@@ -28,6 +28,7 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
+		Moved,
 		Stationary,
 		Ended
 	}
