@@ -11,6 +11,7 @@ public class ActionTool : MonoBehaviour {
 	public static ActionTool getInstance{ get{return _instance;} set{_instance = value;}}
 
 	private IEnumerator zoomRoutine;
+	private GameObject zoomObj;
 
 	// Use this for initialization
 	void Start () {
@@ -28,11 +29,13 @@ public class ActionTool : MonoBehaviour {
 		obj.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 	}
 	/// <summary>
-	/// Starting a second zoom overwrites the stored routine, and StopZoom can then stop only the
-	/// latest one.
+	/// One object zooms at a time: a zoom still running is stopped and its object set back first.
 	/// </summary>
 	public void Zoom(GameObject obj)
 	{
+		if(zoomObj != null)
+			StopZoom(zoomObj);
+		zoomObj = obj;
 		zoomRoutine = ZoomAction(obj);
 		StartCoroutine(zoomRoutine);
 	}

@@ -310,6 +310,8 @@ public class BossPath : MonoBehaviour
 		
 		args.Add("onstart",			callonstart);
 		args.Add("onstarttarget",	gameObject);
+		args.Add("onupdate",		callOnUpdate);
+		args.Add("onupdatetarget",	gameObject);
 		args.Add("oncomplete",		callOnComplete);
 		args.Add("oncompletetarget",gameObject);
 		if (looktarget != null) {

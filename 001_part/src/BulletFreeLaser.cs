@@ -64,6 +64,7 @@ public class BulletFreeLaser : EnemyBulletBase
 	public 		GameObject _laserEnd;
 	private     GameObject _moveEndTarget;
 	public 		GameObject _laserEndPathEffect;
+	GameObject _laserEndPathEffectPrefab;
 	AudioControl			  _fireAudio;
 	private     float lastAlpha;
 	private     float _fireDistanceSpeed;
@@ -237,6 +238,7 @@ public class BulletFreeLaser : EnemyBulletBase
         _warningLineObject.transform.parent = _thisTransform;
         _warningLineRender = _warningLineObject.GetComponent<LineRenderer>();
         _fireAudio = GetComponent<AudioControl>();
+        _laserEndPathEffectPrefab = _laserEndPathEffect;
         initNormal();
     }
 
@@ -328,6 +330,7 @@ public class BulletFreeLaser : EnemyBulletBase
 	{
 		_laserWidth = 0;
 		_laserSmallWidthCount = 0;
+		_laserStartWidthCount = 0;
 		_fireTimeCount = 0;
 		_fireDistance = 0;
 		_fireDistanceSpeed = 0;
@@ -338,11 +341,11 @@ public class BulletFreeLaser : EnemyBulletBase
 			_fireAudio.Play();
 		}
 
-		if(_laserEndPathEffect)
+		if(_laserEndPathEffectPrefab)
 		{
-			// From here the field holds the clone, not the assigned object. initOver destroys that
-			// clone 20 s after firing ends.
-			_laserEndPathEffect = Instantiate(_laserEndPathEffect) as GameObject;
+			// Each fire takes a new clone of the assigned object. initOver destroys that clone 20 s
+			// after firing ends.
+			_laserEndPathEffect = Instantiate(_laserEndPathEffectPrefab) as GameObject;
 			_laserEndPathEffect.SetActive(false);
 		}
 	}
@@ -399,7 +402,7 @@ public class BulletFreeLaser : EnemyBulletBase
 			_laserWidth = _laserMaxWidth;
 		}
 
-		_laserStartWidthCount += _laserStartWidth;
+		_laserStartWidthCount += _laserWidthSpeed;
 	
 		if(_laserStartWidthCount >=  _laserStartWidth)
 		{

@@ -113,11 +113,13 @@ public class LaserBossEffect : MonoBehaviour
 
 	void checkHitEnemy(){
 																		hit = Physics2D.Raycast(new Vector2( transform.position.x, transform.position.y), Vector2.up, 1500f, mask.value);
-		// With no hit the end point is left as it was last set.
+		// With no hit the beam is laid out again from where the emitter is now, as at its start.
 		if(hit){
 																		laser.SetPosition (0, transform.position);
 																		laser.SetPosition (1, hit.point);
 																		
+		}else{
+			initLaser();
 		}
 	}
 	

@@ -47,9 +47,9 @@ public class RandDirectionDropDown : MonoBehaviour {
 
 		//设置机身在运动中随机旋转的力
 		rnd = Random.Range(-impulseRot,impulseRot);
-		_thisRigidbody2d.AddForce(Vector2.right * rnd,ForceMode2D.Impulse);
+		_thisRigidbody2d.AddTorque(rnd,ForceMode2D.Impulse);
 		rnd = Random.Range(-impulseRot,impulseRot);
-		_thisRigidbody2d.AddForce(Vector2.right * rnd,ForceMode2D.Impulse);
+		_thisRigidbody2d.AddTorque(rnd,ForceMode2D.Impulse);
 
 		//设置机身向外飞溅的力
 		_addRelativeForce.x = Random.Range(-impulseForce,impulseForce);

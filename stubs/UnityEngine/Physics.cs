@@ -70,6 +70,10 @@ namespace UnityEngine
 		{
 		}
 
+		public void AddTorque(float torque, ForceMode2D mode)
+		{
+		}
+
 		public void Sleep()
 		{
 		}

@@ -257,6 +257,7 @@ public class iTween : MonoBehaviour
 		elapsed += Time.deltaTime;
 		bool end = elapsed >= time - 0.0001f;
 		TweenApply(end ? 1f : elapsed / time);
+		Callback("onupdate", "onupdatetarget", "onupdateparams");
 		if (!end)
 			return;
 		if (loop == LoopType.loop)
