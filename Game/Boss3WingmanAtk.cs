@@ -22,7 +22,7 @@ public class Boss3WingmanAtk : MonoBehaviour {
 		
 		
 		BossBase.StarMoveTo(gameObject,path.getPaths(),true,false,_inSceneTime,null,
-		                    iTweenMoveObject.TweenType.EaseInOutBack,iTween.EaseType.linear,
+		                    iTweenMoveObject.TweenType.MoveTo,iTween.EaseType.linear,
 		                    iTween.LoopType.none,"iTweenStart","inSceneEnd");
 
 		_thisTransform = transform;

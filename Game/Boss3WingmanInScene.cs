@@ -16,7 +16,7 @@ public class Boss3WingmanInScene : MonoBehaviour {
 		iTweenPathController path = _inScenePath.GetComponent<iTweenPathController>();		
 		
 		BossBase.StarMoveTo(gameObject,path.getPaths(),false,false,_inSceneTime,null,
-		                    iTweenMoveObject.TweenType.EaseInOutBack,iTween.EaseType.linear,
+		                    iTweenMoveObject.TweenType.MoveTo,iTween.EaseType.linear,
 		                    iTween.LoopType.none,"iTweenStart","inSceneEnd");
 
 

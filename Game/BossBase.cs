@@ -680,7 +680,7 @@ public class BossBase : MonoBehaviour
 		
 		StarMoveTo(gameObject,paths,false,false,
 		           1.0f,null,
-		           iTweenMoveObject.TweenType.MOVETO,
+		           iTweenMoveObject.TweenType.MoveTo,
 		           iTween.EaseType.linear,
 		           iTween.LoopType.none,
 		           "iTweenStart", string.Empty);
@@ -775,147 +775,147 @@ public class BossBase : MonoBehaviour
 		
 		switch (type)
 		{
-		case iTweenMoveObject.TweenType.AUDIOFROM:
+		case iTweenMoveObject.TweenType.AudioFrom:
 			iTween.AudioFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.AUDIOTO:
+			case iTweenMoveObject.TweenType.AudioTo:
 				iTween.AudioTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.AUDIOUPDATE:
+			case iTweenMoveObject.TweenType.AudioUpdate:
 				iTween.AudioUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.CAMERAFADEFROM:
+			case iTweenMoveObject.TweenType.CameraFadeFrom:
 				iTween.CameraFadeFrom(optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.CAMERAFADETO:
+			case iTweenMoveObject.TweenType.CameraFadeTo:
 				iTween.CameraFadeTo(optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.COLORFROM:
+			case iTweenMoveObject.TweenType.ColorFrom:
 				iTween.ColorFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.COLORTO:
+			case iTweenMoveObject.TweenType.ColorTo:
 				iTween.ColorTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.COLORUPDATE:
+			case iTweenMoveObject.TweenType.ColorUpdate:
 				iTween.ColorUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.FADEFROM:
+			case iTweenMoveObject.TweenType.FadeFrom:
 				iTween.FadeFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.FADETO:
+			case iTweenMoveObject.TweenType.FadeTo:
 				iTween.FadeTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.FADEUPDATE:
+			case iTweenMoveObject.TweenType.FadeUpdate:
 				iTween.FadeUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.LOOKFROM:
+			case iTweenMoveObject.TweenType.LookFrom:
 				iTween.LookFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.LOOKTO:
+			case iTweenMoveObject.TweenType.LookTo:
 				iTween.LookTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.LOOKUPDATE:
+			case iTweenMoveObject.TweenType.LookUpdate:
 				iTween.LookUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.MOVEADD:
+			case iTweenMoveObject.TweenType.MoveAdd:
 				iTween.MoveAdd(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.MOVEBY:
+			case iTweenMoveObject.TweenType.MoveBy:
 				iTween.MoveBy(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.MOVEFROM:
+			case iTweenMoveObject.TweenType.MoveFrom:
 				iTween.MoveFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.MOVETO:
+			case iTweenMoveObject.TweenType.MoveTo:
 				iTween.MoveTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.MOVEUPDATE:
+			case iTweenMoveObject.TweenType.MoveUpdate:
 				iTween.MoveUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.PUNCHPOSITION:
+			case iTweenMoveObject.TweenType.PunchPosition:
 				iTween.PunchPosition(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.PUNCHROTATION:
+			case iTweenMoveObject.TweenType.PunchRotation:
 				iTween.PunchRotation(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.PUNCHSCALE:
+			case iTweenMoveObject.TweenType.PunchScale:
 				iTween.PunchScale(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.ROTATEADD:
+			case iTweenMoveObject.TweenType.RotateAdd:
 				iTween.RotateAdd(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.ROTATEBY:
+			case iTweenMoveObject.TweenType.RotateBy:
 				iTween.RotateBy(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.ROTATEFROM:
+			case iTweenMoveObject.TweenType.RotateFrom:
 				iTween.RotateFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.ROTATETO:
+			case iTweenMoveObject.TweenType.RotateTo:
 				iTween.RotateTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.ROTATEUPDATE:
+			case iTweenMoveObject.TweenType.RotateUpdate:
 				iTween.RotateUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SCALEADD:
+			case iTweenMoveObject.TweenType.ScaleAdd:
 				iTween.ScaleAdd(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SCALEBY:
+			case iTweenMoveObject.TweenType.ScaleBy:
 				iTween.ScaleBy(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SCALEFROM:
+			case iTweenMoveObject.TweenType.ScaleFrom:
 				iTween.ScaleFrom(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SCALETO:
+			case iTweenMoveObject.TweenType.ScaleTo:
 				iTween.ScaleTo(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SCALEUPDATE:
+			case iTweenMoveObject.TweenType.ScaleUpdate:
 				iTween.ScaleUpdate(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SHAKEPOSITION:
+			case iTweenMoveObject.TweenType.ShakePosition:
 				iTween.ShakePosition(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SHAKEROTATION:
+			case iTweenMoveObject.TweenType.ShakeRotation:
 				iTween.ShakeRotation(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.SHAKESCALE:
+			case iTweenMoveObject.TweenType.ShakeScale:
 				iTween.ShakeScale(gameObject, optionsHash);
 				break;
 			
-			case iTweenMoveObject.TweenType.STAB:
+			case iTweenMoveObject.TweenType.Stab:
 				iTween.Stab(gameObject, optionsHash);
 				break;
 			

@@ -174,7 +174,7 @@ public class BossFortress : BossBase
 		//播放动画.
 		iTweenPathController ip = inScenePathController.GetComponent<iTweenPathController>();
 		Vector3[] paths = ip.getPaths();
-		StarMoveTo(gameObject,paths,false,_isOrienttopath,inSceneTime,null,iTweenMoveObject.TweenType.path,iTween.EaseType.linear,iTween.LoopType.none,"iTweenStart","inSceneEnd");
+		StarMoveTo(gameObject,paths,false,_isOrienttopath,inSceneTime,null,iTweenMoveObject.TweenType.MoveTo,iTween.EaseType.linear,iTween.LoopType.none,"iTweenStart","inSceneEnd");
 		AutoPlayManage.getInstance().playBossInScene();
 	}
 

@@ -69,7 +69,7 @@ public class BossPathsBase : BossBase
 	{
 		playAnimationByName(BOSS_ACTION_NAME_STANDBY01);
 		iTweenPathController ip = inScenePathController.GetComponent<iTweenPathController>();
-		StarMoveTo(gameObject, ip.getPaths(), false, _isOrienttopath, inSceneTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
+		StarMoveTo(gameObject, ip.getPaths(), false, _isOrienttopath, inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
 		AutoPlayManage.getInstance().playBossInScene();
 	}
 

@@ -23,7 +23,7 @@ public class EnemyBase : BossBase{
 		Vector3[] _path = itp.getPaths();
 		
 		//移动对象除了是自身对象外，还可以是非激活状态的对象
-		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,inSceneTime, null, iTweenMoveObject.TweenType.SPLINE, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","inSceneEnd");
+		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","inSceneEnd");
 		
 	}
 	
@@ -36,7 +36,7 @@ public class EnemyBase : BossBase{
 		//设置对象是的路径对象
 		iTweenPathController itp = battle1PathController.GetComponent<iTweenPathController>();
 		Vector3[] _path = itp.getPaths();
-		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle1PathTime, null, iTweenMoveObject.TweenType.SPLINE, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle1End");
+		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle1PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle1End");
 	}
 
 	//<-----------战斗2------------
@@ -65,7 +65,7 @@ public class EnemyBase : BossBase{
 
 		iTweenPathController itp = battle2PathController.GetComponent<iTweenPathController>();
 		Vector3[] _path = itp.getPaths();
-		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle2PathTime, null, iTweenMoveObject.TweenType.SPLINE, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle2End");
+		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle2PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle2End");
 	}
 
 	public override void startBattle3(){
@@ -87,7 +87,7 @@ public class EnemyBase : BossBase{
 		}
 
 		Vector3[] _path = itp.getPaths();
-		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle3PathTime, null, iTweenMoveObject.TweenType.SPLINE, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle3End");
+		BossBase.StarMoveTo( this.gameObject,_path,false, _isOrienttopath,battle3PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none,"iTweenStart","battle3End");
 	}
 
 	public override void battle3End(){

@@ -172,7 +172,7 @@ public class EnemyGruopBase: EnemyBase
         iTweenPathController pathController = inScenePathController.GetComponent<iTweenPathController>();
         Vector3[] path = pathController.getPaths();
 
-        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, inSceneTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
+        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
     }
 
 
@@ -185,7 +185,7 @@ public class EnemyGruopBase: EnemyBase
         iTweenPathController pathController = battle1PathController.GetComponent<iTweenPathController>();
         Vector3[] path = pathController.getPaths();
 
-        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, battle1PathTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");
+        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, battle1PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");
     }
 
 
@@ -210,7 +210,7 @@ public class EnemyGruopBase: EnemyBase
         {
             lp = iTween.LoopType.loop;
         }
-        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, battle2PathTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, lp, "iTweenStart", "battle2End");
+        BossBase.StarMoveTo(this.gameObject, getUpdatePaths(path), false, _isOrienttopath, battle2PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, lp, "iTweenStart", "battle2End");
     }
 
     public override void battle2End()
@@ -297,7 +297,7 @@ public class EnemyGruopBase: EnemyBase
             float xMini = Random.Range(0f, 5f);
             paths[i] += new Vector3(xMax, xMini, 0);
         }
-        BossBase.StarMoveTo(this.gameObject, paths, false, true,_partyMoveTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart2", "endPartyMove");
+        BossBase.StarMoveTo(this.gameObject, paths, false, true,_partyMoveTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart2", "endPartyMove");
     }
 
     /// <summary>

@@ -139,7 +139,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 
 		iTweenPathController pathController = inScenePathController.GetComponent<iTweenPathController>();
 		Vector3[] path = pathController.getPaths();
-		BossBase.StarMoveTo(this.gameObject, path, false, false, inSceneTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
+		BossBase.StarMoveTo(this.gameObject, path, false, false, inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
 	}
 
 
@@ -156,7 +156,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 		iTweenPathController pathController = battle1PathController.GetComponent<iTweenPathController>();
 		Vector3[] path = pathController.getPaths();
 		
-		BossBase.StarMoveTo(this.gameObject, path, false, false, battle1PathTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");
+		BossBase.StarMoveTo(this.gameObject, path, false, false, battle1PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");
 		
 	}
 	
@@ -173,7 +173,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 		iTweenPathController pathController = battle2PathController.GetComponent<iTweenPathController>();
 		Vector3[] path = pathController.getPaths();
 		
-		BossBase.StarMoveTo(this.gameObject, path, false, false, battle2PathTime, null, iTweenMoveObject.TweenType.path, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle2End");
+		BossBase.StarMoveTo(this.gameObject, path, false, false, battle2PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle2End");
 	}
 	
 	/// <summary>

@@ -53,7 +53,7 @@ public class EnemyLockCollision : EnemyBase
 				startInSceneAction();
 				iTweenPathController  _iTweenPath = inScenePathController.GetComponent<iTweenPathController>();
 				Vector3[] _path = _iTweenPath.getPaths();
-				BossBase.StarMoveTo (gameObject, _path, false, _isOrienttopath, this.inSceneTime, null, iTweenMoveObject.TweenType.liner, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");		
+				BossBase.StarMoveTo (gameObject, _path, false, _isOrienttopath, this.inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");		
 		}
 		
 		
@@ -63,7 +63,7 @@ public class EnemyLockCollision : EnemyBase
 				startBattle1Action();
 				iTweenPathController  _iTweenPath = battle1PathController.GetComponent<iTweenPathController>();
 				Vector3[] _path = _iTweenPath.getPaths();
-				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, this.battle1PathTime, null, iTweenMoveObject.TweenType.liner, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
+				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, this.battle1PathTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
 		}
 
 

@@ -67,7 +67,7 @@ public class EnemyWingman : BossBase
 
 				iTweenPathController _iTweenPath = inScenePathController.GetComponent<iTweenPathController>();
 				Vector3[] _path = _iTweenPath.getPaths();
-				BossBase.StarMoveTo (gameObject, _path, false, _isOrienttopath, this.inSceneTime, null, iTweenMoveObject.TweenType.liner, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");		
+				BossBase.StarMoveTo (gameObject, _path, false, _isOrienttopath, this.inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");		
 
 		}
 
@@ -85,7 +85,7 @@ public class EnemyWingman : BossBase
 				iTweenPathController  _iTweenPath = _tform.GetComponent<iTweenPathController>();
 				Vector3[] _path = _iTweenPath.getPaths();
 
-				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, _random1Time[_temp], null, iTweenMoveObject.TweenType.liner, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
+				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, _random1Time[_temp], null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
 
 
 		}

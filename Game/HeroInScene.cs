@@ -54,7 +54,7 @@ public class HeroInScene : MonoBehaviour {
 		Vector3[] path = pathController.getPaths ();
 		// iTween calls iTweenStart when the move begins and inSceneEnd when it finishes, so those
 		// names must match the methods below.
-		BossBase.StarMoveTo (this.gameObject, path, true, false, inSceneTime, null, iTweenMoveObject.TweenType.NUM17, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
+		BossBase.StarMoveTo (this.gameObject, path, true, false, inSceneTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "inSceneEnd");
 
 	}
 
