@@ -118,12 +118,12 @@ public class BulletDelayRotate : EnemyBulletBase
 		// 计算目标点
 		Vector3 tempPos = _targetPostion;
 		
-		float tempRad = 0.0174532924f * roateAngle;
+		float tempRad = BJGameTools.DEGREES_TO_RADIANS * roateAngle;
 		
 		// Angles count clockwise from +y, so sin feeds x and cos feeds y. At 90 degrees with
 		// radius 50, the point sits 50 to the right of the target.
-		float cos = (float)(Mathf.Cos(targetAngle * 0.0174532924f + tempRad) * _limit);
-		float sin = (float)(Mathf.Sin(targetAngle * 0.0174532924f + tempRad) * _limit);
+		float cos = (float)(Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit);
+		float sin = (float)(Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit);
 		tempPos.x += sin;
 		tempPos.y += cos;			
 		
@@ -138,7 +138,7 @@ public class BulletDelayRotate : EnemyBulletBase
 	private void updateRotate(float angle)
 	{
 		Vector3 tempPos = _targetPostion;
-		float tempRad =  0.0174532924f * angle;
+		float tempRad =  BJGameTools.DEGREES_TO_RADIANS * angle;
 		
 		float cos = (float)(Mathf.Cos(tempRad) * _limit);
 		float sin = (float)(Mathf.Sin(tempRad) * _limit);

@@ -95,10 +95,10 @@ public class BulletEars : EnemyBulletBase
 		for(int i=0;i<len;i++)
 		{
 			
-			float tempRad = 0.0174532924f * (rotateAngle);
+			float tempRad = BJGameTools.DEGREES_TO_RADIANS * (rotateAngle);
 			
-			float cos = (float)(Mathf.Cos(targetAngle * 0.0174532924f + tempRad) * r);
-			float sin = (float)(Mathf.Sin(targetAngle * 0.0174532924f + tempRad) * r);
+			float cos = (float)(Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r);
+			float sin = (float)(Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r);
 			tempPos.x += sin;
 			tempPos.y += cos;			
 

@@ -188,10 +188,10 @@ public class EnemyLCircleDisperse : EnemyLauncherLockHero
 			angle = -speed + 1;
 		float startAngel = 0;
 
-		float radian = 0.017453292f * initialAngel;
+		float radian = BJGameTools.DEGREES_TO_RADIANS * initialAngel;
 		for (int i = 0; i < _sectorLineNum; i++) 
 		{
-			float angleCurrent = 0.017453292f * angle;
+			float angleCurrent = BJGameTools.DEGREES_TO_RADIANS * angle;
 			// The spawn point walks a step of _sectorAngleAccelerometer along each bullet's
 			// direction, so the bullets of one fan form a line rather than stacking.
 			float bulletZ = Mathf.Cos(radian + angleCurrent) * accelerometer;
@@ -235,7 +235,7 @@ public class EnemyLCircleDisperse : EnemyLauncherLockHero
 			
 			for (int i = 0; i < _circleLineNum; i++) 
 			{
-				float radian = 0.017453292f * angle;
+				float radian = BJGameTools.DEGREES_TO_RADIANS * angle;
 				
 				float bulletZ = Mathf.Cos(radian) * 1;
 				float bulletX = Mathf.Sin(radian) * 1;

@@ -74,7 +74,7 @@ public class EnemyLauncher : MonoBehaviour
 	
 		Transform heroTransform = playerObj.transform;
 		//获取子弹要射击的角度
-		float angle = 57.29578f * Mathf.Atan((this.transform.position.y - heroTransform.position.y) / (this.transform.position.x - heroTransform.position.x));
+		float angle = Mathf.Rad2Deg * Mathf.Atan((this.transform.position.y - heroTransform.position.y) / (this.transform.position.x - heroTransform.position.x));
 		
 		// Example: -30 becomes 60 and 30 becomes -60, so the sign is flipped and the angle is
 		// measured from the vertical.

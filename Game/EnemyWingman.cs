@@ -146,7 +146,7 @@ public class EnemyWingman : BossBase
 								float _angleDirection = BJGameTools.getInstance().PointToAngle(_thisTransform.position,_bossParent.transform.position);
 								// Degrees to radians, negated to match the sign returned by
 								// PointToAngle.
-								float _angle = 0.017453292f*-_angleDirection;
+								float _angle = BJGameTools.DEGREES_TO_RADIANS*-_angleDirection;
 						
 								Vector3 _v3o = _thisTransform.position;
 								// Cos drives y and sin drives x, so an angle of 0 points straight
