@@ -113,29 +113,29 @@ public class propsDropManager : MonoBehaviour {
                 switch (dropPropId[i])
                 {
                     case eDropPropType.money:
-                        GameObject gogogo = GameUpdate.gamePool.InitializePropMoneyNormal(pos);
-                        gogogo.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+                        GameObject moneyProp = GameUpdate.gamePool.InitializePropMoneyNormal(pos);
+                        moneyProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
                         break;
                     case eDropPropType.add_power:
-                        GameObject goxxxx = GameUpdate.gamePool.InitializePropPower(pos);
-                        goxxxx.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+                        GameObject powerProp = GameUpdate.gamePool.InitializePropPower(pos);
+                        powerProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
                         break;
                     case eDropPropType.breaker:
-                        GameObject goyyy = GameUpdate.gamePool.InitializePropBreaker(pos);
-                        goyyy.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+                        GameObject breakerProp = GameUpdate.gamePool.InitializePropBreaker(pos);
+                        breakerProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
                         break;
                     case eDropPropType.life:
-                        GameObject gozzz = GameUpdate.gamePool.InitializePropLife(pos);
-                        gozzz .transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+                        GameObject lifeProp = GameUpdate.gamePool.InitializePropLife(pos);
+                        lifeProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
                         break;
                     case eDropPropType.shield:
-                        GameObject gomm = GameUpdate.gamePool.InitializePropShield(pos);
-                        gomm.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+                        GameObject shieldProp = GameUpdate.gamePool.InitializePropShield(pos);
+                        shieldProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
                         break;
 
 					case eDropPropType.wingPlane:
-						GameObject gofff = GameUpdate.gamePool.InitializePropWingPlane(pos);
-						gofff.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
+						GameObject wingPlaneProp = GameUpdate.gamePool.InitializePropWingPlane(pos);
+						wingPlaneProp.transform.parent = BJGameTools.getInstance().getPropMoneyParent().transform;
 						break;	
                 }
             }
