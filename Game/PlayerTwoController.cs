@@ -75,30 +75,30 @@ public class PlayerTwoController : PlayerControllerBase {
 				Vector2 direction = Vector2.zero;
 				int joystickID  = 1;
 				direction = BXJoystick.GetLeftStickAxis(joystickID);
-				bool isDirectZero = false;
+				bool isDpadPressed = false;
 				// A pressed d-pad button overrides the stick on one axis, and only the first
 				// pressed button in UP, DOWN, LEFT, RIGHT order counts.
 				if(BXJoystick.GetButton(BXjoystickKey.BX_KEY.UP,joystickID))
 				{
 					direction.y = -1;
-					isDirectZero = true;
+					isDpadPressed = true;
 				}else if(BXJoystick.GetButton(BXjoystickKey.BX_KEY.DOWN,joystickID))
 				{
 					direction.y = 1;
-					isDirectZero = true;
+					isDpadPressed = true;
 				}else if(BXJoystick.GetButton(BXjoystickKey.BX_KEY.LEFT,joystickID))
 				{
 					direction.x = -1;
-					isDirectZero = true;
+					isDpadPressed = true;
 				}else if(BXJoystick.GetButton(BXjoystickKey.BX_KEY.RIGHT,joystickID))
 				{
 					direction.x = 1;
-					isDirectZero = true;
+					isDpadPressed = true;
 				}
 				
 				// With no d-pad press, the arrow keys or any stick deflection is snapped to a full -1 or 1
 				// on each axis, so diagonals are possible.
-				if(!isDirectZero)
+				if(!isDpadPressed)
 				{
 					if(Input.GetKey(KeyCode.UpArrow) || direction.y<0)
 					{

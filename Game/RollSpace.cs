@@ -154,7 +154,7 @@ public class RollSpace : MonoBehaviour {
 	}
 		
 
-	private void randomGroups(float lastZ) 
+	private void randomGroups(float posX) 
 	{
 
 		// If the pool is empty, nothing is appended this frame. updateScrollMap retries every
@@ -171,8 +171,7 @@ public class RollSpace : MonoBehaviour {
 			return;
 		}
 
-		// lastZ holds the new tile's x position.
-		_gmj.transform.position = new Vector3 (lastZ, 0, _orderLayer);
+		_gmj.transform.position = new Vector3 (posX, 0, _orderLayer);
 		_gmj.SetActive (true);
 		_backGroundGroups.Add(_gmj.transform);
 		// Taken out of the pool so the same tile is never placed twice at once.

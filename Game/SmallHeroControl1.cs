@@ -8,7 +8,7 @@ public class SmallHeroControl1 : MonoBehaviour
     public GameObject playerPlane;
     public static bool isFire = true;
 
-    private Quaternion ddd = new Quaternion(0, 180, 0, 0);
+    private Quaternion targetRotation = new Quaternion(0, 180, 0, 0);
 
     // Use this for initialization
     void Start()
@@ -36,6 +36,6 @@ public class SmallHeroControl1 : MonoBehaviour
     {
         //绕小飞机旋转目标物体
         this.transform.RotateAround(playerPlane.transform.position, Vector3.up, speed);
-        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, ddd, 10f * Time.deltaTime);
+        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, targetRotation, 10f * Time.deltaTime);
     }
 }

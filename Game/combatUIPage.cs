@@ -99,8 +99,8 @@ public class combatUIPage : MonoBehaviour
         bool isOne = StateManger.getInstance().GetIsOnePlayer();
 
         //玩家 1 UI 內容
-        CurrentPlayerItemData player_one_one = StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne);
-        CurrentPlayerItemData player_two_two = StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerTwo);
+        CurrentPlayerItemData player_one_item = StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne);
+        CurrentPlayerItemData player_two_item = StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerTwo);
         ScoreData player_one_sd = GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerOne);
         ScoreData player_two_sd = GameScoreManager.getInstance().GetCurrentScoreData(eHeroType.playerTwo);
         if (player_one_sd != null)
@@ -111,13 +111,13 @@ public class combatUIPage : MonoBehaviour
         {
             setP1ScoreValue(0);
         }
-        if (player_one_one != null)
+        if (player_one_item != null)
         {
-            setP1LifeValue(player_one_one.lifeNum);
-            setP1InsuranceValue(player_one_one.propBreakerNum);
+            setP1LifeValue(player_one_item.lifeNum);
+            setP1InsuranceValue(player_one_item.propBreakerNum);
             // A negative life count means out of lives, so the HP bar shows empty. The life label
             // itself is clamped to 0 by setP1LifeValue.
-            if (player_one_one.lifeNum < 0)
+            if (player_one_item.lifeNum < 0)
             {
                 setP1HPProgressBarValue(0);
             }
@@ -148,11 +148,11 @@ public class combatUIPage : MonoBehaviour
                 setP2ScoreValue(0);
             }
 
-            if (player_two_two != null)
+            if (player_two_item != null)
             {
-                setP2LifeValue(player_two_two.lifeNum);
-                setP2InsuranceValue(player_two_two.propBreakerNum);
-                if (player_two_two.lifeNum < 0)
+                setP2LifeValue(player_two_item.lifeNum);
+                setP2InsuranceValue(player_two_item.propBreakerNum);
+                if (player_two_item.lifeNum < 0)
                 {
                     setP2HPProgressBarValue(0);
                 }
