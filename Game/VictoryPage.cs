@@ -35,7 +35,7 @@ public class VictoryPage : UIBase<VictoryPage> {
             {
                 GameObject page = Resources.Load("gameUIPrefab/Victory_Page") as GameObject;
                 GameObject _Page = Object.Instantiate(page) as GameObject;
-                _instance = _Page.GetComponent<VictoryPage>() as VictoryPage;
+                _instance = _Page.GetComponent<VictoryPage>();
             }
             return _instance;
         }
