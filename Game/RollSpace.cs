@@ -122,9 +122,7 @@ public class RollSpace : MonoBehaviour {
 	private int randomGroupId() 
 	{
 
-		int _index = Random.Range (0, _groupsPool.Count);
-
-		return _index;
+		return Random.Range (0, _groupsPool.Count);
 	}
 
 	/**

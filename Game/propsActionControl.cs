@@ -315,8 +315,7 @@ public class propsActionControl : MonoBehaviour
         // when it is off screen.
         if (Time.frameCount % 2 == 0)
         {
-            bool isOut = GameTools.getInstance().checkOutCamera(Camera.main, gameObject);
-            if (isOut)
+            if (GameTools.getInstance().checkOutCamera(Camera.main, gameObject))
             {
                 // Reset before pooling, so the next spawn gets a fresh random direction.
                 ReSetData();
