@@ -31,12 +31,12 @@ public class EnemyVariableBase : EnemyBase
 		/// </summary>
 		public override void BossAnimationComplete (object sender, Spine.CompleteArgs e)
 		{
-				if(_state == 12)
+				if(_state == STATE_PREPARE_VARIABLE_1)
 				{
 						if(getActionVariable().Equals(_animation.animationName))
 						{
 								startBattle2Action ();
-								changeState(3);
+								changeState(STATE_PREPAER_BATTLE_1_OVER);
 						}
 				}
 		}
@@ -51,7 +51,7 @@ public class EnemyVariableBase : EnemyBase
 		{
 				iTween.Stop(gameObject);
 				startVariable();
-				changeState(12);
+				changeState(STATE_PREPARE_VARIABLE_1);
 		}
 
 

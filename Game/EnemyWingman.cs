@@ -128,7 +128,7 @@ public class EnemyWingman : BossBase
 		{
 				base.updateBase ();
 
-				if(_state == 2)
+				if(_state == STATE_PREPAER_BATTLE_1)
 				{
 					
 						// Launchers fire only in state 2.

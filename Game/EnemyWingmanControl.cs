@@ -131,7 +131,7 @@ public class EnemyWingmanControl : EnemyControlBase
     /// </summary>
     public bool isHurt()
     {
-        return _state == 0 ? true : false;
+        return _state == STATE_BOSS_WINGMAN ? true : false;
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ public class EnemyWingmanControl : EnemyControlBase
     /// </summary>
     public void coerceHurt(float atk,Buttle_Owner_Type ownerType)
     {
-        if (_state == 0)
+        if (_state == STATE_BOSS_WINGMAN)
         {
             if (_bossNormalControl.isCol() == false)
             {

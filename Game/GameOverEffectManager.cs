@@ -119,7 +119,7 @@ public class GameOverEffectManager : MonoBehaviour
     {
         isBegin = true;
         // Resets to STATE_READY in case a previous run stopped part way.
-        _state = 0;
+        _state = STATE_READY;
         if (_instrance._isOpenCameraEffect)
         {
             _instrance.cameraEffect.enabled = true;
