@@ -184,7 +184,7 @@ public class HeroBulletControl3 : HeroBulletControlBase {
         m_transform.localEulerAngles = new Vector3(0f, 0f, beginMoveIndex);
         // Scaling by targetFrameRate * deltaTime makes cutNum a per-frame step at the target rate.
         // For example, cutNum 5 at 60 fps gives 5 degrees per frame.
-        float angle = cutNum * (float)Application.targetFrameRate * Time.deltaTime;
+        float angle = cutNum * Application.targetFrameRate * Time.deltaTime;
 
         if (isLeft)
         {

@@ -181,7 +181,7 @@ public class HeroBulletControl31 : HeroBulletControlBase {
         float wardValue =1000;
         // Left sequence: rise by cutNum to 80, drop at 9 per frame to -60, then rise at 6 per
         // frame to 0, which starts straight flight.
-        float angle = cutNum * (float)Application.targetFrameRate * Time.deltaTime;
+        float angle = cutNum * Application.targetFrameRate * Time.deltaTime;
         if (isLeft)
         {
             if (isStartMove)
