@@ -322,8 +322,7 @@ public class GamePool : MonoBehaviour
 			return null;
 		}
 		else{
-			GameObject obj = enemyDieEffectPool[index].Spawn();
-			return obj;
+			return enemyDieEffectPool[index].Spawn();
 		}
 	}
 	/// <summary>
@@ -388,8 +387,7 @@ public class GamePool : MonoBehaviour
 			return null;
 		}
 		else{
-			GameObject obj = audioSoundPools[index].Spawn(point,Quaternion.identity);
-			return obj;
+			return audioSoundPools[index].Spawn(point,Quaternion.identity);
 		}
 	}
 	/// <summary>
@@ -696,8 +694,7 @@ public class GamePool : MonoBehaviour
 	/// </summary>
 	public void RecyclePoolObj (GameObject obj)
 	{
-		string name = obj.name;
-		RecyclePoolObj (obj,name);
+		RecyclePoolObj (obj,obj.name);
 	}
 	//回收道具对象 
 	private bool RecyclePropsPoolObj (GameObject obj, string name)

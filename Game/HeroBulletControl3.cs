@@ -102,8 +102,7 @@ public class HeroBulletControl3 : HeroBulletControlBase {
             isLockedTarget = false;
         }
         // A random smoothTime between 0.5 and 1 is drawn on every enable.
-        float targetVal =UnityEngine.Random.Range(0.5f, 1f);
-        smoothTime = targetVal;
+        smoothTime = UnityEngine.Random.Range(0.5f, 1f);
         angelSpeed = 1f;
         delayTimeLock = 0.4f;
         speedAdd = 1500;

@@ -61,8 +61,7 @@ public class HeroBulletControl4 : HeroBulletControlBase
     GameObject getTargetMinDistance()
     {
         GameObject target = null;
-        GameObject myPlane = null;
-        myPlane = gameObject;
+        GameObject myPlane = gameObject;
 
         if (GameUpdate.getInstance == null)
         {
