@@ -79,13 +79,13 @@ public class EnemyWingman : BossBase
 				
 				// The int overload of Random.Range excludes the maximum, so any path index can be
 				// picked; an empty list leaves no valid index.
-				int _temp = Random.Range(0,_random1Paths.Count);
+				int _pathIndex = Random.Range(0,_random1Paths.Count);
 				
-				Transform _tform = _random1Paths[_temp];
+				Transform _tform = _random1Paths[_pathIndex];
 				iTweenPathController  _iTweenPath = _tform.GetComponent<iTweenPathController>();
 				Vector3[] _path = _iTweenPath.getPaths();
 
-				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, _random1Time[_temp], null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
+				BossBase.StarMoveTo(gameObject, _path, false, _isOrienttopath, _random1Time[_pathIndex], null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart", "battle1End");		
 
 
 		}

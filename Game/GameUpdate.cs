@@ -46,12 +46,12 @@ public class GameUpdate : MonoBehaviour
 
 		instance = this;
 		
-		GameObject thisGameObject = GameObject.Find("pool");
+		GameObject poolObject = GameObject.Find("pool");
 		// If no object named "pool" exists, gamePool stays null and every later recycle or plane
 		// spawn through it will throw.
-		if(thisGameObject)
+		if(poolObject)
 		{
-			gamePool = thisGameObject.GetComponent<GamePool>();
+			gamePool = poolObject.GetComponent<GamePool>();
 		}
 		
 	}
