@@ -273,7 +273,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 			
 			if( launcherObj.gameObject.activeSelf == true )
 			{
@@ -300,7 +300,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 
 			if( launcherObj.gameObject.activeSelf == true )
 			{
@@ -329,7 +329,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 			
 			elb.destroyLancher();
 		}
@@ -345,7 +345,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 
 			elb.destroyLancher();
 		}
@@ -363,7 +363,7 @@ public class BossBase : MonoBehaviour
 
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 			
 			elb.startLauncher();
 		}
@@ -377,7 +377,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 			
 			elb.controllFireUpdate();
 		}
@@ -397,7 +397,7 @@ public class BossBase : MonoBehaviour
 			
 			if(launcherObj == null) continue;
 			
-			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>() as EnemyLauncherBase;
+			EnemyLauncherBase elb = launcherObj.GetComponent<EnemyLauncherBase>();
 			
 			elb.startLauncher();
 		}
@@ -602,7 +602,7 @@ public class BossBase : MonoBehaviour
 		destroyLancher2();
 		iTween.Stop(gameObject);
 		
-		EnemyControlBase ec = GetComponent<EnemyControlBase>() as EnemyControlBase;
+		EnemyControlBase ec = GetComponent<EnemyControlBase>();
 		ec.destroyPlane();
 	}
 
@@ -612,7 +612,7 @@ public class BossBase : MonoBehaviour
 		destroyOutSceneLancher2();
 		iTween.Stop(gameObject);
 		
-		EnemyControlBase ec = GetComponent<EnemyControlBase>() as EnemyControlBase;
+		EnemyControlBase ec = GetComponent<EnemyControlBase>();
 		ec.destroyPlane();
 	}
 
