@@ -65,8 +65,7 @@ public class BXJoystickManage
 			Debug.Log("getPlayer out of range 0-"+PLAYER_MAX+" value="+playerId);
 			return null;
 		}
-		BXPlayer player = curJoyPlayers[playerId];
-		return player;
+		return curJoyPlayers[playerId];
 	}
 
 	public bool GetButton(BXjoystickKey.BX_KEY key,int playerId)

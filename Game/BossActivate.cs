@@ -64,9 +64,8 @@ public class BossActivate : MonoBehaviour {
 		}
 	}
 	void SetBossHpBarData(GameObject bossObj){
-		eEnemyType eet = _ecBase.enemyType;
 		// The health bar is shown only for boss-type enemies.
-		if(eet == eEnemyType.boss){
+		if(_ecBase.enemyType == eEnemyType.boss){
 			combatUIPage.getInstacne.SetBossHpBarDisplay(true);
 			combatUIPage.getInstacne.startUIAnimation(PlayerAnimation.BossHPProgressBar);
 			BossHpManager.getInstance.InitBossHpBar(_ecBase.GetMaxHp(),_ecBase.GetCountHpNum());
