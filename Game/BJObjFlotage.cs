@@ -45,14 +45,14 @@ public class BJObjFlotage : MonoBehaviour
 		_delayTimeCount = 0;
 		_Point1 = new Vector3 (_thisLocalPostion.x, _thisLocalPostion.y, _thisLocalPostion.z);
 		_Point2 = new Vector3 (_thisLocalPostion.x, _thisLocalPostion.y, _thisLocalPostion.z);
-		// Point1 and Point2 mirror each other around the start. For example, param1 12 and param2
+		// Point1 and Point2 mirror each other around the start. For example, offsetX 12 and offsetY
 		// -5 give start+(12,-5) and start+(-12,5).
-		float param1 = Random.Range(-30f, 30f);
-		float param2 = Random.Range(-30f, 30f);
-		_Point1.x += param1;
-		_Point1.y += param2;
-		_Point2.x -= param1;
-		_Point2.y -= param2;
+		float offsetX = Random.Range(-30f, 30f);
+		float offsetY = Random.Range(-30f, 30f);
+		_Point1.x += offsetX;
+		_Point1.y += offsetY;
+		_Point2.x -= offsetX;
+		_Point2.y -= offsetY;
 		randomTime ();
 	}
 	void randomTime()
