@@ -17,10 +17,10 @@ public class LaserControl : MonoBehaviour {
 	private LayerMask mask = 1<<9;
 
 	void Start () {
-		Vector3 dfd = transform.TransformDirection(Vector3.forward);
+		Vector3 forward = transform.TransformDirection(Vector3.forward);
 
 		// Casts one unit along this object's forward.
-		if(Physics.Raycast(transform.position,dfd,out hit,1f,mask.value)){
+		if(Physics.Raycast(transform.position,forward,out hit,1f,mask.value)){
 			if(impactEffect){
 				Instantiate(impactEffect,hit.point,hit.transform.rotation);
 			}

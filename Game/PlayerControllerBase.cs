@@ -356,44 +356,44 @@ public class PlayerControllerBase : MonoBehaviour
 	{
 		// Each axis reprojects the position it has just corrected, so later checks see the result
 		// of earlier ones.
-		Vector3 vector3 = Camera.main.WorldToScreenPoint(_transform.position);
+		Vector3 screenPos = Camera.main.WorldToScreenPoint(_transform.position);
 		
-		if(vector3.x <= screenLR)
+		if(screenPos.x <= screenLR)
 		{
 			// Only the lower bound has an effect here, because this branch runs only when x is at
 			// or below the margin.
-			float tempRx = Mathf.Clamp(vector3.x, screenLR, Camera.main.pixelWidth);
+			float tempRx = Mathf.Clamp(screenPos.x, screenLR, Camera.main.pixelWidth);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempRx, vector3.y, vector3.z));
+			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempRx, screenPos.y, screenPos.z));
 			_transform.position = posion;
 		}
 		
-		Vector3 vector3_2 = Camera.main.WorldToScreenPoint(_transform.position);
-		if(vector3_2.x >= Camera.main.pixelWidth - screenLR)
+		Vector3 screenPos2 = Camera.main.WorldToScreenPoint(_transform.position);
+		if(screenPos2.x >= Camera.main.pixelWidth - screenLR)
 		{
-			float tempLx = Mathf.Clamp(vector3_2.x, 0, Camera.main.pixelWidth - screenLR);
+			float tempLx = Mathf.Clamp(screenPos2.x, 0, Camera.main.pixelWidth - screenLR);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempLx, vector3_2.y, vector3_2.z));
+			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempLx, screenPos2.y, screenPos2.z));
 			_transform.position = posion;
 		}
 		
-		Vector3 vector3_3 = Camera.main.WorldToScreenPoint(_transform.position);
-		if(vector3_3.y > Camera.main.pixelHeight - screenUD)
+		Vector3 screenPos3 = Camera.main.WorldToScreenPoint(_transform.position);
+		if(screenPos3.y > Camera.main.pixelHeight - screenUD)
 		{
-			float tempRy = Mathf.Clamp(vector3_3.y, 0, Camera.main.pixelHeight - screenUD);
+			float tempRy = Mathf.Clamp(screenPos3.y, 0, Camera.main.pixelHeight - screenUD);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(vector3_3.x, tempRy, vector3_3.z));
+			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(screenPos3.x, tempRy, screenPos3.z));
 			_transform.position = posion;
 		}
 		
-		Vector3 vector3_4 = Camera.main.WorldToScreenPoint(_transform.position);
-		if(vector3_4.y < screenUD)
+		Vector3 screenPos4 = Camera.main.WorldToScreenPoint(_transform.position);
+		if(screenPos4.y < screenUD)
 		{
-			float tempLy = Mathf.Clamp(vector3_4.y, screenUD, Camera.main.pixelHeight);
+			float tempLy = Mathf.Clamp(screenPos4.y, screenUD, Camera.main.pixelHeight);
 			
 			// This uses the depth from the third projection. It is still the plane's depth, since
 			// the position was only reprojected at that depth.
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(vector3_4.x, tempLy, vector3_3.z));
+			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(screenPos4.x, tempLy, screenPos3.z));
 			_transform.position = posion;
 		}
 	}
@@ -442,15 +442,15 @@ public class PlayerControllerBase : MonoBehaviour
 				// SkeletonAnimation or the call throws.
 				if(tt.gameObject.name.CompareTo(liaoJiOneName) == 0)
 				{
-					SkeletonAnimation ddd = tt.gameObject.GetComponent<SkeletonAnimation>();
+					SkeletonAnimation liaoJiAnimation = tt.gameObject.GetComponent<SkeletonAnimation>();
 
 					if(isSuper)
 					{
-						ddd.state.SetAnimation(0, super_action_name, true);
+						liaoJiAnimation.state.SetAnimation(0, super_action_name, true);
 					}
 					else
 					{
-						ddd.state.SetAnimation(0, normal_action_name, true);
+						liaoJiAnimation.state.SetAnimation(0, normal_action_name, true);
 					}
 				}
 			}
@@ -915,28 +915,28 @@ public class PlayerControllerBase : MonoBehaviour
 		}
 
 		//计算绝对值
-		float keyXSquare = Mathf.Abs(p.x);
-		float keyYSquare = Mathf.Abs(p.y);
+		float keyXAbs = Mathf.Abs(p.x);
+		float keyYAbs = Mathf.Abs(p.y);
 		
-		if(keyXSquare > 0)
+		if(keyXAbs > 0)
 		{
 			IsKeyLRPress = true;
 
 			// A stick pushed less than 0.51 sets ramp progress to the deflection, so 0.3 gives 30%
 			// of the speed gap. A firmer push keeps the accumulated time.
-			if(keyXSquare < 0.51f)
+			if(keyXAbs < 0.51f)
 			{
-				addTime = (keyXSquare/1f) * addSpeedTime;
+				addTime = (keyXAbs/1f) * addSpeedTime;
 			}
 		}
-		if(keyYSquare > 0)
+		if(keyYAbs > 0)
 		{
 			IsKeyUDPress = true;
 
-			if(keyYSquare < 0.51f)
+			if(keyYAbs < 0.51f)
 			{
 				// The y axis runs after x, so its value wins when both are light.
-				addTime = (keyYSquare/1f) * addSpeedTime;
+				addTime = (keyYAbs/1f) * addSpeedTime;
 			}
 		}
 		
