@@ -250,18 +250,18 @@ public class HeroFireManger
 			_fireOffset.x = -60;
 			_fireOffset.y = 60;
 			_fireOffset.z = 0;
-			HeroBulletInf bullets_one_En=GameUpdate.gamePool.InitializePlaneOneSuperBullet(m_transform.position + _fireOffset);
-			bullets_one_En.transform.parent=buttleParent;
-			bullets_one_En.getScriptObj().ownerType=ownerType;
-			SetBulletZ(bullets_one_En.gameObject,normalBulletZ);
+			HeroBulletInf bullets_one_thirteen=GameUpdate.gamePool.InitializePlaneOneSuperBullet(m_transform.position + _fireOffset);
+			bullets_one_thirteen.transform.parent=buttleParent;
+			bullets_one_thirteen.getScriptObj().ownerType=ownerType;
+			SetBulletZ(bullets_one_thirteen.gameObject,normalBulletZ);
 			
 			_fireOffset.x = 60;
 			_fireOffset.y = 60;
 			_fireOffset.z = 0;
-			HeroBulletInf bullets_one_Eleven=GameUpdate.gamePool.InitializePlaneOneSuperBulletFlip(m_transform.position + _fireOffset);
-			bullets_one_Eleven.transform.parent=buttleParent;
-			bullets_one_Eleven.getScriptObj().ownerType=ownerType;
-			SetBulletZ(bullets_one_Eleven.gameObject,normalBulletZ);
+			HeroBulletInf bullets_one_fourteen=GameUpdate.gamePool.InitializePlaneOneSuperBulletFlip(m_transform.position + _fireOffset);
+			bullets_one_fourteen.transform.parent=buttleParent;
+			bullets_one_fourteen.getScriptObj().ownerType=ownerType;
+			SetBulletZ(bullets_one_fourteen.gameObject,normalBulletZ);
 			break;
 		}
 	}
@@ -709,15 +709,15 @@ public class HeroFireManger
 			_fireOffset.x = 70;
 			_fireOffset.y = 100;
 			_fireOffset.z = 0;
-			HeroBulletInf bullets_three_out=GameUpdate.gamePool.InitializePlaneThreeBulletThreeThree(m_transform.position + _fireOffset);
-			bullets_three_out.transform.parent=buttleParent;
+			HeroBulletInf bullets_three_ten=GameUpdate.gamePool.InitializePlaneThreeBulletThreeThree(m_transform.position + _fireOffset);
+			bullets_three_ten.transform.parent=buttleParent;
 			// This mirrors the left pair. It uses the same +70 point as the bullet above, tilted
 			// by -15.
-			bullets_three_out.getScriptObj().transform.localEulerAngles=new Vector3(0,0,-15);
-			bullets_three_out.getScriptObj().ownerType=ownerType;
-			bullets_three_out.getScriptObj().isLeft=true;
-			bullets_three_out.getScriptObj().bulletAngelIndex=0;
-			SetBulletZ(bullets_three_out.gameObject,normalBulletZ);
+			bullets_three_ten.getScriptObj().transform.localEulerAngles=new Vector3(0,0,-15);
+			bullets_three_ten.getScriptObj().ownerType=ownerType;
+			bullets_three_ten.getScriptObj().isLeft=true;
+			bullets_three_ten.getScriptObj().bulletAngelIndex=0;
+			SetBulletZ(bullets_three_ten.gameObject,normalBulletZ);
 			break;
 		case 4:
 			// Level 4 uses the level 3 layout with a different prefab.

@@ -54,14 +54,14 @@ public class LauncherBulletGroupBase
 	/// </summary>
 	public virtual void updateGroup() {
 		float angle = -_groupAngle;
-		float tRadius = 1;
+		float angleOffset = 1;
 		for(int i = 0; i < _objs.Length; i++) {
 			GameObject thisObj = _objs[i];
 			if(thisObj == null) {
 				continue;
 			}
 			
-			Vector3 postion = BJGameTools.getInstance().getPostionFromAngle(0.1f, angle + tRadius, thisObj.transform.position);
+			Vector3 postion = BJGameTools.getInstance().getPostionFromAngle(0.1f, angle + angleOffset, thisObj.transform.position);
 			thisObj.transform.position = postion;
 			
 			angle -= _angleSpeed;
