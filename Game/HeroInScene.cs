@@ -110,10 +110,9 @@ public class HeroInScene : MonoBehaviour {
 
 	public virtual void iTweenStart()
 	{
-		iTween iTweenTemp = this.GetComponent<iTween>();
 		// Passes the parent's position to the tween at start, so this is needed whenever the
 		// object has a parent.
-		iTweenTemp.setParentOff(_thisTransform.parent.position);
+		this.GetComponent<iTween>().setParentOff(_thisTransform.parent.position);
 	}
 
 }

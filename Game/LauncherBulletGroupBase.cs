@@ -61,8 +61,7 @@ public class LauncherBulletGroupBase
 				continue;
 			}
 			
-			Vector3 postion = BJGameTools.getInstance().getPostionFromAngle(0.1f, angle + angleOffset, thisObj.transform.position);
-			thisObj.transform.position = postion;
+			thisObj.transform.position = BJGameTools.getInstance().getPostionFromAngle(0.1f, angle + angleOffset, thisObj.transform.position);
 			
 			angle -= _angleSpeed;
 		}

@@ -49,8 +49,7 @@ public class Loading : MonoBehaviour {
 		}
 	
 		isLoading = false;
-		AudioBgControl audioBgControl=this.GetComponent<AudioBgControl>();
-		audioBgControl.Play();
+		this.GetComponent<AudioBgControl>().Play();
 
 	}
 	

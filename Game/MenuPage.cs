@@ -86,9 +86,7 @@ public class MenuPage : PageBase
         for (int i = 0; i < _allButUI.Count; i++)
         {
             //根据游戏通关数据是否解锁boss模式
-            int j = i;
-
-            switch (j)
+            switch (i)
             {
                 case 1:
                     {

@@ -364,8 +364,7 @@ public class PlayerControllerBase : MonoBehaviour
 			// or below the margin.
 			float tempRx = Mathf.Clamp(screenPos.x, screenLR, Camera.main.pixelWidth);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempRx, screenPos.y, screenPos.z));
-			_transform.position = posion;
+			_transform.position = Camera.main.ScreenToWorldPoint(new Vector3(tempRx, screenPos.y, screenPos.z));
 		}
 		
 		Vector3 screenPos2 = Camera.main.WorldToScreenPoint(_transform.position);
@@ -373,8 +372,7 @@ public class PlayerControllerBase : MonoBehaviour
 		{
 			float tempLx = Mathf.Clamp(screenPos2.x, 0, Camera.main.pixelWidth - screenLR);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(tempLx, screenPos2.y, screenPos2.z));
-			_transform.position = posion;
+			_transform.position = Camera.main.ScreenToWorldPoint(new Vector3(tempLx, screenPos2.y, screenPos2.z));
 		}
 		
 		Vector3 screenPos3 = Camera.main.WorldToScreenPoint(_transform.position);
@@ -382,8 +380,7 @@ public class PlayerControllerBase : MonoBehaviour
 		{
 			float tempRy = Mathf.Clamp(screenPos3.y, 0, Camera.main.pixelHeight - screenUD);
 			
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(screenPos3.x, tempRy, screenPos3.z));
-			_transform.position = posion;
+			_transform.position = Camera.main.ScreenToWorldPoint(new Vector3(screenPos3.x, tempRy, screenPos3.z));
 		}
 		
 		Vector3 screenPos4 = Camera.main.WorldToScreenPoint(_transform.position);
@@ -393,8 +390,7 @@ public class PlayerControllerBase : MonoBehaviour
 			
 			// This uses the depth from the third projection. It is still the plane's depth, since
 			// the position was only reprojected at that depth.
-			Vector3 posion = Camera.main.ScreenToWorldPoint(new Vector3(screenPos4.x, tempLy, screenPos3.z));
-			_transform.position = posion;
+			_transform.position = Camera.main.ScreenToWorldPoint(new Vector3(screenPos4.x, tempLy, screenPos3.z));
 		}
 	}
 
@@ -690,9 +686,7 @@ public class PlayerControllerBase : MonoBehaviour
 		// reports success.
 		if(Input.GetKey(KeyCode.J) && StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne).propBreakerNum > 0)
 		{
-			bool flag = BombManager.getInstance.FireBomb(type, StateManger.getInstance().GetPlayerOnePlaneId());
-			
-			if(flag)
+			if(BombManager.getInstance.FireBomb(type, StateManger.getInstance().GetPlayerOnePlaneId()))
 			{
 				StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne).propBreakerNum -- ;
 				combatUIPage.getInstacne.setP1InsuranceValue(StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerOne).propBreakerNum);
@@ -832,9 +826,7 @@ public class PlayerControllerBase : MonoBehaviour
 		// passed in.
 		if(Input.GetKey(KeyCode.Keypad0) && StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerTwo).propBreakerNum > 0)
 		{
-			bool flag = BombManager.getInstance.FireBomb(type, StateManger.getInstance().GetPlayerTwoPlaneId());
-			
-			if(flag)
+			if(BombManager.getInstance.FireBomb(type, StateManger.getInstance().GetPlayerTwoPlaneId()))
 			{
 				StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerTwo).propBreakerNum -- ;
 				combatUIPage.getInstacne.setP2InsuranceValue(StateManger.getInstance().GetCurrentPlayerItemData(eHeroType.playerTwo).propBreakerNum);
@@ -863,9 +855,7 @@ public class PlayerControllerBase : MonoBehaviour
 		
 		if(count > 0)
 		{
-			bool flag = BombManager.getInstance.FireBomb(heroType, planeId);
-			
-			if(flag)
+			if(BombManager.getInstance.FireBomb(heroType, planeId))
 			{
 				count-- ;
 
