@@ -246,7 +246,7 @@ public class HeroFreeLaserBullet : EnemyBulletBase {
         }
     	_warningLineRender.SetPosition(0,_thisTransform.position);
     	// The warning always spans 1080 units with no raycast, so it passes through obstacles.
-    	_warningLineRender.SetPosition(1,_thisTransform.position+direction*1080);
+    	_warningLineRender.SetPosition(1,_thisTransform.position+direction*SCREEN_WIDTH);
     	_warningLineRender.SetWidth(_warningWidth,_warningWidth);
 
         // Alpha grows per second: at 0.2 per second over a 2 second warning it only reaches 0.4.
@@ -281,15 +281,15 @@ public class HeroFreeLaserBullet : EnemyBulletBase {
     private void updateFire(){
         Vector2 start = new Vector2(_thisTransform.position.x, _thisTransform.position.y);
         RaycastHit2D checkHit = Physics2D.Raycast(start,
-            new Vector2(direction.x , direction.y), 1080f,mask.value);
+            new Vector2(direction.x , direction.y), SCREEN_WIDTH,mask.value);
 
-        float targetDistance = 1080f;
+        float targetDistance = SCREEN_WIDTH;
         // Speed gains 400 every frame and is then scaled by deltaTime. At 60 fps the tip moves
         // about 6.7, then 13.3, then 20 units per frame, capped at 1080.
         _fireDistanceSpeed += _fireAccelerated;
         _fireDistance += _fireDistanceSpeed * Time.deltaTime;
-        if(_fireDistance > 1080f){
-            _fireDistance = 1080f;
+        if(_fireDistance > SCREEN_WIDTH){
+            _fireDistance = SCREEN_WIDTH;
         }
         Vector3 lastPostion = _thisTransform.position + direction * _fireDistance;
 
@@ -347,7 +347,7 @@ public class HeroFreeLaserBullet : EnemyBulletBase {
         // Fades the leftover warning line at the same rate it rose.
         if(_warningAlpha != 0){
             _warningLineRender.SetPosition(0,_thisTransform.position);
-    	    _warningLineRender.SetPosition(1,_thisTransform.position+direction*1080);
+    	    _warningLineRender.SetPosition(1,_thisTransform.position+direction*SCREEN_WIDTH);
 
             _warningAlpha -= _warningAlphaSpeed * Time.deltaTime;
             if(_warningAlpha < 0){
@@ -377,7 +377,7 @@ public class HeroFreeLaserBullet : EnemyBulletBase {
     private void updateOver(){
         // While fading, the beam is drawn at the full 1080 regardless of obstacles. The collider
         // is zeroed so it no longer hits.
-        Vector3 lastPostion = _thisTransform.position + direction * 1080;
+        Vector3 lastPostion = _thisTransform.position + direction * SCREEN_WIDTH;
         _lineBigRender.SetPosition(0, _thisTransform.position);
         _lineSmallRender.SetPosition(0,_thisTransform.position);
 
