@@ -167,7 +167,7 @@ public class PlayerControllerBase : MonoBehaviour
 	/// 设置当前飞机的状态
 	/// </summary>
 	/// <param name="tempState">Temp state.</param>
-	public void GetCurrentPlaneState(ePlaneState tempState)
+	public void SetCurrentPlaneState(ePlaneState tempState)
 	{
 		this.currentPlaneState = tempState;
 	}
