@@ -33,7 +33,7 @@ public class RankDataSaveManager
 		saveData = json == "" ? new GameSaveData() : JsonMapper.ToObject<GameSaveData>(json);
 	}
 
-	public void setIsOnePlayerMode(bool value)
+	public void setIsTwoPlayerMode(bool value)
 	{
 		isTwoPlayerMode = value;
 	}

@@ -243,16 +243,13 @@ public class SlectFighterPage : MonoBehaviour
             if (isP1Ready && isP2Ready)
             {
                 readyToEnter();
-                // The flag passed is true for two players and false for one, the inverse of what
-                // the method name suggests; keep this pairing consistent with how
-                // RankDataSaveManager reads it.
-                RankDataSaveManager.getInstance().setIsOnePlayerMode(true);
+                RankDataSaveManager.getInstance().setIsTwoPlayerMode(true);
             }
         }
         else 
         {
             readyToEnter();
-            RankDataSaveManager.getInstance().setIsOnePlayerMode(false);
+            RankDataSaveManager.getInstance().setIsTwoPlayerMode(false);
         }
     }
 
@@ -269,7 +266,7 @@ public class SlectFighterPage : MonoBehaviour
         if (isP1Ready && isP2Ready)
         {
             readyToEnter();
-            RankDataSaveManager.getInstance().setIsOnePlayerMode(true);
+            RankDataSaveManager.getInstance().setIsTwoPlayerMode(true);
         }
     }
 
