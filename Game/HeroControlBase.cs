@@ -170,7 +170,7 @@ public class HeroControlBase : MonoBehaviour
 		protected string enemyBullet = "enemyBullet";
 		protected string enemyBulletCanDestroy = "enemyBulletCanDestroy";
 		protected string enemyLaser = "enemyLaser";
-		protected string enemyLayer = "enemy";
+		protected string enemyTag = "enemy";
 		
 		protected string prop_shield = "prop_shield";
 		protected string prop_add_power = "prop_add_power";

@@ -289,7 +289,7 @@ public class HeroOneControl : HeroControlBase
 						
 						
 
-						if(other.CompareTag(enemyLayer))
+						if(other.CompareTag(enemyTag))
 						{
 								BossBase _bb = (other.gameObject).GetComponent<BossBase>();
 								if(_bb)
@@ -354,7 +354,7 @@ public class HeroOneControl : HeroControlBase
 				}
 				
 				
-				if(other.CompareTag(enemyLayer))
+				if(other.CompareTag(enemyTag))
 				{
 						EnemyControlBase _ecb = (other.gameObject).GetComponent<EnemyControlBase>();
 						if(_ecb)
