@@ -24,7 +24,7 @@ public class BossModeManager : MonoBehaviour {
     {
         for (int i = 0; i < _bossScrollEnemys.Count;i++ )
         {
-            GameScrollEnemy enemy = (GameScrollEnemy)_bossScrollEnemys[i];
+            GameScrollEnemy enemy = _bossScrollEnemys[i];
             enemy.setIsScrollMove(false);
             if(_levelIndex==i)
             {

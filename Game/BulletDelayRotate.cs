@@ -122,8 +122,8 @@ public class BulletDelayRotate : EnemyBulletBase
 		
 		// Angles count clockwise from +y, so sin feeds x and cos feeds y. At 90 degrees with
 		// radius 50, the point sits 50 to the right of the target.
-		float cos = (float)(Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit);
-		float sin = (float)(Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit);
+		float cos = Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit;
+		float sin = Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * _limit;
 		tempPos.x += sin;
 		tempPos.y += cos;			
 		
@@ -140,8 +140,8 @@ public class BulletDelayRotate : EnemyBulletBase
 		Vector3 tempPos = _targetPostion;
 		float tempRad =  BJGameTools.DEGREES_TO_RADIANS * angle;
 		
-		float cos = (float)(Mathf.Cos(tempRad) * _limit);
-		float sin = (float)(Mathf.Sin(tempRad) * _limit);
+		float cos = Mathf.Cos(tempRad) * _limit;
+		float sin = Mathf.Sin(tempRad) * _limit;
 		tempPos.x += sin;
 		tempPos.y += cos;	
 		

@@ -97,8 +97,8 @@ public class BulletEars : EnemyBulletBase
 			
 			float tempRad = BJGameTools.DEGREES_TO_RADIANS * (rotateAngle);
 			
-			float cos = (float)(Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r);
-			float sin = (float)(Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r);
+			float cos = Mathf.Cos(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r;
+			float sin = Mathf.Sin(targetAngle * BJGameTools.DEGREES_TO_RADIANS + tempRad) * r;
 			tempPos.x += sin;
 			tempPos.y += cos;			
 

@@ -31,7 +31,7 @@ public class EnemyBlackHole : BossBase
         {
             for (int i = 0; i < _battle1Launcher.Count; i++)
             {
-                GameObject obj = (GameObject)_battle1Launcher[i];
+                GameObject obj = _battle1Launcher[i];
                 if (obj == null)
                 {
                     continue;
@@ -85,7 +85,7 @@ public class EnemyBlackHole : BossBase
             // The launchers are driven by hand each frame, and only during the attack.
             for (int i = 0; i < _launcherBase.Count; i++)
             {
-                EnemyLauncherBase ll = (EnemyLauncherBase)_launcherBase[i];
+                EnemyLauncherBase ll = _launcherBase[i];
                 ll.controllFireUpdate();
             }
 
