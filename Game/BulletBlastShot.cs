@@ -65,8 +65,7 @@ public class BulletBlastShot : EnemyBulletBase
 
 	public override void beginTrachUpdate ()
 	{
-		Quaternion activeState = Quaternion.Euler(0,0,-_angle) * this.transform.rotation;
-		this.transform.rotation = activeState;
+		this.transform.rotation = Quaternion.Euler(0,0,-_angle) * this.transform.rotation;
 
 		if(_speedMax == 0)
 		{
@@ -203,9 +202,7 @@ public class BulletBlastShot : EnemyBulletBase
 	/// </summary>
 	protected override void DestroyChecker()
 	{
-		bool isOut = GameTools.getInstance().checkOutCameraLimit(Camera.main,gameObject,-3);
-		
-		if(isOut)
+		if(GameTools.getInstance().checkOutCameraLimit(Camera.main,gameObject,-3))
 		{
 			DestroyObj();
 		}

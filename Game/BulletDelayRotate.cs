@@ -75,8 +75,7 @@ public class BulletDelayRotate : EnemyBulletBase
 	public override void beginTrachUpdate ()
 	{
 		//初始化旋转: angles turn clockwise from +y, as in the swing and the circle
-		Quaternion rotate = Quaternion.Euler(0, 0, -_angle);
-		this.transform.rotation = rotate;
+		this.transform.rotation = Quaternion.Euler(0, 0, -_angle);
 		
 		if(this._speedMax==0)
 			this._speedMax = this._speed;
@@ -128,8 +127,7 @@ public class BulletDelayRotate : EnemyBulletBase
 		tempPos.y += cos;			
 		
 		_targetAngle = _angle +roateAngle;
-		Quaternion rotate =  Quaternion.Euler(0, 0, -_targetAngle);
-		_thisTransform.rotation = rotate;
+		_thisTransform.rotation = Quaternion.Euler(0, 0, -_targetAngle);
 		_thisTransform.position = tempPos;		
 		
 	}
@@ -145,8 +143,7 @@ public class BulletDelayRotate : EnemyBulletBase
 		tempPos.x += sin;
 		tempPos.y += cos;	
 		
-		Quaternion rotate =  Quaternion.Euler(0,0, -angle);
-		_thisTransform.rotation = rotate;
+		_thisTransform.rotation = Quaternion.Euler(0,0, -angle);
 		_thisTransform.position = tempPos;
 	}
 	

@@ -42,8 +42,7 @@ public class BulletEars : EnemyBulletBase
 	public override void beginTrachUpdate ()
 	{
 		//初始化旋转
-		Quaternion rotate = Quaternion.Euler(0, 0, -_angle);
-		this.transform.rotation = rotate;
+		this.transform.rotation = Quaternion.Euler(0, 0, -_angle);
 		
 		if(this._speedMax==0)
 			this._speedMax = this._speed;
@@ -106,8 +105,7 @@ public class BulletEars : EnemyBulletBase
 			{
 				_targetAngle = _angle +rotateAngle;
 				_targetPostion = tempPos;
-				Quaternion rotate =  Quaternion.Euler(0, 0, -_targetAngle);
-				_thisTransform.rotation = rotate;
+				_thisTransform.rotation = Quaternion.Euler(0, 0, -_targetAngle);
 				break;
 			}	
 			

@@ -578,8 +578,7 @@ public class BulletFreeLaser : EnemyBulletBase
 		else
 		{
 			float angle = BJGameTools.getInstance().PointToAngle(_thisTransform.position,_moveEndTarget.transform.position);
-			Quaternion activeState = Quaternion.Euler(0,0,angle);
-			direction = activeState * Vector3.up;
+			direction = Quaternion.Euler(0,0,angle) * Vector3.up;
 			return direction;
 		}
 	}

@@ -66,8 +66,7 @@ public class BulletLockHeroMove : EnemyBulletBase
 
     public override void beginTrachUpdate()
     {
-        Quaternion x = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
-        base.transform.rotation = x;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
         // Zero means no cap was given, so the launch speed becomes the cap.
         if (_speedMax == 0f)
         {
@@ -99,8 +98,7 @@ public class BulletLockHeroMove : EnemyBulletBase
         // Re-aims an absolute rotation, discarding the launch rotation applied in
         // beginTrachUpdate.
         this._angle = BJGameTools.getInstance().getMinDistranceAngle(base.gameObject);
-        Quaternion q = Quaternion.Euler(0f, 0f, this._angle);
-        base.transform.rotation = q;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, this._angle);
     }
     private void updateMoveHero()
     {

@@ -200,15 +200,13 @@ public class BulletNormal : EnemyBulletBase
 		}
 
 		_angle = BJGameTools.getInstance().PointToAngle(_thisTransform.position,_lockHeroObj.transform.position);
-		Quaternion activeState = Quaternion.Euler(0, 0, _angle );
-		this.transform.rotation = activeState;
+		this.transform.rotation = Quaternion.Euler(0, 0, _angle );
 	}
 
 	public override void beginTrachUpdate ()
 	{	
 
-		Quaternion activeState = Quaternion.Euler(0,0,_angle);
-		this.transform.rotation = activeState;
+		this.transform.rotation = Quaternion.Euler(0,0,_angle);
 		if(_speedMax == 0)
 		{
 			_speedMax =  _speed;
@@ -351,7 +349,6 @@ public class BulletNormal : EnemyBulletBase
 				_bulletAngle = _bulletAngleMini;
 			}
 		}
-		Quaternion activeState = Quaternion.Euler(0,0,_bulletAngle);
-		_thisTransform.rotation = activeState;
+		_thisTransform.rotation = Quaternion.Euler(0,0,_bulletAngle);
 	}
 }

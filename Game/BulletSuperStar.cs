@@ -55,8 +55,7 @@ public class BulletSuperStar : EnemyBulletBase
     public void beginFree(float angle)
     {
         // Turns relative to the current rotation, so the free heading adds to earlier turns.
-        Quaternion q = Quaternion.Euler(0f, 0f, angle) * base.transform.rotation;
-        base.transform.rotation = q;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, angle) * base.transform.rotation;
         this.changeState(STATE_FREE);
     }
     public void changeState(int state)
@@ -103,14 +102,12 @@ public class BulletSuperStar : EnemyBulletBase
         // 10 and line 2, this gives -50, and the step is taken at -49.
         float tempGangle = -this._groupAngle - ANGLE_SPEED * this._lineId;
         // After the straight offset, a 0.1-unit step at this angle bends the path.
-        Vector3 temp = BJGameTools.getInstance().getPostionFromAngle(0.1f, tempGangle + 1f, _thisTransform.position);
-        _thisTransform.position = temp;
+        _thisTransform.position = BJGameTools.getInstance().getPostionFromAngle(0.1f, tempGangle + 1f, _thisTransform.position);
     }
 
     public override void beginTrachUpdate()
     {
-        Quaternion x = Quaternion.Euler(0f, 0f, _angle) * base.transform.rotation;
-        base.transform.rotation = x;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, _angle) * base.transform.rotation;
         if (_speedMax == 0f)
         {
             _speedMax = _speed;

@@ -5,8 +5,7 @@ public class ButtleRotateForward : EnemyBulletBase
 	public override void beginTrachUpdate ()
 	{	
 		// Multiplies onto the existing rotation instead of replacing it as BulletNormal does.
-		Quaternion activeState = Quaternion.Euler(0,0,_angle) * this.transform.rotation;
-		this.transform.rotation = activeState;
+		this.transform.rotation = Quaternion.Euler(0,0,_angle) * this.transform.rotation;
 
 		if(_speedMax == 0)
 		{

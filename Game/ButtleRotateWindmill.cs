@@ -13,8 +13,7 @@ public class ButtleRotateWindmill : EnemyBulletBase
 
     public override void beginTrachUpdate()
     {
-        Quaternion x = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
-        base.transform.rotation = x;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
         if (_speedMax == 0f)
         {
             _speedMax = _speed;

@@ -26,8 +26,7 @@ public class ButtleSuperSector : EnemyBulletBase
 
     public override void beginTrachUpdate()
     {
-        Quaternion x = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
-        base.transform.rotation = x;
+        base.transform.rotation = Quaternion.Euler(0f, 0f, -_angle) * base.transform.rotation;
         if (this._speedMax == 0f)
         {
             this._speedMax = this._speed;
