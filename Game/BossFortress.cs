@@ -569,7 +569,6 @@ public class BossFortress : BossBase
 	}
 	private void updateBattle1 ()
 	{
-		float deltaTime = Time.deltaTime;
 		if (_battleState == BATTLE_STATE_1 || _battleState == BATTLE_STATE_0) {
 			if (_battle1Paths [_battleMoveIndex].isPathOver ()) {
 				changeBattleState (BATTLE_STATE_2);
@@ -594,7 +593,6 @@ public class BossFortress : BossBase
 	}
 	private void updateBattle2 ()
 	{
-		float deltaTime = Time.deltaTime;
 		if (_battleState == BATTLE_STATE_5 || _battleState == BATTLE_STATE_4) {
 			if (_battle2Paths [_battleMoveIndex].isPathOver ()) {
 				changeBattleState (BATTLE_STATE_6);

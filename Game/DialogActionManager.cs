@@ -118,15 +118,13 @@ public class DialogActionManager : MonoBehaviour
             StopCoroutine(AutoDialog());
             yield return true;
         }
-        int tempIndex = dialogIndex + 1;
         // IsOverDialog only trips when index exceeds the count, so with dialogIndex at the count
         // this body still runs and indexes past the array.
-        if (!IsOverDialog(tempIndex))
+        if (!IsOverDialog(dialogIndex + 1))
         {
             if (currentDialog[dialogIndex].owner == (int)eDialgoSaid.one)
             {
-                bool isenterScreen = playerOneBox.GetIsEnterScreen();
-                if (!isenterScreen)
+                if (!playerOneBox.GetIsEnterScreen())
                 {
                     playerOneBox.SetPlayerFlag(currentDialog[dialogIndex].tag);
                     playerOneBox.StartActionMove();
@@ -136,8 +134,7 @@ public class DialogActionManager : MonoBehaviour
             }
             if (currentDialog[dialogIndex].owner == (int)eDialgoSaid.two)
             {
-                bool isenterScreen = playerTwoBox.GetIsEnterScreen();
-                if (!isenterScreen)
+                if (!playerTwoBox.GetIsEnterScreen())
                 {
                     playerTwoBox.SetPlayerFlag(currentDialog[dialogIndex].tag);
                     playerTwoBox.StartActionMove();
@@ -174,8 +171,7 @@ public class DialogActionManager : MonoBehaviour
     /// </summary>
     private void NextDialog()
     {
-        int tempIndex = dialogIndex + 1;
-        if (!IsOverDialog(tempIndex))
+        if (!IsOverDialog(dialogIndex + 1))
         {
             if (currentDialog[dialogIndex].owner == (int)eDialgoSaid.one)
             {
