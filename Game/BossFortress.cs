@@ -153,14 +153,14 @@ public class BossFortress : BossBase
 		// transformation animation ends. Until then the boss cannot be hit and the hero does not
 		// fire.
 		if(BOSS_ACTION_NAME_VARIABLE.Equals(_animation.animationName)){
-			changeState(1);
+			changeState(STATE_PREPAER_IN_BATTLE);
 			BoxCollider2D boxCollider = gameObject.collider2D.GetComponent<BoxCollider2D>();
 			boxCollider.enabled = true;
 			GameLogicManager.getInstance.setHeroFireLauncher(true);
 			playAnimationByName(BOSS_ACTION_NAME_STANDBY02);
 		}else if(BOSS_ACTION_NAME_VARIABLE02.Equals(_animation.animationName)){
 			playAnimationByName(BOSS_ACTION_NAME_STANDBY03);
-			changeState(3);
+			changeState(STATE_PREPAER_BATTLE_1_OVER);
 			GameUpdate.getInstance.setClearEnemyBullet(false);
 		}
 	}
@@ -218,7 +218,7 @@ public class BossFortress : BossBase
 	public void battle2MoveCenterEnd ()
 	{
         //变形过程.
-		changeState(15);
+		changeState(STATE_PREPARE_VARIABLE_DELAY1);
 	}
 
 	public override void updateBase ()
@@ -226,23 +226,23 @@ public class BossFortress : BossBase
 		base.updateBase ();
 		// During the transformation wait, on-screen enemy bullets are destroyed every frame. After
 		// _variableDelayTime seconds (1 by default) the count resets and startVariable runs.
-		if(_state == 15){
+		if(_state == STATE_PREPARE_VARIABLE_DELAY1){
 			//循环延迟.
             GameUpdate.getInstance.DestroyInScreenEnemyBullet();
 			_variableDelayCount += Time.deltaTime;
 			if (_variableDelayCount >= _variableDelayTime) {
 				_variableDelayCount = 0;
-				changeState(12);
+				changeState(STATE_PREPARE_VARIABLE_1);
 				startVariable();
 				GameUpdate.getInstance.setClearEnemyBullet(false);
             }
-		}else if(_state == 16){
+		}else if(_state == STATE_PREPARE_VARIABLE_DELAY2){
 			//等待战斗
-		}else if(_state == 2){
+		}else if(_state == STATE_PREPAER_BATTLE_1){
 			updateBattle1();
-		}else if(_state == 5){
+		}else if(_state == STATE_PREPAER_BATTLE_2){
 			updateBattle2();
-		}else if(_state == 8){
+		}else if(_state == STATE_PREPAER_BATTLE_3){
 
         }
 	}
@@ -477,7 +477,7 @@ public class BossFortress : BossBase
 		changeBattleState (BATTLE_STATE_3);
 		// State 12 is not handled in updateBase, so the boss stays idle until the Variable02
 		// animation completes and BossAnimationComplete moves it to state 3.
-		changeState (12);
+		changeState (STATE_PREPARE_VARIABLE_1);
 		playAnimationByName(BOSS_ACTION_NAME_VARIABLE02);
 		gunStartDeformation();
 		BoxCollider2D boxCollider = gameObject.collider2D.GetComponent<BoxCollider2D>();
@@ -541,7 +541,7 @@ public class BossFortress : BossBase
 			}
 			// Recursing straight into the move state starts the chosen path in the same frame, so
 			// no frame is spent standing still between paths.
-			changeBattleState (1);
+			changeBattleState (BATTLE_STATE_1);
 		} else if (_battleState == BATTLE_STATE_4) {
 			// Battle 2 opens the same way as battle 1, by ending the last path's movement. It does
 			// not mark that path as the first.
@@ -563,7 +563,7 @@ public class BossFortress : BossBase
 				//根据规则推导出下一段方向.
 				_battleMoveIndex = nextId;
 			}
-			changeBattleState (5);
+			changeBattleState (BATTLE_STATE_5);
 		}
 		
 	}

@@ -49,8 +49,7 @@ public class EnemyBase : BossBase{
 		}
 
 		iTween.Stop(this.gameObject);
-		// State 6 is passed to changeState here.
-		changeState(6);
+		changeState(STATE_PREPAER_BATTLE_2_OVER);
 	}
 
 	public override void startBattle2(){

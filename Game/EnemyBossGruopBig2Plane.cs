@@ -32,12 +32,12 @@ public class EnemyBossGruopBig2Plane : EnemyGruopBase
     /// </summary>
     public override void BossAnimationComplete(object sender, CompleteArgs e)
     {
-        if (_state == 12)
+        if (_state == STATE_PREPARE_VARIABLE_1)
         {
             if (getActionVariable().Equals(_animation.animationName))
             {
                 startBattle2Action();
-                changeState(1);
+                changeState(STATE_PREPAER_IN_BATTLE);
             }
         }
     }
@@ -50,20 +50,20 @@ public class EnemyBossGruopBig2Plane : EnemyGruopBase
             return;
         }
         // State 99 waits out _delayStartTime using the fixed step, then moves to state 0.
-        if (_state == 99)
+        if (_state == STATE_PREPARE_START_DELAY_TIME)
         {
             _delayStartTime -= Time.fixedDeltaTime;
             if (_delayStartTime <= 0.0f)
             {
-                changeState(0);
+                changeState(STATE_PREPARE_IN_SCENE);
             }
             return;
         }
-        if (_state == 120)
+        if (_state == STATE_PREPARE_PARTY_START)
         {
-            changeState(121);
+            changeState(STATE_PREPARE_PARTY);
         }
-        else if (_state == 5)
+        else if (_state == STATE_PREPAER_BATTLE_2)
         {
             // In state 5 it waits _fireDelayTime seconds, then fires for _fireTime seconds. Both
             // timers reset after that, so with the defaults it waits 4 s and fires for 4 s in a
