@@ -29,7 +29,7 @@ public class BulletDelayRotate : EnemyBulletBase
 	private bool _isClockwise;
 	private float _initialAngle;
 	private float _limit;
-	private float _radiusSpeed;
+	private float _radiusAngle;
 	
 	private float _addRadiusSpeed = 0.1f;			// 半径变动速度
 	private float _moveRadiusCount;			// 半径计时
@@ -83,7 +83,7 @@ public class BulletDelayRotate : EnemyBulletBase
 		
 		// 初始化时间
 		_moveTimeCount = 0.0f;
-		_radiusSpeed = 0f;
+		_radiusAngle = 0f;
 		_addRotateAcc = 0f;
 		_moveRadiusCount = 0.0f;
 				
@@ -108,10 +108,8 @@ public class BulletDelayRotate : EnemyBulletBase
 	}	
 		
 	// 向指定位置移动
-	private void updateRadius(float speed)
+	private void updateRadius(float roateAngle)
 	{
-		float roateAngle = speed;
-
 		float targetAngle = _angle;
 		
 		// 计算目标点
@@ -169,7 +167,7 @@ public class BulletDelayRotate : EnemyBulletBase
 		// the radius just measured.
 		if(this._state == STATE_MOVE_RADIUS)
 		{				
-			updateRadius(_radiusSpeed);				
+			updateRadius(_radiusAngle);				
 			
 			// 匀加速运动
 			float acc = 0.0032f / 0.04f + _addRotateAcc;	
@@ -177,10 +175,10 @@ public class BulletDelayRotate : EnemyBulletBase
 					
 			if(this._isClockwise)
 			{
-				_radiusSpeed  -= (acc + tAcc*_countId + this._addRotateAcc)*1f;
+				_radiusAngle  -= (acc + tAcc*_countId + this._addRotateAcc)*1f;
 			}else
 			{
-				this._radiusSpeed +=(acc + tAcc*_countId + this._addRotateAcc)*1f;
+				this._radiusAngle +=(acc + tAcc*_countId + this._addRotateAcc)*1f;
 			}
 			
 			_addRotateAcc += 1000f / 1000000;
@@ -191,9 +189,9 @@ public class BulletDelayRotate : EnemyBulletBase
 			if(_moveRadiusCount >= (1f - this._countId * 0.06f))
 			{
 				_moveRadiusCount = 0;
-				// From here on _radiusSpeed holds an absolute angle rather than an offset from
+				// From here on _radiusAngle holds an absolute angle rather than an offset from
 				// _angle, so the circle starts where the swing ended.
-				_radiusSpeed = _targetAngle;
+				_radiusAngle = _targetAngle;
 				changeState(STATE_ROTATE);
 			}
 			
@@ -201,16 +199,16 @@ public class BulletDelayRotate : EnemyBulletBase
 			
 		} else if(this._state == STATE_ROTATE)
 		{
-			updateRotate(this._radiusSpeed);
+			updateRotate(this._radiusAngle);
 						
 			if(this._isClockwise)
 			{
 				// Degrees per second are _roateSpeed times the target frame rate, e.g. 1.8 * 60 =
 				// 108.
-				_radiusSpeed -=  _roateSpeed * Application.targetFrameRate * Time.deltaTime;
+				_radiusAngle -=  _roateSpeed * Application.targetFrameRate * Time.deltaTime;
 			}else
 			{
-				this._radiusSpeed += this._roateSpeed * Application.targetFrameRate * Time.deltaTime;
+				this._radiusAngle += this._roateSpeed * Application.targetFrameRate * Time.deltaTime;
 			}				
 
 			_moveRadiusCount+= Time.deltaTime;

@@ -207,9 +207,9 @@ public class BulletFreeLaser : EnemyBulletBase
 	/// </summary>
 	public override void beginTrachUpdate ()
 	{
-		Quaternion activeState = Quaternion.Euler(0,0,-_angle) * this.transform.rotation;
-		direction = activeState * Vector3.up;
-		this.transform.rotation = activeState;
+		Quaternion rotation = Quaternion.Euler(0,0,-_angle) * this.transform.rotation;
+		direction = rotation * Vector3.up;
+		this.transform.rotation = rotation;
 
 		// Zero means the maximum was never set, so the current value becomes the cap.
 		if(_speedMax == 0f)
@@ -607,8 +607,8 @@ public class BulletFreeLaser : EnemyBulletBase
 		}
 
 		float angle = BJGameTools.getInstance().PointToAngle(_thisTransform.position,_moveEndTarget.transform.position);
-		Quaternion activeState = Quaternion.Euler(0,0,angle);
-		direction = activeState * Vector3.up;
-		_thisTransform.rotation = activeState;
+		Quaternion rotation = Quaternion.Euler(0,0,angle);
+		direction = rotation * Vector3.up;
+		_thisTransform.rotation = rotation;
 	}
 }

@@ -5,7 +5,7 @@ public class BulletNormal : EnemyBulletBase
 	private float _leftMax;
 	private float _rightMax;
 	private float _addSpeed;
-	private float _moveSpeed;
+	private float _moveOffset;
 	private bool _isLockHero;
 	private float _lockHeroMoveTime;
 	private GameObject _lockHeroObj;
@@ -215,7 +215,7 @@ public class BulletNormal : EnemyBulletBase
 		initLockHero();
 		initUpdateAngle();
 
-		_moveSpeed = 0;
+		_moveOffset = 0;
 
 	}
 
@@ -283,7 +283,7 @@ public class BulletNormal : EnemyBulletBase
 	}
 
 	/// <summary>
-	/// _moveSpeed is the local x offset. It bounces between _rightMax and _leftMax, and reversing
+	/// _moveOffset is the local x offset. It bounces between _rightMax and _leftMax, and reversing
 	/// _addSpeed flips the sway direction.
 	/// </summary>
 	private void updateLocalPos()
@@ -292,22 +292,22 @@ public class BulletNormal : EnemyBulletBase
 		{
 			return;
 		}
-		_moveSpeed += _addSpeed * Time.deltaTime;
+		_moveOffset += _addSpeed * Time.deltaTime;
 
-		if(_moveSpeed >= _leftMax || _moveSpeed <= _rightMax)
+		if(_moveOffset >= _leftMax || _moveOffset <= _rightMax)
 		{
 			_addSpeed = -_addSpeed;
-			if(_moveSpeed >= _leftMax )
+			if(_moveOffset >= _leftMax )
 			{
-				_moveSpeed = _leftMax;
+				_moveOffset = _leftMax;
 			}
-			else if(_moveSpeed <= _rightMax)
+			else if(_moveOffset <= _rightMax)
 			{
-				_moveSpeed = _rightMax;
+				_moveOffset = _rightMax;
 			}
 		}
 
-		_thisTransform.localPosition = new Vector3(_moveSpeed,_thisTransform.localPosition.y,_thisTransform.localPosition.z);
+		_thisTransform.localPosition = new Vector3(_moveOffset,_thisTransform.localPosition.y,_thisTransform.localPosition.z);
 	}
 
 	/// <summary>

@@ -12,7 +12,7 @@ public class EffectBulletControl1 : MonoBehaviour {
 	/// <summary>
 	/// This is a raw quaternion with z = 180, not an Euler angle of 180 degrees.
 	/// </summary>
-	Quaternion ddd = new Quaternion(0,0,180,0);
+	Quaternion targetRotation = new Quaternion(0,0,180,0);
 
 	public static bool isFire = true;
 
@@ -33,7 +33,7 @@ public class EffectBulletControl1 : MonoBehaviour {
 	void move(){
 		this.transform.RotateAround(playerPlane.transform.position,Vector3.forward,speed);
 		// Rotates about the player plane by speed degrees each call, then eases the rotation
-		// toward ddd.
-		transform.rotation = Quaternion.Slerp(transform.rotation, ddd,10 * Time.deltaTime);
+		// toward targetRotation.
+		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation,10 * Time.deltaTime);
 	}
 }
