@@ -28,7 +28,7 @@ public class EffectBulletControl1 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Nothing shown here calls this method.
+	/// Nothing calls this method.
 	/// </summary>
 	void move(){
 		this.transform.RotateAround(playerPlane.transform.position,Vector3.forward,speed);
