@@ -32,7 +32,7 @@ public class EnemyGruopActivates : MonoBehaviour
 
         for (int i = 0; i < _enemys.Count; i++)
         {
-            GameObject obj = (GameObject)_enemys[i];
+            GameObject obj = _enemys[i];
             obj.SetActive(false);
         }
     }
@@ -74,7 +74,7 @@ public class EnemyGruopActivates : MonoBehaviour
             // start at 0, 0.5, 1.0 and so on. The delay only matters for the linear group type.
             for (int i = 0; i < _enemys.Count; i++)
             {
-                GameObject obj = (GameObject)_enemys[i];
+                GameObject obj = _enemys[i];
                 EnemyGruopControl gControl=obj.GetComponent<EnemyGruopControl>();
                 // Every member shares this same list, so removing one when it dies is seen by all
                 // of them.

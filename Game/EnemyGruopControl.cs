@@ -33,7 +33,7 @@ public class EnemyGruopControl : EnemyControlBase
         {
             for (int i = 0; i < _gruops.Count; i++)
             {
-                GameObject obj = (GameObject)_gruops[i];
+                GameObject obj = _gruops[i];
                 if (obj == null)
                 {
                     continue;

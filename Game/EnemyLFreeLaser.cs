@@ -173,7 +173,7 @@ public class EnemyLFreeLaser : EnemyLauncherFree
 				bullet.setLaserBigColor (_laserBigColor);
 		
 				bullet.setFadeSpeed (_fadeSpeed);
-				bullet.setAngle ((float)angle);
+				bullet.setAngle (angle);
 
 				bullet.beginTrachUpdate ();
 		

@@ -51,7 +51,7 @@ public class EnemyLHeatLine : EnemyLauncherFree
 				}
 				SetBulletAtk (_thisTransform, bulletBase);
 
-				bulletBase.setAngle ((float)angle);
+				bulletBase.setAngle (angle);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

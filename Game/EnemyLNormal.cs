@@ -269,10 +269,10 @@ public class EnemyLNormal : EnemyLauncherFree
 				bulletBase.setIsLockHeroOne (isLockHeroOne);
 				bulletBase.setLockHeroMoveTime (_lockHeroMoveTime);
 		
-				bulletBase.setAngle ((float)angle);
+				bulletBase.setAngle (angle);
 				bulletBase.setSpeed (_bulletSpeed + _addBulletMoveSpeedRandom);
 				bulletBase.setSpeedMax (_BulletSpeedMax + _addBulletMoveSpeedRandom);
-				bulletBase.setAccelerometer ((float)_bulletAccelerometer);
+				bulletBase.setAccelerometer (_bulletAccelerometer);
 
 				bulletBase.setBulletRotateData (_rotateBulletAngle, _rotateBulletAngleSpeed, _rotateBulletDelayTime);
 				bulletBase.beginTrachUpdate ();

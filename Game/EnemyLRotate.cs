@@ -53,7 +53,7 @@ public class EnemyLRotate : EnemyLauncherFree
 				}
 				SetBulletAtk (_thisTransform, bulletBase);
 
-				bulletBase.setAngle ((float)angle);
+				bulletBase.setAngle (angle);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

@@ -78,7 +78,7 @@ public class EnemyLSector : EnemyLauncherFree
 						bulletBase.setLancherFireDestroyThis (_isLancherFireDestroythis);
 				}
 				
-				bulletBase.setAngle ((float)angle);
+				bulletBase.setAngle (angle);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

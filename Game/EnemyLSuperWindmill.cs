@@ -163,7 +163,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
 
         // Slot 0 is never set by createLine, so this move is skipped by the null check in
         // setButtlePosAndAngle.
-        GameObject go = (GameObject)_buttles[arrayCount][0];
+        GameObject go = _buttles[arrayCount][0];
         this.setButtlePosAndAngle(go, pos, -angle);
         updateLine(pos, angle, isReverse, _buttles[arrayCount]);
     }

@@ -49,7 +49,7 @@ public class EnemyLTest : EnemyLauncherFree
             tempPos.z += z;
             float x = Mathf.Sin(angle) * speed;
             tempPos.x += x;
-            GameObject go = (GameObject)buttles[arrayCount][0];
+            GameObject go = buttles[arrayCount][0];
             setButtlePosAndAngle(go, tempPos, tempAngle2);
 
             tempUpdate(tempPos, tempAngle, false, buttles[arrayCount]);
@@ -67,7 +67,7 @@ public class EnemyLTest : EnemyLauncherFree
             tempPos.z += z;
             float x = Mathf.Sin(angle) * speed;
             tempPos.x += x;
-            GameObject go = (GameObject)buttles[arrayCount][0];
+            GameObject go = buttles[arrayCount][0];
             setButtlePosAndAngle(go, tempPos, tempAngle2);
          
             tempUpdate(tempPos, tempAngle, true, buttles[arrayCount]);
@@ -238,7 +238,7 @@ public class EnemyLTest : EnemyLauncherFree
             float x = Mathf.Sin(angle3 + angle2) * speed;
             positions.x += x;
 
-            GameObject go = (GameObject)objs[i + 1];
+            GameObject go = objs[i + 1];
            
             setButtlePosAndAngle(go, positions, realAngle);
             if (isf)

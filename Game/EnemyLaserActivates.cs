@@ -27,7 +27,7 @@ public class EnemyLaserActivates : MonoBehaviour {
 		
 		for (int i = 0; i < _enemys.Count; i++)
 		{
-			GameObject obj = (GameObject)_enemys[i];
+			GameObject obj = _enemys[i];
 			obj.SetActive(false);
 		}
 	}
@@ -58,7 +58,7 @@ public class EnemyLaserActivates : MonoBehaviour {
 
 			for (int i = 0; i < _enemys.Count; i++)
 			{
-				GameObject obj = (GameObject)_enemys[i];
+				GameObject obj = _enemys[i];
 				obj.SetActive(true);
 				EnemyLaserControl gControl=obj.GetComponent<EnemyLaserControl>();
 				gControl.setGruops(_enemys);

@@ -19,7 +19,7 @@ public class EnemyLaserControl : EnemyGruopControl {
 			_transform.gameObject.SetActive(false);
 			for(int i=0;i<_gruops.Count;i++)
 			{
-				GameObject obj=(GameObject)_gruops[i];
+				GameObject obj=_gruops[i];
 				EnemyLaser laser=obj.GetComponent<EnemyLaser>();
 				laser.changeLockHero();
 

@@ -111,7 +111,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 		
 		for(int i=0;i<_enemys.Count;i++)
 		{
-			GameObject obj=(GameObject)_enemys[i];
+			GameObject obj=_enemys[i];
 			if(obj==null)
 			{
 				continue;
@@ -189,7 +189,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 
 		for(int i=0;i<_enemys.Count;i++)
 		{
-			GameObject obj=(GameObject)_enemys[i];
+			GameObject obj=_enemys[i];
 			if(obj==null)
 			{
 				continue;

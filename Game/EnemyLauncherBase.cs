@@ -326,7 +326,7 @@ public class EnemyLauncherBase : MonoBehaviour
 	}
 	
 	public bool isLauncherFireState() {
-		return _autoTimeState == ((int)AUTO_TIME_FIRE);
+		return _autoTimeState == AUTO_TIME_FIRE;
 	}
 	
 	/// <summary>
