@@ -84,8 +84,7 @@ public class EnemyGruopControl : EnemyControlBase
 
     public void unablePlane()
     {
-        BossBase _boss = _thisEnemeyBossBase;
-        _boss.destroyPlane();
+        _thisEnemeyBossBase.destroyPlane();
     }
 
     /// <summary>
@@ -127,9 +126,8 @@ public class EnemyGruopControl : EnemyControlBase
             return;
         }
 
-        BossBase _boss = _thisEnemeyBossBase;
         // A plane still flying its entry path cannot be hit.
-        if (_boss.isInScene())
+        if (_thisEnemeyBossBase.isInScene())
         {
             return;
         }

@@ -55,8 +55,7 @@ public class EnemyLFreeLaser : EnemyLauncherFree
 		public float getLaserAllTime ()
 		{
 				// Total beam lifetime is warning plus fire plus fade, e.g. 2 + 3 + 1 = 6 seconds.
-				float fireBoTiem = _fireTime + _overTime + _warningTime;
-				return fireBoTiem;
+				return _fireTime + _overTime + _warningTime;
 		}
 	
 		private void changeState (int state)

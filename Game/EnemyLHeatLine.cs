@@ -34,8 +34,6 @@ public class EnemyLHeatLine : EnemyLauncherFree
 						return;
 				}
 
-				float angle = 0;
-
 				// Each call takes one bullet from the pool at the turret's own transform and
 				// always fires it at angle 0, so the beam never turns.
 				EnemyBulletStack bullet = EnemyFireManger.getInstance ().getBulletFormPool (_bulletPrefabsName, _bulletType, _thisTransform);
@@ -51,7 +49,7 @@ public class EnemyLHeatLine : EnemyLauncherFree
 				}
 				SetBulletAtk (_thisTransform, bulletBase);
 
-				bulletBase.setAngle (angle);
+				bulletBase.setAngle (0);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

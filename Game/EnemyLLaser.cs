@@ -94,8 +94,7 @@ public class EnemyLLaser : EnemyLauncherFree
 				_laserBulletCreate.transform.position = _thisTransform.position;
 		
 				float moveAngle = BJGameTools.getInstance ().PointToAngle (_laserBulletCreate.transform.position, _target.position);
-				Quaternion Q = Quaternion.Euler (0, 0, moveAngle);
-				_laserBulletCreate.transform.rotation = Q;//面朝目标
+				_laserBulletCreate.transform.rotation = Quaternion.Euler (0, 0, moveAngle);//面朝目标
 		
 				_distance = Vector3.Distance (_thisTransform.position, _target.position);
 		
@@ -119,8 +118,7 @@ public class EnemyLLaser : EnemyLauncherFree
 				// Alpha follows |cos| of an angle in degrees advancing at _fadeSpeed per second,
 				// so the beam pulses; at 100 a full cycle takes 1.8 seconds.
 				float tt = (Mathf.PI / 180) * _beginTintAlpha;
-				float alphaIndex = Mathf.Abs (Mathf.Cos (tt));
-				_alphaIndex = alphaIndex;
+				_alphaIndex = Mathf.Abs (Mathf.Cos (tt));
 				Color tempColor = new Color (myColor.r, myColor.g, myColor.b, _alphaIndex);
 				_lineRender.SetColors (tempColor, tempColor);
 		}

@@ -68,7 +68,6 @@ public class EnemyLLockDirection : EnemyLauncherLockHero
 		if(GameUpdate.isClearEnemyBulletFire())
 			return;
 
-		float depth = _thisTransform.localPosition.z;
 		EnemyBulletStack st = EnemyFireManger.getInstance().getBulletFormPool( prefabsName , _bulletType , _thisTransform);
 		if(st == null)
 			return;

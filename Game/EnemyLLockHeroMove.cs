@@ -176,10 +176,9 @@ public class EnemyLLockHeroMove : EnemyLauncherLockHero
 
         st.transform.parent = BJGameTools.getInstance().getEnemyBulletParent().transform;
 
-		var bullet = st.getBulletBase ();
 		// A direct cast, so a pooled bullet of any other type throws here before the null check is
 		// reached.
-		BulletLockHeroMove tempBullet = (BulletLockHeroMove)bullet;
+		BulletLockHeroMove tempBullet = (BulletLockHeroMove)st.getBulletBase ();
 		if (tempBullet == null) {
 			Debug.LogError ("This Bullet not EnemyBulletBase");
 			return;

@@ -121,8 +121,7 @@ public class EnemyLNormal : EnemyLauncherFree
 				//播放冲锋枪声音
 				playFireAudio ();
 
-				Quaternion localRotation = Quaternion.Euler (0, 0, _launcherAngleCount);
-				_firePointsObj.transform.localRotation = localRotation;
+				_firePointsObj.transform.localRotation = Quaternion.Euler (0, 0, _launcherAngleCount);
 
 							
 				_addBulletMoveSpeedRandom = 0;
@@ -198,8 +197,7 @@ public class EnemyLNormal : EnemyLauncherFree
 		//更新自身旋转角
 		protected void updateLancherRotate ()
 		{
-				Quaternion o = Quaternion.Euler (new Vector3 (0, 0, (_thisTransform.eulerAngles.z + lancherRotate)));
-				_thisTransform.rotation = o;
+				_thisTransform.rotation = Quaternion.Euler (new Vector3 (0, 0, (_thisTransform.eulerAngles.z + lancherRotate)));
 		}
 	
 	

@@ -38,8 +38,6 @@ public class EnemyLRotate : EnemyLauncherFree
 						return;
 				}
 
-				float angle = currentFireAngles;
-				
 				EnemyBulletStack bullet = EnemyFireManger.getInstance ().getBulletFormPool (_bulletPrefabsName, _bulletType, _thisTransform);
 				if (bullet == null) {
 						return;
@@ -53,7 +51,7 @@ public class EnemyLRotate : EnemyLauncherFree
 				}
 				SetBulletAtk (_thisTransform, bulletBase);
 
-				bulletBase.setAngle (angle);
+				bulletBase.setAngle (currentFireAngles);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

@@ -52,8 +52,6 @@ public class EnemyLSector : EnemyLauncherFree
 						return;
 				}
 
-				float angle = currentFireAngles;
-
 				EnemyBulletStack bullet = EnemyFireManger.getInstance ().getBulletFormPool (prefabsName, _bulletType, _thisTransform);
 				if (bullet == null) {
 						return;
@@ -78,7 +76,7 @@ public class EnemyLSector : EnemyLauncherFree
 						bulletBase.setLancherFireDestroyThis (_isLancherFireDestroythis);
 				}
 				
-				bulletBase.setAngle (angle);
+				bulletBase.setAngle (currentFireAngles);
 				bulletBase.setSpeed (_bulletSpeed);
 				bulletBase.beginTrachUpdate ();
 		}

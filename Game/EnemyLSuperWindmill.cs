@@ -280,8 +280,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
             return;
         }
         buttle.transform.position = pos;
-        Quaternion qt = Quaternion.Euler(0, 0, angle);
-        buttle.transform.rotation = qt;
+        buttle.transform.rotation = Quaternion.Euler(0, 0, angle);
     }
 
     private void setDiffusionValue()

@@ -43,14 +43,13 @@ public class EnemyLTest : EnemyLauncherFree
         for (int i = 0; i < 18; i++)
         {
             tempPos = _thisTransform.position;
-            float tempAngle2 = tempAngle;
             float angle = BJGameTools.DEGREES_TO_RADIANS * tempAngle;
             float z = Mathf.Cos(angle) * speed;
             tempPos.z += z;
             float x = Mathf.Sin(angle) * speed;
             tempPos.x += x;
             GameObject go = buttles[arrayCount][0];
-            setButtlePosAndAngle(go, tempPos, tempAngle2);
+            setButtlePosAndAngle(go, tempPos, tempAngle);
 
             tempUpdate(tempPos, tempAngle, false, buttles[arrayCount]);
             tempAngle += add;
@@ -61,14 +60,13 @@ public class EnemyLTest : EnemyLauncherFree
         for (int i = 0; i < 18; i++)
         {
             tempPos = _thisTransform.position;
-            float tempAngle2 = tempAngle;
             float angle = BJGameTools.DEGREES_TO_RADIANS * tempAngle;
             float z = Mathf.Cos(angle) * speed;
             tempPos.z += z;
             float x = Mathf.Sin(angle) * speed;
             tempPos.x += x;
             GameObject go = buttles[arrayCount][0];
-            setButtlePosAndAngle(go, tempPos, tempAngle2);
+            setButtlePosAndAngle(go, tempPos, tempAngle);
          
             tempUpdate(tempPos, tempAngle, true, buttles[arrayCount]);
             tempAngle += add;
@@ -153,7 +151,6 @@ public class EnemyLTest : EnemyLauncherFree
         for (int i = 0; i < 18; i++)
         {
             tempPos = _thisTransform.position;
-            float tempAngle2 = tempAngle;
             float angle = BJGameTools.DEGREES_TO_RADIANS * tempAngle;
             z = Mathf.Cos(angle) * length;
             tempPos.z += z;
@@ -170,7 +167,6 @@ public class EnemyLTest : EnemyLauncherFree
         for (int i = 0; i < 18; i++)
         {
             tempPos = _thisTransform.position;
-            float tempAngle2 = tempAngle;
             float angle = BJGameTools.DEGREES_TO_RADIANS * tempAngle;
             z = Mathf.Cos(angle) * length;
             tempPos.z += z;

@@ -103,7 +103,6 @@ public class EnemyLWindmill : EnemyLauncherBase
     {
         if (GameUpdate.isClearEnemyBulletFire())
             return;
-        float a=0;
         EnemyBulletStack go = EnemyFireManger.getInstance().getBulletFormPool(_bulletPrefabsName, this._bulletType, this._thisTransform);
         if (go == null)
         {
@@ -117,7 +116,7 @@ public class EnemyLWindmill : EnemyLauncherBase
             return;
         }
         this.SetBulletAtk(this._thisTransform, b, 0);
-        b.setAngle(a);
+        b.setAngle(0);
         b.setSpeed(this._bulletSpeed);
         b.beginTrachUpdate();
     }

@@ -142,8 +142,7 @@ public class EnemyLaser : EnemyBase
 				return;
 			}
 			float angle = BJGameTools.getInstance ().getMinDistranceAngle (this.gameObject);
-			Quaternion q = Quaternion.Euler (0, 0, angle);
-			_thisTransform.rotation = q;
+			_thisTransform.rotation = Quaternion.Euler (0, 0, angle);
 			// The angle is negated and turned into radians. The cos and sin parts go to y and x
 			// respectively, so the movement matches the rotation set above.
 			float ang = Mathf.PI / 180 *-angle;
@@ -171,8 +170,7 @@ public class EnemyLaser : EnemyBase
 		BJGameTools.LookAtY (_thisTransform, _targetMain);
 		// The drone's position is set on its orbit every frame, using the target's current
 		// position, so the ring moves with the target.
-		Vector3 p2=BJGameTools.getInstance ().getPostionFromAngle (_distance, _distanceAngle + _addAngle,_targetMain.position);
-		_thisTransform.position = p2;
+		_thisTransform.position = BJGameTools.getInstance ().getPostionFromAngle (_distance, _distanceAngle + _addAngle,_targetMain.position);
 
 		if(!isUpdateLauncher)
 		{

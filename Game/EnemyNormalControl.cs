@@ -102,8 +102,7 @@ public class EnemyNormalControl : EnemyControlBase{
     /// </summary>
     public void unablePlane()
     {
-        BossBase tState = _thisEnemeyBossBase;
-        tState.destroyPlane();
+        _thisEnemeyBossBase.destroyPlane();
     }
 
     /// <summary>
@@ -120,8 +119,7 @@ public class EnemyNormalControl : EnemyControlBase{
     /// </summary>
     public bool isCol()
     {
-        BossBase tBossBase = _thisEnemeyBossBase;
-        if (tBossBase.isCol() == false)
+        if (_thisEnemeyBossBase.isCol() == false)
         {
             playHurtAudio();
             return false;
@@ -235,9 +233,8 @@ public class EnemyNormalControl : EnemyControlBase{
         {
             return;
         }
-        BossBase state = _thisEnemeyBossBase;
         // No damage is taken while the BossBase reports isInScene.
-        if (state.isInScene() == true)
+        if (_thisEnemeyBossBase.isInScene() == true)
         {
             return;
         }
@@ -257,8 +254,7 @@ public class EnemyNormalControl : EnemyControlBase{
         {
             return;
         }
-        BossBase state = _thisEnemeyBossBase;
-        if(state.isInScene() == true)
+        if(_thisEnemeyBossBase.isInScene() == true)
         {
             return;
         }
