@@ -26,7 +26,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
     /// <summary>
     /// Arm spacing at which the spread phase stops growing and starts pulling the arm back.
     /// </summary>
-    private float va = 36;
+    private float _sectorHeightMax = 36;
     /// <summary>
     /// Indexed [arm][bullet]; slot 0 of each arm is never filled by createLine, so only slots 1 to
     /// _lineNum-1 hold bullets.
@@ -36,7 +36,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
     private float _deffusionSectorSpeed;//每圈子弹扩张速度系数
     private float _bigSpeed;//扩张速度
     private float _sectorSpeed;
-    private bool isF;
+    private bool isSectorShrink;
     private float roteSpeed;
 
     private float diffusionDelayCount;
@@ -143,9 +143,9 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         Vector3 pos = this._thisTransform.position;
         // Angle 0 points up the y axis; sine goes to x and cosine to y, so angles run clockwise.
         float angle2 = angle * BJGameTools.DEGREES_TO_RADIANS;
-        float addZ = Mathf.Cos(angle2) * speed;
+        float addY = Mathf.Cos(angle2) * speed;
         float addX = Mathf.Sin(angle2) * speed;
-        pos.y += addZ;
+        pos.y += addY;
         pos.x += addX;
         
 
@@ -156,9 +156,9 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
     {
         Vector3 pos = this._thisTransform.position;
         float angle2 = angle * BJGameTools.DEGREES_TO_RADIANS;
-        float addZ = Mathf.Cos(angle2) * speed;
+        float addY = Mathf.Cos(angle2) * speed;
         float addX = Mathf.Sin(angle2) * speed;
-        pos.y += addZ;
+        pos.y += addY;
         pos.x += addX;
 
         // Slot 0 is never set by createLine, so this move is skipped by the null check in
@@ -215,10 +215,10 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         for (int i = 0; i < _lineNum - 1; i++)
         {
             float angle2 = BJGameTools.DEGREES_TO_RADIANS * angle;
-            float addZ = Mathf.Cos(angle3 + angle2) * speed;
+            float addY = Mathf.Cos(angle3 + angle2) * speed;
             float addX = Mathf.Sin(angle3 + angle2) * speed;
             pos2.x += addX;
-            pos2.y += addZ;
+            pos2.y += addY;
             float realAngle = angle + parentAngle;
             GameObject go = createBullet(pos2, realAngle, _bulletSpeed, _BulletSpeedMax, _bulletAccelerometer);
             buttles[i + 1] = go;
@@ -253,10 +253,10 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         for (int i = 0; i < _lineNum - 1; i++)
         {
             float angle2 = BJGameTools.DEGREES_TO_RADIANS * angle;
-            float addZ = Mathf.Cos(angle3 + angle2) * speed;
+            float addY = Mathf.Cos(angle3 + angle2) * speed;
             float addX = Mathf.Sin(angle3 + angle2) * speed;
             pos2.x += addX;
-            pos2.y += addZ;
+            pos2.y += addY;
 
             GameObject go = buttles[i + 1];
             this.setButtlePosAndAngle(go, pos2, -(angle + parentAngle));
@@ -296,7 +296,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         roteSpeed = 0;
         _diffusionSpeed = 0;
         _deffusionSectorSpeed = 0;
-        isF = false;
+        isSectorShrink = false;
     }
 
     private void updateDiffusion()
@@ -311,17 +311,17 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         if (_diffusionSpeed >= _miniRadius)
         {
             _diffusionSpeed = _miniRadius;
-            if (!isF)
+            if (!isSectorShrink)
             {
                 _deffusionSectorSpeed+=Time.deltaTime /_sectorSpeed;
-                if (_deffusionSectorSpeed >=va)
+                if (_deffusionSectorSpeed >=_sectorHeightMax)
                 {
-                    isF = true;
+                    isSectorShrink = true;
                 }
             }
             else 
             {
-                // Once the spacing reaches va it shrinks at 5 units a second back to
+                // Once the spacing reaches _sectorHeightMax it shrinks at 5 units a second back to
                 // SECTOR_HEIGHT, then waits out the hold timer before shrinking.
                 _deffusionSectorSpeed -=Time.deltaTime*5;
                 if (_deffusionSectorSpeed <= SECTOR_HEIGHT)
@@ -429,7 +429,7 @@ public class EnemyLSuperWindmill : EnemyLauncherBase
         }
         _deffusionSectorSpeed += Time.deltaTime / _sectorSpeed;
         
-        if (_deffusionSectorSpeed >= va)
+        if (_deffusionSectorSpeed >= _sectorHeightMax)
         {
         }
 

@@ -51,7 +51,7 @@ public class EnemyLTest : EnemyLauncherFree
             GameObject go = buttles[arrayCount][0];
             setButtlePosAndAngle(go, tempPos, tempAngle);
 
-            tempUpdate(tempPos, tempAngle, false, buttles[arrayCount]);
+            updateLine(tempPos, tempAngle, false, buttles[arrayCount]);
             tempAngle += add;
             arrayCount++;
         }
@@ -68,7 +68,7 @@ public class EnemyLTest : EnemyLauncherFree
             GameObject go = buttles[arrayCount][0];
             setButtlePosAndAngle(go, tempPos, tempAngle);
          
-            tempUpdate(tempPos, tempAngle, true, buttles[arrayCount]);
+            updateLine(tempPos, tempAngle, true, buttles[arrayCount]);
             tempAngle += add;
             arrayCount++;
         }
@@ -158,7 +158,7 @@ public class EnemyLTest : EnemyLauncherFree
             tempPos.x += x;
             GameObject go = fire(tempPos, tempAngle);
             buttles[arrayCount][0] = go;
-            temp(tempPos, tempAngle, false, buttles[arrayCount]);
+            createLine(tempPos, tempAngle, false, buttles[arrayCount]);
             tempAngle += add;
             arrayCount++;
         }
@@ -174,25 +174,25 @@ public class EnemyLTest : EnemyLauncherFree
             tempPos.x += x;
             GameObject go = fire(tempPos, tempAngle);
             buttles[arrayCount][0] = go;
-            temp(tempPos, tempAngle, true, buttles[arrayCount]);
+            createLine(tempPos, tempAngle, true, buttles[arrayCount]);
             tempAngle += add;
             arrayCount++;
         }
         tempAngle = 0f;
     }
 
-    private void temp(Vector3 pos, float a, bool isf, GameObject[] objs)
+    private void createLine(Vector3 pos, float parentAngle, bool isReverse, GameObject[] objs)
     {
         Vector3 positions = pos;
         float speed = 50 * BILI;
         float angle = 18;
         float realAngle = angle;
-        if (isf)
+        if (isReverse)
         {
             realAngle = -angle;
         }
-        // Uses the field tempAngle, not parameter a, as the arm's base heading; both hold the same
-        // value at every call here.
+        // Uses the field tempAngle, not parameter parentAngle, as the arm's base heading; both hold
+        // the same value at every call here.
         float angle3 = BJGameTools.DEGREES_TO_RADIANS * tempAngle;
         for (int i = 0; i < 5; i++)
         {
@@ -204,7 +204,7 @@ public class EnemyLTest : EnemyLauncherFree
 
             GameObject go = fire(positions, realAngle + tempAngle);
             objs[i + 1] = go;
-            if (isf)
+            if (isReverse)
             {
                 realAngle -= angle;
             }
@@ -215,13 +215,13 @@ public class EnemyLTest : EnemyLauncherFree
         }
     }
 
-    private void tempUpdate(Vector3 pos,float a, bool isf, GameObject[] objs)
+    private void updateLine(Vector3 pos,float parentAngle, bool isReverse, GameObject[] objs)
     {
         Vector3 positions = pos;
         float speed = smallSpeed;
         float angle = 18;
         float realAngle = angle;
-        if (isf)
+        if (isReverse)
         {
             realAngle = -angle;
         }
@@ -237,7 +237,7 @@ public class EnemyLTest : EnemyLauncherFree
             GameObject go = objs[i + 1];
            
             setButtlePosAndAngle(go, positions, realAngle);
-            if (isf)
+            if (isReverse)
             {
                 realAngle -= angle;
             }

@@ -147,10 +147,10 @@ public class EnemyLaser : EnemyBase
 			// respectively, so the movement matches the rotation set above.
 			float ang = Mathf.PI / 180 *-angle;
 			Vector3 p = _thisTransform.position;
-			float addX=Mathf.Cos(ang)*(_lockMoveSpeed*Time.deltaTime);
-			float addY=Mathf.Sin(ang)*(_lockMoveSpeed*Time.deltaTime);
-			p.x += addY;
-			p.y += addX;
+			float addY=Mathf.Cos(ang)*(_lockMoveSpeed*Time.deltaTime);
+			float addX=Mathf.Sin(ang)*(_lockMoveSpeed*Time.deltaTime);
+			p.x += addX;
+			p.y += addY;
 			_thisTransform.position=p;
 
 			float dis = Vector2.Distance (new Vector2 (hero.transform.position.x, hero.transform.position.y), new Vector2 (p.x, p.y));
