@@ -285,17 +285,17 @@ public class EnemyGruopBase: EnemyBase
         }
         // The path is shifted so that its first point lands on the plane's current position. Every
         // later point then gets a random push of 0–5 on x and on y.
-        Vector3 p1 = paths[0]-_thisTransform.position;
+        Vector3 offset = paths[0]-_thisTransform.position;
         for (int i = 0; i < paths.Length; i++)
         {
-            paths[i] = paths[i] - p1;
+            paths[i] = paths[i] - offset;
             if (i == 0)
             {
                 continue;
             }
-            float xMax = Random.Range(0f, 5f);
-            float xMini = Random.Range(0f, 5f);
-            paths[i] += new Vector3(xMax, xMini, 0);
+            float offsetX = Random.Range(0f, 5f);
+            float offsetY = Random.Range(0f, 5f);
+            paths[i] += new Vector3(offsetX, offsetY, 0);
         }
         BossBase.StarMoveTo(this.gameObject, paths, false, true,_partyMoveTime, null, iTweenMoveObject.TweenType.MoveTo, iTween.EaseType.linear, iTween.LoopType.none, "iTweenStart2", "endPartyMove");
     }
@@ -311,9 +311,9 @@ public class EnemyGruopBase: EnemyBase
     public virtual void iTweenStart2()
     {
         iTween[] comps = this.GetComponents<iTween>();
-        foreach (iTween fg in comps)
+        foreach (iTween tween in comps)
         {
-            fg.setParentOff( _thisTransform.parent.position);
+            tween.setParentOff( _thisTransform.parent.position);
         }
     }
 }

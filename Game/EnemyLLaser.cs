@@ -117,8 +117,8 @@ public class EnemyLLaser : EnemyLauncherFree
 				_beginTintAlpha += _fadeSpeed * Time.deltaTime;
 				// Alpha follows |cos| of an angle in degrees advancing at _fadeSpeed per second,
 				// so the beam pulses; at 100 a full cycle takes 1.8 seconds.
-				float tt = (Mathf.PI / 180) * _beginTintAlpha;
-				_alphaIndex = Mathf.Abs (Mathf.Cos (tt));
+				float radian = (Mathf.PI / 180) * _beginTintAlpha;
+				_alphaIndex = Mathf.Abs (Mathf.Cos (radian));
 				Color tempColor = new Color (myColor.r, myColor.g, myColor.b, _alphaIndex);
 				_lineRender.SetColors (tempColor, tempColor);
 		}

@@ -202,19 +202,19 @@ public class EnemyLSuperSector : EnemyLauncherFree
 				postion.x += x;
 				
 				_bullets[_fireCount][i] = null;
-				GameObject thisTemp = fire(postion, _fireAngleCount, _bulletSpeed, _BulletSpeedMax, _bulletAccelerometer,i * _lineSpeedHeight, (i* _lineSH));
-				if(thisTemp == null) {
+				GameObject bullet = fire(postion, _fireAngleCount, _bulletSpeed, _BulletSpeedMax, _bulletAccelerometer,i * _lineSpeedHeight, (i* _lineSH));
+				if(bullet == null) {
 					continue;
 				}
 				
-				ButtleSuperSector superSector = thisTemp.GetComponent<ButtleSuperSector>();
+				ButtleSuperSector superSector = bullet.GetComponent<ButtleSuperSector>();
 				if(superSector == null) {
 					continue;
 				}
 				superSector.startMoveTo();
 				
 				// Slots for failed shots were cleared above, so they are skipped on release.
-				_bullets[_fireCount][i] = thisTemp;
+				_bullets[_fireCount][i] = bullet;
 			}
 			
 			// Each later row starts more tightly packed, but the spacing never drops below 1.

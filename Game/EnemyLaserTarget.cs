@@ -92,9 +92,9 @@ public class EnemyLaserTarget : MonoBehaviour {
 	public virtual void iTweenStart()
 	{
 		iTween[] comps = this.GetComponents<iTween>();
-		foreach (iTween fg in comps)
+		foreach (iTween tween in comps)
 		{
-			fg.setParentOff( _thisTransform.parent.position);
+			tween.setParentOff( _thisTransform.parent.position);
 		}
 	}
 

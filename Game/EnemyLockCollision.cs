@@ -177,10 +177,10 @@ public class EnemyLockCollision : EnemyBase
 		{
 				
 				// With no hero found the plane simply keeps its last heading.
-				GameObject _gameObject = BJGameTools.getInstance().getMinDistanceHero(gameObject);
-				if(_gameObject)
+				GameObject hero = BJGameTools.getInstance().getMinDistanceHero(gameObject);
+				if(hero)
 				{
-						iTween.LookUpdate (gameObject, iTween.Hash("looktarget",_gameObject.transform.position, "looktime",_delayTime));
+						iTween.LookUpdate (gameObject, iTween.Hash("looktarget",hero.transform.position, "looktime",_delayTime));
 				}
 				
 		}

@@ -58,7 +58,7 @@ public class EnemyNormalControl : EnemyControlBase{
     {
         _boxCollider2d.enabled = false;
 
-        BossBase tState = _thisEnemeyBossBase;
+        BossBase boss = _thisEnemeyBossBase;
 
         // 这个敌人死了
         playDieAudio();
@@ -80,7 +80,7 @@ public class EnemyNormalControl : EnemyControlBase{
         {
             // Other enemies play their explosion first and are disabled after a delay: 0.1 s for
             // small, 0.7 s for middle and large, so the blast is visible.
-            EnemyBomManage.getInstance().instantiateEnemyBomByName(tState.getAniSkeletonDataName(), this.gameObject);
+            EnemyBomManage.getInstance().instantiateEnemyBomByName(boss.getAniSkeletonDataName(), this.gameObject);
             if (enemyType == eEnemyType.small)
             {
                 Invoke("unablePlane",0.1f);
@@ -93,7 +93,7 @@ public class EnemyNormalControl : EnemyControlBase{
             {
                 Invoke("unablePlane", 0.7f);
             }
-            tState.changeNotActivate();
+            boss.changeNotActivate();
             iTween.Stop(this.gameObject);
         }
     }
@@ -166,7 +166,7 @@ public class EnemyNormalControl : EnemyControlBase{
                 }
             }
         }
-        BossBase state = _thisEnemeyBossBase;
+        BossBase boss = _thisEnemeyBossBase;
 
         float currentHp = GetHP();
         currentHp -= atk;
@@ -178,11 +178,11 @@ public class EnemyNormalControl : EnemyControlBase{
             this.UpdateHpBar(0);
             // The killer is recorded before dieUpdate so score and kill counts go to this player.
             _ownerType = ownerType;
-            state.destroyWingman();
+            boss.destroyWingman();
 			if(_isDieLevelWin)
 			{
 				_boxCollider2d.enabled = false;
-				GameOverEffectManager.StartEffect(state, this);
+				GameOverEffectManager.StartEffect(boss, this);
 			}
 			else
 			{
@@ -195,12 +195,12 @@ public class EnemyNormalControl : EnemyControlBase{
             UpdateHpBar(currentHp);
             if (isShowHurt == true)
             {
-                state.startHurtColor();
+                boss.startHurtColor();
             }
             playHurtAudio();
-            if (state != null)
+            if (boss != null)
             {
-                state.setCurrentHp(currentHp, this.GetMaxHp());
+                boss.setCurrentHp(currentHp, this.GetMaxHp());
             }
         }
     }
