@@ -92,10 +92,10 @@ public class EnemyGruopBase: EnemyBase
         {
             // State 99 is the linear waiting state; updateBase counts _delayStartTime down and
             // then moves to state 0.
-            changeState(99);
+            changeState(STATE_PREPARE_START_DELAY_TIME);
             return;
         }
-        changeState(0);
+        changeState(STATE_PREPARE_IN_SCENE);
 
         // An explicit _offsetObj takes priority over the leader as the anchor. The offset is fixed
         // here, at start.
@@ -147,12 +147,12 @@ public class EnemyGruopBase: EnemyBase
         base.updateBase();
 
         // 线性开始
-        if (_state == 99)
+        if (_state == STATE_PREPARE_START_DELAY_TIME)
         {
             _delayStartTime -= Time.deltaTime;
             if (_delayStartTime <= 0)
             {
-                changeState(0);
+                changeState(STATE_PREPARE_IN_SCENE);
             }
             return;
         }

@@ -74,7 +74,7 @@ public class EnemyLaser : EnemyBase
 	public void startFireLaser()
 	{
 		startVariable();
-		changeState(2);
+		changeState(STATE_PREPAER_BATTLE_1);
 	}
 
 

@@ -74,12 +74,12 @@ public class EnemyLockCollision : EnemyBase
 		/// </summary>
 		public override void BossAnimationComplete (object sender, Spine.CompleteArgs e)
 		{
-				if(_state == 12)
+				if(_state == STATE_PREPARE_VARIABLE_1)
 				{
 						if(getActionVariable().Equals(_animation.animationName))
 						{
 								startBattle2Action ();
-								changeState(3);
+								changeState(STATE_PREPAER_BATTLE_1_OVER);
 						}
 				}
 		}
@@ -106,7 +106,7 @@ public class EnemyLockCollision : EnemyBase
 		{
 				iTween.Stop(gameObject);
 				startVariable();
-				changeState(12);
+				changeState(STATE_PREPARE_VARIABLE_1);
 		}
 
 
@@ -115,7 +115,7 @@ public class EnemyLockCollision : EnemyBase
 		{
 				base.updateBase ();
 
-				if(_state == 5)
+				if(_state == STATE_PREPAER_BATTLE_2)
 				{
 						updateLookHero();
 
@@ -127,11 +127,11 @@ public class EnemyLockCollision : EnemyBase
 
 								// Both timers are cleared here so every ram starts from zero
 								// whatever the previous cycle left behind.
-								changeState(8);
+								changeState(STATE_PREPAER_BATTLE_3);
 						}
 
 				}
-				else if(_state == 8)
+				else if(_state == STATE_PREPAER_BATTLE_3)
 				{
 						updateLockCollision();
 				}
@@ -151,7 +151,7 @@ public class EnemyLockCollision : EnemyBase
 				_moveTimeCount+=Time.deltaTime;
 				if(_moveTimeCount >= _moveTime && _moveTime>0)
 				{
-						changeState(5);
+						changeState(STATE_PREPAER_BATTLE_2);
 						return;
 				}
 
@@ -192,7 +192,7 @@ public class EnemyLockCollision : EnemyBase
 		/// </summary>
 		public override bool isCol()
 		{
-				if(_state == 2)
+				if(_state == STATE_PREPAER_BATTLE_1)
 				{
 						return false;
 				}
