@@ -253,7 +253,7 @@ public class EnemyGruopBase: EnemyBase
     {
         // val is the roll divided by 1000, split into four equal bands; each band picks one corner
         // path. If val is above 1.0, no band matches and the plane is left where it is.
-        int pathRandom = Random.Range(0, STATE_PREPARE_IN_EFFECT_CENTER);
+        int pathRandom = Random.Range(0, 1000);
         Vector3[] paths = null;
 
         float val = (float)pathRandom / 1000;
