@@ -25,7 +25,7 @@ public class EnemyLaserTarget : MonoBehaviour {
 
 	private List<GameObject> _enemys;
 	
-	protected int _state = -1;
+	protected int _state = STATE_PREPARE_NOT_ACTIVATE;
 
 	void Start()
 	{
