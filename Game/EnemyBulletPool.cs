@@ -14,7 +14,7 @@ public class EnemyBulletPool : ObjectPool<EnemyBulletStack>
 
 	public override bool Destroy(EnemyBulletStack obj)
 	{
-		obj.enableAllBullet();
+		obj.disableAllBullet();
 		return base.Destroy(obj);
 	}
 }

@@ -251,7 +251,7 @@ public class EnemyBulletStack : MonoBehaviour
 	/// Switches every behaviour off, whatever its type. Nothing moves the bullet again until
 	/// setBulletEnabled turns one back on.
 	/// </summary>
-	public void enableAllBullet()
+	public void disableAllBullet()
 	{
 		setBulletBaseEnabled( _buttleRotateForward, false );
 		setBulletBaseEnabled( _bulletEars, false );
