@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using pelveto.protobuf;
 
 /// <summary>
 /// Straight shot that flies up its local Y axis and returns to the pool when it hits an enemy or

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using pelveto.protobuf;
 
 /// <summary>
 /// Side rocket: it slides sideways for moveMax frames, detaches from its parent, waits 0.2 seconds,

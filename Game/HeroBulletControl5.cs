@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using pelveto.protobuf;
 
 /// <summary>
 /// Straight shot at 1500 per second, pooled on hit or when leaving the camera.

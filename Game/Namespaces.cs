@@ -6,7 +6,3 @@ namespace BJFramework
 namespace BJAnalysis
 {
 }
-
-namespace pelveto.protobuf
-{
-}
