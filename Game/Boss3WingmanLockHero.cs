@@ -11,7 +11,7 @@ public class Boss3WingmanLockHero : EnemyLockCollision
 	{
 		iTween.Stop(gameObject);
 		transform.parent = BJGameTools.getInstance().getControlGame().transform;
-		changeState(5);
+		changeState(STATE_PREPAER_BATTLE_2);
 	}
 
 	//飞出屏幕后删除
