@@ -212,13 +212,13 @@ public class EnemyNormalControl : EnemyControlBase{
 		
             // A bomb takes a tenth of a boss's max HP. Integer division truncates, so max HP 1005
             // gives 100. Any other enemy takes its full max HP and is killed outright.
-            Hurt((float)((int)this.GetMaxHp() / 10), BombManager.getInstance.getCurrentBulletType());
+            Hurt((int)this.GetMaxHp() / 10, BombManager.getInstance.getCurrentBulletType());
 			
         }
         else
         {
 			
-            Hurt((float)(int)this.GetMaxHp(), BombManager.getInstance.getCurrentBulletType());
+            Hurt((int)this.GetMaxHp(), BombManager.getInstance.getCurrentBulletType());
         }
     }
 

@@ -33,8 +33,8 @@ public class playerDropManager :MonoBehaviour {
 	public void SpawPlayerDropProps(Vector3 pos){
 		GameUpdate.gamePool.InitializePropPower (pos);
 		// Integer Random.Range excludes its max, so this offset is 20–149 units above pos.
-		GameUpdate.gamePool.InitializePropBreaker (pos + new Vector3 (0f, (float)Random.Range (20, 150), 0f));
-		GameUpdate.gamePool.InitializePropWingPlane(pos+new Vector3 ((float)Random.Range (100, 150),0f,0f));
-		GameUpdate.gamePool.InitializePropPower (pos + new Vector3 ((float)Random.Range (5, 30), (float)Random.Range (50, 100), 0f));
+		GameUpdate.gamePool.InitializePropBreaker (pos + new Vector3 (0f, Random.Range (20, 150), 0f));
+		GameUpdate.gamePool.InitializePropWingPlane(pos+new Vector3 (Random.Range (100, 150),0f,0f));
+		GameUpdate.gamePool.InitializePropPower (pos + new Vector3 (Random.Range (5, 30), Random.Range (50, 100), 0f));
 	}
 }
